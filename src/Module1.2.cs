@@ -1,0 +1,1053 @@
+using System;
+using System.Diagnostics;
+using System.Runtime.CompilerServices;
+using std;
+using System.Runtime.InteropServices;
+using System.Security;
+using TalviNex.Common;
+using TalviNex.SC5;
+using TalviNex.SC5M;
+
+internal partial class Module1
+{
+    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe public static extern void delete(void* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+    unsafe public static extern DataID* CreateDataId(DataID* p0, char* p1);
+
+    internal static unsafe cx* InitFromAllocatorArg(cx* self, ak* _Parg, cn* _Al)
+    {
+        return self;
+    }
+
+    [SpecialName]
+    internal static unsafe cn* CopyAllocatorAssign(cn* self, cn* other)
+    {
+        return self;
+    }
+
+    internal static unsafe ai.const_iterator* SetConstIteratorNode(ai.const_iterator* self, cw._Node* _Pnode)
+    {
+        *(cw._Node**)self = _Pnode;
+        return self;
+    }
+
+    internal static unsafe ck* GetConstIteratorValuePointer(ai.const_iterator* self)
+    {
+        // Iterators and containers here hold 32-bit addresses read through int, so every offset in
+        // this file assumes a 32-bit process. The node value starts 12 bytes into the node.
+        return (ck*)(*(int*)self + 12);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool ConstIteratorEquals(ai.const_iterator* self, ai.const_iterator* _Right)
+    {
+        return *(int*)self == *(int*)_Right;
+    }
+
+    internal static unsafe ci* SetAbilityScriptPointer(ci* self, TAbilityScriptData* _Ptr)
+    {
+        *(TAbilityScriptData**)self = _Ptr;
+        return self;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool AbilityScriptPointerEquals(ci* self, ci* _Right)
+    {
+        return *(int*)self == *(int*)_Right;
+    }
+
+    internal static unsafe sbyte* GetNodeFlagAddress(cw._Node* _Pnode)
+    {
+        return (sbyte*)((nint)_Pnode + 21);
+    }
+
+    internal static unsafe cw._Node** GetNodeLeftLink(cw._Node* _Pnode)
+    {
+        return (cw._Node**)_Pnode;
+    }
+
+    internal static unsafe cw._Node** GetNodeParentLink(cw._Node* _Pnode)
+    {
+        return (cw._Node**)((nint)_Pnode + 4);
+    }
+
+    internal static unsafe cw._Node** GetNodeRightLink(cw._Node* _Pnode)
+    {
+        return (cw._Node**)((nint)_Pnode + 8);
+    }
+
+    internal static unsafe ck* GetNodeValueAddress(cw._Node* _Pnode)
+    {
+        return (ck*)((nint)_Pnode + 12);
+    }
+
+    internal static unsafe ai.iterator* GetContainerBeginIterator(ai* self, ai.iterator* result)
+    {
+        *(int*)result = *(int*)((nint)self + 4);
+        return result;
+    }
+
+    internal static unsafe uint GetContainerSize(ai* self)
+    {
+        // The element count is kept at offset 8 of the container.
+        return (uint)(*(int*)((nint)self + 8));
+    }
+
+    /// <summary>
+    /// Returns the address of the head node's slot at offset 8, the slot GetNodeRightLink yields
+    /// for any node.
+    /// </summary>
+    internal static unsafe cw._Node** GetContainerHeadRight(ai* self)
+    {
+        return (cw._Node**)(*(int*)((nint)self + 4) + 8);
+    }
+
+    internal static unsafe cw._Node** GetContainerHeadLeft(ai* self)
+    {
+        // Returns the head node's slot at offset 4, the same slot GetNodeParentLink yields.
+        return (cw._Node**)(*(int*)((nint)self + 4) + 4);
+    }
+
+    internal static unsafe dc* InitDcFromAllocatorArg(dc* self, ak* _Parg, cn* _Al)
+    {
+        return self;
+    }
+
+    internal static unsafe void DeallocateNode(dd* self, cw._Node* _Ptr, uint __unnamed001)
+    {
+        delete((void*)_Ptr);
+    }
+
+    internal static unsafe void NoOpDestroyLink(de* self, cw._Node** _Ptr)
+    {
+    }
+
+    internal static unsafe sbyte* GetNodeColorAddress(cw._Node* _Pnode)
+    {
+        return (sbyte*)((nint)_Pnode + 20);
+    }
+
+    internal static unsafe void DestroyTree(ai* self, cw._Node* _Rootnode)
+    {
+        cw._Node* node = _Rootnode;
+        // A non-zero byte at offset 21 marks the nil or head node, which ends each descent. Each
+        // pass frees the right subtree recursively, then walks down the left link, so recursion
+        // depth follows right links only.
+        if (*(sbyte*)((nint)_Rootnode + 21) == 0)
+        {
+            do
+            {
+                DestroyTree(self, *(cw._Node**)((nint)node + 8));
+                // The left link must be read before the node is destroyed and deleted, because its
+                // memory is gone after the delete.
+                node = *(cw._Node**)node;
+                // The value is destroyed before its storage is freed. Swapping the two steps would
+                // run the value cleanup on freed memory.
+                aya(_Rootnode);
+                delete((void*)_Rootnode);
+                _Rootnode = node;
+            } while (*(sbyte*)((nint)node + 21) == 0);
+        }
+    }
+
+    internal static unsafe cw* InitCwFromAllocatorArg(cw* self, ak* _Parg, cn* _Al)
+    {
+        return self;
+    }
+
+    internal static unsafe void AssignNodeLink(de* self, cw._Node** _Ptr, cw._Node** _Val)
+    {
+        if (_Ptr != null)
+        {
+            *_Ptr = *_Val;
+        }
+    }
+
+    internal static unsafe ai.iterator* SetIteratorNode(ai.iterator* self, cw._Node* _Pnode)
+    {
+        *(cw._Node**)self = _Pnode;
+        return self;
+    }
+
+    internal static unsafe dh* InitDhFromArg(dh* self, ak _Parg)
+    {
+        return self;
+    }
+
+    internal static unsafe void DestroyNodeValue(dd* self, cw._Node* _Ptr)
+    {
+        aya(_Ptr);
+    }
+
+    internal static unsafe cw._Node* GetConstIteratorNode(ai.const_iterator* self)
+    {
+        return *(cw._Node**)self;
+    }
+
+    internal static unsafe ai.iterator* IncrementIterator(ai.iterator* self)
+    {
+        awi((ai.const_iterator*)self);
+        return self;
+    }
+
+    internal static unsafe de* CopyAllocatorRef(de* self, cn* other)
+    {
+        return self;
+    }
+
+    internal static unsafe void NoOpDestroyLinkPtr(cw._Node** _Ptr)
+    {
+    }
+
+    internal static unsafe void SwapBytes(sbyte* _Left, sbyte* _Right)
+    {
+        sbyte _Tmp = *_Left;
+        *_Left = *_Right;
+        *_Right = _Tmp;
+    }
+
+    internal static unsafe dd* ReturnAllocatorRef(dd* self, cn* other)
+    {
+        return self;
+    }
+
+    internal static unsafe void AssignLinkValue(cw._Node** _Ptr, cw._Node** _Val)
+    {
+        if (_Ptr != null)
+        {
+            *_Ptr = *_Val;
+        }
+    }
+
+    internal static unsafe void DestroyNodeOnly(cw._Node* _Ptr)
+    {
+        aya(_Ptr);
+    }
+
+    internal static unsafe void* DestroyAndFreeNode(cw._Node* node, uint flags)
+    {
+        aya(node);
+        // Bit 0 of flags frees the node's memory after its value is destroyed. Without it, only
+        // the value is destroyed.
+        if ((flags & 1u) != 0u)
+        {
+            delete((void*)node);
+        }
+        return node;
+    }
+
+    internal static unsafe sbyte* GetRuntimeErrorMessage(runtime_error* self)
+    {
+        return dsf((ab*)((nint)self + 12));
+    }
+
+    internal static unsafe void NoOpDestroyDataId(DataID* self)
+    {
+    }
+
+    /// <summary>
+    /// Matches the placement form above, so there is nothing to free.
+    /// </summary>
+    internal static unsafe void delete(void* ptr, void* place)
+    {
+    }
+
+    internal static unsafe void* @new(uint __unnamed000, void* _Where)
+    {
+        // No memory is allocated; the given address is returned so a value can be built in place.
+        return _Where;
+    }
+
+    internal static unsafe char* GetStringWCharPointer(StringRef* self)
+    {
+        return *(char**)self;
+    }
+
+    internal static unsafe int GetDataIdValue(DataID* self)
+    {
+        return *(int*)self;
+    }
+
+    [SpecialName]
+    internal static unsafe StringW* AssignStringW(StringW* self, StringW* inRhs)
+    {
+        // The stored pointer addresses the characters, and the string header starts 16 bytes
+        // before them. The result points 16 bytes into the header that ayl returns.
+        StringImpl.Data* pData = ayl((StringImpl.Data*)(*(int*)inRhs - 16));
+        *(int*)self = (int)((nint)pData + 16);
+        return self;
+    }
+
+    [SpecialName]
+    internal static unsafe StringRef* AssignStringWChars(StringRef* self, StringRef* inSrc)
+    {
+        StringImpl.Data* pData = (StringImpl.Data*)(*(int*)inSrc - 16);
+        *(int*)self = (int)((nint)ayl(pData) + 16);
+        return self;
+    }
+
+    internal static unsafe StringImpl.Data* GetStringImplData(StringRef* self)
+    {
+        // Steps back over the 16-byte header that precedes the character data.
+        return (StringImpl.Data*)(*(int*)self - 16);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool IsStringImmutable(StringImpl.Data* self)
+    {
+        // A negative count at offset 12 marks the string as immutable.
+        return *(int*)((nint)self + 12) < 0;
+    }
+
+    /// <summary>
+    /// This updates the same field IsStringImmutable tests, whatever its sign.
+    /// </summary>
+    internal static unsafe void IncrementStringRefCount(StringImpl.Data* self)
+    {
+        *(int*)((nint)self + 12) = *(int*)((nint)self + 12) + 1;
+    }
+
+    internal static unsafe void* GetStringDataChars(StringImpl.Data* self)
+    {
+        return (void*)((nint)self + 16);
+    }
+
+    internal static unsafe void SetStringWFromData(StringRef* self, StringImpl.Data* pData)
+    {
+        *(int*)self = (int)((nint)pData + 16);
+    }
+
+    internal static unsafe sbyte* GetLogicErrorMessage(logic_error* self)
+    {
+        return dsf((ab*)((nint)self + 12));
+    }
+
+    internal static unsafe IAdvancedBuildingSystem* AssignAdvancedBuildingSystem(IAdvancedBuildingSystem* self, IAdvancedBuildingSystem* other)
+    {
+        return self;
+    }
+
+    internal static unsafe DataID* SetDataId(DataID* self, int inID)
+    {
+        *(int*)self = inID;
+        return self;
+    }
+
+    internal static unsafe IBirthSystem* AssignBirthSystem(IBirthSystem* self, IBirthSystem* other)
+    {
+        return self;
+    }
+
+    internal static unsafe BuildingAbilityScript.Impl* AllocateBuildingAbilityHandle(BuildingAbilityScript.Impl* self)
+    {
+        // The handle starts with a null target and is stored in the first pointer slot. It must be
+        // freed with FreeBuildingAbilityHandle or ReleaseBuildingAbilityHandle, or the handle
+        // leaks.
+        IntPtr pointer = (IntPtr)GCHandle.Alloc(null);
+        *(void**)self = pointer.ToPointer();
+        return self;
+    }
+
+    internal static unsafe void* FreeBuildingAbilityHandle(BuildingAbilityScript.Impl* self, uint flags)
+    {
+        IntPtr pointer = new IntPtr(*(void**)self);
+        // Converting a null IntPtr to GCHandle throws InvalidOperationException. Because the slot
+        // is cleared below, a second release of the same object throws rather than freeing twice.
+        GCHandle gCHandle = (GCHandle)pointer;
+        gCHandle.Free();
+        *(void**)self = null;
+        // Bit 0 of flags also frees the object's own memory. The returned pointer must not be
+        // dereferenced after that.
+        if ((flags & 1u) != 0u)
+        {
+            delete((void*)self);
+        }
+        return self;
+    }
+
+    internal static unsafe void ReleaseBuildingAbilityHandle(BuildingAbilityScript.Impl* self)
+    {
+        IntPtr pointer = new IntPtr(*(void**)self);
+        GCHandle gCHandle = (GCHandle)pointer;
+        gCHandle.Free();
+        *(void**)self = null;
+    }
+
+    internal static unsafe AbilityScriptData[] SetupAbilityArray(AbilityList* inAbilityScripts)
+    {
+        uint begin = (uint)(*(int*)((nint)inAbilityScripts + 4));
+        int count;
+        if (begin == 0u)
+        {
+            count = 0;
+        }
+        else
+        {
+            // Elements are 28 bytes and a null begin means an empty list. For example, begin
+            // 0x1000 and end 0x1038 give 56 / 28 = 2 entries.
+            count = (*(int*)((nint)inAbilityScripts + 8) - (int)begin) / 28;
+        }
+        AbilityScriptData[] array = new AbilityScriptData[count];
+        uint index = 0u;
+        // The array is sized once from the count above. The loop re-reads the same count, so the
+        // list must not change while this runs.
+        if (0u < GetAbilityScriptCount(inAbilityScripts))
+        {
+            int offset = 0;
+            do
+            {
+                TAbilityScriptData* ptr = (TAbilityScriptData*)(offset + *(int*)((nint)inAbilityScripts + 4));
+                // Per 28-byte entry, the word at 24 goes to auj, the block at 8 becomes a
+                // dictionary, the byte at 20 becomes the bool, and the word at 4 becomes the
+                // unsigned field.
+                AbilityScriptData abilityScriptData = new AbilityScriptData(auj(*(int*)((nint)ptr + 24)), CreateDictionary((ax*)((nint)ptr + 8)), *(byte*)((nint)ptr + 20) != 0, (uint)(*(int*)((nint)ptr + 4)));
+                array[(int)(index++)] = abilityScriptData;
+                offset += 28;
+            } while (index < GetAbilityScriptCount(inAbilityScripts));
+        }
+        return array;
+    }
+
+    internal static unsafe TActiveAbilityData* CreateActiveAbilityData(TActiveAbilityData* self)
+    {
+        // Only the first int of the DataID returned by dsj is copied.
+        DataID* ptr = dsj();
+        *(int*)self = *(int*)ptr;
+        return self;
+    }
+
+    internal static unsafe void NoOpDestroyActiveAbility(TActiveAbilityData* self)
+    {
+    }
+
+    internal static unsafe e.TSimStateFlagID_helper* SetSimStateFlagIdHelper(e.TSimStateFlagID_helper* self, TalviNex.TSimStateFlagID* inFlag)
+    {
+        *(int*)self = *(int*)inFlag;
+        return self;
+    }
+
+    internal static unsafe ISimStateFlagID CreateSimStateFlagId(e.TSimStateFlagID_helper* self)
+    {
+        return new e.ISimStateFlagID_helper(*(int*)self);
+    }
+
+    internal static unsafe uint GetAbilityScriptCount(AbilityList* self)
+    {
+        uint begin = (uint)(*(int*)((nint)self + 4));
+        int count;
+        if (begin == 0u)
+        {
+            count = 0;
+        }
+        else
+        {
+            count = (*(int*)((nint)self + 8) - (int)begin) / 28;
+        }
+        return (uint)count;
+    }
+
+    internal static unsafe TAbilityScriptData* GetAbilityScriptAt(AbilityList* self, uint _Pos)
+    {
+        return (TAbilityScriptData*)((int)(_Pos * 28u) + *(int*)((nint)self + 4));
+    }
+
+    [DebuggerStepThrough]
+    internal static unsafe fn* AllocateGcHandle(fn* self)
+    {
+        IntPtr pointer = (IntPtr)GCHandle.Alloc(null);
+        *(void**)self = pointer.ToPointer();
+        return self;
+    }
+
+    [DebuggerStepThrough]
+    internal static unsafe void FreeGcHandle(fn* self)
+    {
+        IntPtr pointer = new IntPtr(*(void**)self);
+        GCHandle gCHandle = (GCHandle)pointer;
+        gCHandle.Free();
+        *(void**)self = null;
+    }
+
+    [DebuggerStepThrough]
+    internal static unsafe fn* SetGcHandleTarget(fn* self, IBuildingAbilityScript script)
+    {
+        IntPtr pointer = new IntPtr(*(void**)self);
+        GCHandle gCHandle = (GCHandle)pointer;
+        // This replaces the target of the existing handle; no new handle is allocated.
+        gCHandle.Target = script;
+        return self;
+    }
+
+    internal static unsafe IBuildingAbilityScript GetBuildingAbilityScriptTarget(fn* self)
+    {
+        IntPtr pointer = new IntPtr(*(void**)self);
+        GCHandle gCHandle = (GCHandle)pointer;
+        // A null target returns null. A target that is not an IBuildingAbilityScript throws
+        // InvalidCastException.
+        return (IBuildingAbilityScript)gCHandle.Target;
+    }
+
+    internal static unsafe IBuildingAbilityScript GetGcHandleTarget(fn* self)
+    {
+        IntPtr pointer = new IntPtr(*(void**)self);
+        GCHandle gCHandle = (GCHandle)pointer;
+        return (IBuildingAbilityScript)gCHandle.Target;
+    }
+
+    internal static unsafe sbyte* GetSetNodeNilFlag(fq._Node* _Pnode)
+    {
+        // Set nodes keep their nil flag at 17 because their value is a single 4-byte pointer,
+        // unlike the offset 21 used by the other tree.
+        return (sbyte*)((nint)_Pnode + 17);
+    }
+
+    internal static unsafe IUnitBuilding** GetSetNodeKey(fq._Node* _Pnode)
+    {
+        return (IUnitBuilding**)((nint)_Pnode + 12);
+    }
+
+    internal static unsafe fq._Node** GetSetNodeLeftLink(fq._Node* _Pnode)
+    {
+        return (fq._Node**)_Pnode;
+    }
+
+    internal static unsafe fq._Node** GetSetNodeRightLink(fq._Node* _Pnode)
+    {
+        return (fq._Node**)((nint)_Pnode + 8);
+    }
+
+    internal static unsafe fq._Node** GetSetRoot(fo* self)
+    {
+        // The slot at offset 4 of the head node is the parent-link slot, as in
+        // GetSetNodeParentLink.
+        return (fq._Node**)(*(int*)((nint)self + 4) + 4);
+    }
+
+    internal static unsafe IUnitBuilding** GetSetKeyFromValue(IUnitBuilding** _Val)
+    {
+        return _Val;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool UnitBuildingLess(fs* self, IUnitBuilding** _Left, IUnitBuilding** _Right)
+    {
+        // Buildings are ordered by the unsigned address of their interface pointer, so set order
+        // follows memory layout, not any building property.
+        return (uint)(*(int*)_Left) < (uint)(*(int*)_Right);
+    }
+
+    internal static unsafe fo.iterator* SetSetIteratorNode(fo.iterator* self, fq._Node* _Pnode)
+    {
+        *(fq._Node**)self = _Pnode;
+        return self;
+    }
+
+    internal static unsafe fo.iterator* IncrementSetIterator(fo.iterator* self)
+    {
+        bck((fo.const_iterator*)self);
+        return self;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool SetConstIteratorEquals(fo.const_iterator* self, fo.const_iterator* _Right)
+    {
+        return *(int*)self == *(int*)_Right;
+    }
+
+    internal static unsafe fq._Node* GetSetConstIteratorNode(fo.const_iterator* self)
+    {
+        return *(fq._Node**)self;
+    }
+
+    internal static unsafe uint GetFmCount(fm* self)
+    {
+        uint begin = (uint)(*(int*)((nint)self + 4));
+        int count;
+        if (begin == 0u)
+        {
+            count = 0;
+        }
+        else
+        {
+            // This reads the end-of-storage pointer at offset 12, so it yields capacity rather
+            // than size. With 12-byte elements, begin 0x100 and end-of-storage 0x130 give 4.
+            count = (*(int*)((nint)self + 12) - (int)begin) / 12;
+        }
+        return (uint)count;
+    }
+
+    internal static unsafe fi* GetFmBeginIterator(fm* self, fi* result)
+    {
+        *(int*)result = *(int*)((nint)self + 4);
+        return result;
+    }
+
+    internal static unsafe fi* GetFmEndIterator(fm* self, fi* result)
+    {
+        *(int*)result = *(int*)((nint)self + 8);
+        return result;
+    }
+
+    internal static unsafe uint GetFmSize(fm* self)
+    {
+        uint begin = (uint)(*(int*)((nint)self + 4));
+        int count;
+        if (begin == 0u)
+        {
+            count = 0;
+        }
+        else
+        {
+            // This reads the last-element pointer at offset 8, giving the element count. Begin
+            // 0x100 and last 0x118 give 2.
+            count = (*(int*)((nint)self + 8) - (int)begin) / 12;
+        }
+        return (uint)count;
+    }
+
+    internal static unsafe sbyte* GetSetNodeColor(fq._Node* _Pnode)
+    {
+        return (sbyte*)((nint)_Pnode + 16);
+    }
+
+    internal static unsafe fq._Node** GetSetNodeParentLink(fq._Node* _Pnode)
+    {
+        return (fq._Node**)((nint)_Pnode + 4);
+    }
+
+    internal static unsafe IUnitBuilding** GetSetNodeValue(fq._Node* _Pnode)
+    {
+        return (IUnitBuilding**)((nint)_Pnode + 12);
+    }
+
+    internal static unsafe uint GetSetMaxSize(fo* self)
+    {
+        // 1073741823 is 4294967295 / 4, the most 4-byte pointers a 32-bit address range can hold.
+        return 1073741823u;
+    }
+
+    internal static unsafe fq._Node** GetSetHeadLeft(fo* self)
+    {
+        // The head node pointer is returned as is, so the result is its offset-0 left-link slot.
+        return (fq._Node**)(*(int*)((nint)self + 4));
+    }
+
+    internal static unsafe fq._Node** GetSetHeadRight(fo* self)
+    {
+        return (fq._Node**)(*(int*)((nint)self + 4) + 8);
+    }
+
+    internal static unsafe fo.const_iterator* SetSetConstIteratorNode(fo.const_iterator* self, fq._Node* _Pnode)
+    {
+        *(fq._Node**)self = _Pnode;
+        return self;
+    }
+
+    internal static unsafe fo.const_iterator* IncrementSetConstIterator(fo.const_iterator* self)
+    {
+        bck(self);
+        return self;
+    }
+
+    internal static unsafe void NoOpAssignRange(fm* self, TActiveAbilityData* _First, TActiveAbilityData* _Last)
+    {
+    }
+
+    internal static unsafe fi* SetActiveAbilityIterator(fi* self, TActiveAbilityData* _Ptr)
+    {
+        *(TActiveAbilityData**)self = _Ptr;
+        return self;
+    }
+
+    internal static unsafe int GetActiveAbilityIteratorDistance(fi* self, ft* _Right)
+    {
+        // The byte difference is divided by the 12-byte element size, so the result is negative
+        // when self lies before _Right.
+        return (*(int*)self - *(int*)_Right) / 12;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool ActiveAbilityIteratorNotEquals(ft* self, ft* _Right)
+    {
+        return *(int*)self != *(int*)_Right;
+    }
+
+    internal static unsafe uint GetUnitBuildingAllocatorMaxSize(fu* self)
+    {
+        return 1073741823u;
+    }
+
+    internal static unsafe void DeallocateSetNode(fz* self, fq._Node* _Ptr, uint __unnamed001)
+    {
+        delete((void*)_Ptr);
+    }
+
+    internal static unsafe uint GetFmMaxSize(fm* self)
+    {
+        // 357913941 is 4294967295 / 12, the most 12-byte elements a 32-bit address range can hold.
+        return 357913941u;
+    }
+
+    internal static unsafe void DeallocateActiveAbilityData(ga* self, TActiveAbilityData* _Ptr, uint __unnamed001)
+    {
+        delete((void*)_Ptr);
+    }
+
+    internal static unsafe fi* AdvanceActiveAbilityIterator(fi* self, int _Off)
+    {
+        *(int*)self = *(int*)self + _Off * 12;
+        return self;
+    }
+
+    internal static unsafe ft* SetActiveAbilityConstIterator(ft* self, TActiveAbilityData* _Ptr)
+    {
+        *(TActiveAbilityData**)self = _Ptr;
+        return self;
+    }
+
+    internal static unsafe int GetActiveAbilityConstIteratorDistance(ft* self, ft* _Right)
+    {
+        return (*(int*)self - *(int*)_Right) / 12;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool ActiveAbilityIteratorEquals(ft* self, ft* _Right)
+    {
+        return *(int*)self == *(int*)_Right;
+    }
+
+    /// <summary>
+    /// Node layout: left at 0, parent at 4, right at 8, key at 12, color at 16, nil flag at 17. The
+    /// flag is cleared so the node counts as a real element.
+    /// </summary>
+    internal static unsafe fq._Node* InitSetNode(fq._Node* self, fq._Node* _Larg, fq._Node* _Parg, fq._Node* _Rarg, IUnitBuilding** _Val, sbyte _Carg)
+    {
+        *(fq._Node**)self = _Larg;
+        *(fq._Node**)((nint)self + 4) = _Parg;
+        *(fq._Node**)((nint)self + 8) = _Rarg;
+        *(IUnitBuilding**)((nint)self + 12) = *_Val;
+        *(sbyte*)((nint)self + 16) = _Carg;
+        *(sbyte*)((nint)self + 17) = 0;
+        return self;
+    }
+
+    internal static unsafe uint GetActiveAbilityAllocatorMaxSize(ga* self)
+    {
+        return 357913941u;
+    }
+
+    internal static unsafe ft* AdvanceActiveAbilityConstIterator(ft* self, int _Off)
+    {
+        *(int*)self = *(int*)self + _Off * 12;
+        return self;
+    }
+
+    internal static unsafe TActiveAbilityData* CopyRangeForward(TActiveAbilityData* _First, TActiveAbilityData* _Last, TActiveAbilityData* _Dest)
+    {
+        TActiveAbilityData* ptr = _Dest;
+        TActiveAbilityData* ptr2 = _First;
+        if ((nint)_First != (nint)_Last)
+        {
+            // num is the fixed byte gap from destination to source, so ptr + num + 4 reads the
+            // same int as ptr2 + 4. Copying runs front to back, so with overlapping ranges the
+            // destination must not start after the source.
+            int num = (int)((nint)_First - (nint)_Dest);
+            do
+            {
+                dsk((DataID*)ptr, (DataID*)ptr2);
+                *(int*)((nint)ptr + 4) = *(int*)((nint)ptr + num + 4);
+                *(byte*)((nint)ptr + 8) = *(byte*)((nint)ptr2 + 8);
+                ptr = (TActiveAbilityData*)((nint)ptr + 12);
+                ptr2 = (TActiveAbilityData*)((nint)ptr2 + 12);
+            } while ((nint)ptr2 != (nint)_Last);
+        }
+        return ptr;
+    }
+
+    internal static unsafe void DestroyRange(TActiveAbilityData* _First, TActiveAbilityData* _Last, ga* _Al)
+    {
+    }
+
+    internal static unsafe void FillRangeWithValue(TActiveAbilityData* _First, TActiveAbilityData* _Last, TActiveAbilityData* _Val)
+    {
+        TActiveAbilityData* ptr = _First;
+        if ((nint)_First != (nint)_Last)
+        {
+            // The addresses of the value's int and byte fields are computed once. Each element
+            // takes the DataID through dsk and the other two fields directly.
+            TActiveAbilityData* ptr2 = (TActiveAbilityData*)((nint)_Val + 4);
+            TActiveAbilityData* ptr3 = (TActiveAbilityData*)((nint)_Val + 8);
+            do
+            {
+                dsk((DataID*)ptr, (DataID*)_Val);
+                *(int*)((nint)ptr + 4) = *(int*)ptr2;
+                *(byte*)((nint)ptr + 8) = *(byte*)ptr3;
+                ptr = (TActiveAbilityData*)((nint)ptr + 12);
+            } while ((nint)ptr != (nint)_Last);
+        }
+    }
+
+    internal static unsafe random_access_iterator_tag* GetIteratorCategory(random_access_iterator_tag* self, TActiveAbilityData** first, TActiveAbilityData** last)
+    {
+        return self;
+    }
+
+    internal static unsafe _Nonscalar_ptr_iterator_tag GetPointerIteratorTag(TActiveAbilityData** first, TActiveAbilityData** last)
+    {
+        _Nonscalar_ptr_iterator_tag result = default(_Nonscalar_ptr_iterator_tag);
+        return result;
+    }
+
+    internal static unsafe TActiveAbilityData* CopyRangeToDest(TActiveAbilityData* _First, TActiveAbilityData* _Last, TActiveAbilityData* _Dest, random_access_iterator_tag __unnamed003, _Nonscalar_ptr_iterator_tag __unnamed004, _Range_checked_iterator_tag __unnamed005)
+    {
+        if ((nint)_First != (nint)_Last)
+        {
+            do
+            {
+                dsk((DataID*)_Dest, (DataID*)_First);
+                *(int*)((nint)_Dest + 4) = *(int*)((nint)_First + 4);
+                *(byte*)((nint)_Dest + 8) = *(byte*)((nint)_First + 8);
+                _Dest = (TActiveAbilityData*)((nint)_Dest + 12);
+                _First = (TActiveAbilityData*)((nint)_First + 12);
+            } while ((nint)_First != (nint)_Last);
+        }
+        return _Dest;
+    }
+
+    internal static unsafe void DestroyRangeWithTag(TActiveAbilityData* _First, TActiveAbilityData* _Last, ga* _Al, _Nonscalar_ptr_iterator_tag __unnamed003)
+    {
+    }
+
+    internal static unsafe void FillRangeInPlace(TActiveAbilityData* _First, TActiveAbilityData* _Last, TActiveAbilityData* _Val)
+    {
+        if ((nint)_First != (nint)_Last)
+        {
+            TActiveAbilityData* ptr = (TActiveAbilityData*)((nint)_Val + 4);
+            TActiveAbilityData* ptr2 = (TActiveAbilityData*)((nint)_Val + 8);
+            do
+            {
+                dsk((DataID*)_First, (DataID*)_Val);
+                *(int*)((nint)_First + 4) = *(int*)ptr;
+                *(byte*)((nint)_First + 8) = *(byte*)ptr2;
+                _First = (TActiveAbilityData*)((nint)_First + 12);
+            } while ((nint)_First != (nint)_Last);
+        }
+    }
+
+    internal static unsafe _Undefined_move_tag GetMoveCategory(TActiveAbilityData** first)
+    {
+        _Undefined_move_tag result = default(_Undefined_move_tag);
+        return result;
+    }
+
+    internal static unsafe TActiveAbilityData* MoveRangeBackward(TActiveAbilityData* _First, TActiveAbilityData* _Last, TActiveAbilityData* _Dest, random_access_iterator_tag _First_dest_cat, _Undefined_move_tag __unnamed004, _Range_checked_iterator_tag __unnamed005)
+    {
+        TActiveAbilityData* ptr = _Dest;
+        TActiveAbilityData* ptr2 = _Last;
+        if ((nint)_First != (nint)_Last)
+        {
+            // num is the gap from destination end to source end; both cursors step back together,
+            // so ptr + num + 4 stays on the current source element. Copying runs back to front and
+            // returns the start of the written range.
+            int num = (int)((nint)_Last - (nint)_Dest);
+            do
+            {
+                ptr2 = (TActiveAbilityData*)((nint)ptr2 - 12);
+                ptr = (TActiveAbilityData*)((nint)ptr - 12);
+                dsk((DataID*)ptr, (DataID*)ptr2);
+                *(int*)((nint)ptr + 4) = *(int*)((nint)ptr + num + 4);
+                *(byte*)((nint)ptr + 8) = *(byte*)((nint)ptr2 + 8);
+            } while ((nint)ptr2 != (nint)_First);
+        }
+        return ptr;
+    }
+
+    internal static unsafe TActiveAbilityData* CopyActiveAbilityData(TActiveAbilityData* self, TActiveAbilityData* other)
+    {
+        dsk((DataID*)self, (DataID*)other);
+        *(int*)((nint)self + 4) = *(int*)((nint)other + 4);
+        *(byte*)((nint)self + 8) = *(byte*)((nint)other + 8);
+        return self;
+    }
+
+    internal static unsafe void DestroyActiveAbilityElement(ga* self, TActiveAbilityData* _Ptr)
+    {
+    }
+
+    internal static unsafe TActiveAbilityData* CopyRangeBackward(TActiveAbilityData* _First, TActiveAbilityData* _Last, TActiveAbilityData* _Dest, random_access_iterator_tag __unnamed003, _Nonscalar_ptr_iterator_tag __unnamed004, _Range_checked_iterator_tag __unnamed005)
+    {
+        if ((nint)_First != (nint)_Last)
+        {
+            do
+            {
+                // Both pointers are decremented before copying, because _Last and _Dest point one
+                // past the ranges' ends.
+                _Last = (TActiveAbilityData*)((nint)_Last - 12);
+                _Dest = (TActiveAbilityData*)((nint)_Dest - 12);
+                dsk((DataID*)_Dest, (DataID*)_Last);
+                *(int*)((nint)_Dest + 4) = *(int*)((nint)_Last + 4);
+                *(byte*)((nint)_Dest + 8) = *(byte*)((nint)_Last + 8);
+            } while ((nint)_Last != (nint)_First);
+        }
+        return _Dest;
+    }
+
+    internal static unsafe void NoOpDestroyActiveData(TActiveAbilityData* _Ptr)
+    {
+    }
+
+    internal static unsafe void* DeallocateActiveData(TActiveAbilityData* self, uint flags)
+    {
+        if ((flags & 1u) != 0u)
+        {
+            delete((void*)self);
+        }
+        return self;
+    }
+
+    internal static unsafe DataID* CreateDataId(DataID* self)
+    {
+        DataID* ptr = dsj();
+        *(int*)self = *(int*)ptr;
+        return self;
+    }
+
+    internal static unsafe IDisasterManager* AssignDisasterManager(IDisasterManager* self, IDisasterManager* other)
+    {
+        return self;
+    }
+
+    [SpecialName]
+    internal static unsafe Vector2* CopyVector2(Vector2* self, Vector2* rhs)
+    {
+        *(float*)self = *(float*)rhs;
+        *(float*)((nint)self + 4) = *(float*)((nint)rhs + 4);
+        return self;
+    }
+
+    internal static unsafe void SetVector3(Vector3* self, float inX, float inY, float inZ)
+    {
+        *(float*)self = inX;
+        *(float*)((nint)self + 4) = inY;
+        *(float*)((nint)self + 8) = inZ;
+    }
+
+    internal static unsafe Vector3* InitVector3(Vector3* self, [MarshalAs(UnmanagedType.U1)] bool init)
+    {
+        // With init false, the three floats keep whatever the memory already held.
+        if (init)
+        {
+            *(float*)self = 0f;
+            *(float*)((nint)self + 4) = 0f;
+            *(float*)((nint)self + 8) = 0f;
+        }
+        return self;
+    }
+
+    internal static unsafe Color* ReturnColorPointer(Color* self)
+    {
+        return self;
+    }
+
+    internal static unsafe UnitBuildingVectorHandle* InitGgEmpty(UnitBuildingVectorHandle* self)
+    {
+        *(int*)((nint)self + 4) = 0;
+        *(int*)((nint)self + 8) = 0;
+        *(int*)((nint)self + 12) = 0;
+        return self;
+    }
+
+    internal static unsafe void ClearGg(UnitBuildingVectorHandle* self)
+    {
+        uint begin = (uint)(*(int*)((nint)self + 4));
+        // After freeing, all pointers are zeroed, so a second call finds begin null and frees
+        // nothing.
+        if (begin != 0u)
+        {
+            delete((void*)begin);
+        }
+        *(int*)((nint)self + 4) = 0;
+        *(int*)((nint)self + 8) = 0;
+        *(int*)((nint)self + 12) = 0;
+    }
+
+    internal static unsafe uint GetGgCapacity(UnitBuildingVectorHandle* self)
+    {
+        uint begin = (uint)(*(int*)((nint)self + 4));
+        int count;
+        if (begin == 0u)
+        {
+            count = 0;
+        }
+        else
+        {
+            // Capacity is the byte span to end-of-storage divided by the 4-byte pointer size.
+            // Begin 0x2000 and end-of-storage 0x2010 give 4.
+            count = (int)((uint)(*(int*)((nint)self + 12)) - begin) >> 2;
+        }
+        return (uint)count;
+    }
+
+    internal static unsafe gc* GetGgEndPointer(UnitBuildingVectorHandle* self, gc* result)
+    {
+        *(int*)result = *(int*)((nint)self + 8);
+        return result;
+    }
+
+    internal static unsafe uint GetGgSize(UnitBuildingVectorHandle* self)
+    {
+        uint begin = (uint)(*(int*)((nint)self + 4));
+        int count;
+        if (begin == 0u)
+        {
+            count = 0;
+        }
+        else
+        {
+            // Size uses the last-element pointer at offset 8 instead, for example (0x2008 -
+            // 0x2000) >> 2 = 2.
+            count = (int)((uint)(*(int*)((nint)self + 8)) - begin) >> 2;
+        }
+        return (uint)count;
+    }
+
+    /// <summary>
+    /// All three pointers are reset without freeing any old buffer, so call this only on a released
+    /// or never-filled handle. A zero capacity leaves it empty and returns false.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool ReserveGg(UnitBuildingVectorHandle* self, uint _Capacity)
+    {
+        *(int*)((nint)self + 4) = 0;
+        *(int*)((nint)self + 8) = 0;
+        *(int*)((nint)self + 12) = 0;
+        if (_Capacity == 0u)
+        {
+            return false;
+        }
+        // Requests above 1073741823 pointers go to bev before any allocation is tried.
+        if (1073741823u < _Capacity)
+        {
+            bev();
+        }
+        IUnitBuilding** buffer = bex((fu*)self, _Capacity);
+        *(int*)((nint)self + 4) = (int)buffer;
+        *(int*)((nint)self + 8) = (int)buffer;
+        *(int*)((nint)self + 12) = (int)((int)_Capacity * 4 + (nint)buffer);
+        return true;
+    }
+
+    internal static unsafe void ReleaseGg(UnitBuildingVectorHandle* self)
+    {
+        uint begin = (uint)(*(int*)((nint)self + 4));
+        if (begin != 0u)
+        {
+            delete((void*)begin);
+        }
+        *(int*)((nint)self + 4) = 0;
+        *(int*)((nint)self + 8) = 0;
+        *(int*)((nint)self + 12) = 0;
+    }
+}

@@ -1,0 +1,1125 @@
+using System;
+using System.Reflection.Emit;
+using System.Runtime.InteropServices;
+
+unsafe partial class Module1
+{
+    internal unsafe static std.NativeUnitPaintableVector* ZeroInitJj(std.NativeUnitPaintableVector* pthis)
+    {
+        // The all-zero triple is the empty state that VectorSize, VectorCapacity and the release
+        // helpers handle.
+        pthis->_0 = 0;
+        pthis->_1 = 0;
+        pthis->_2 = 0;
+        return pthis;
+    }
+
+    internal unsafe static std.NativeAmbientList* ZeroInitJk(std.NativeAmbientList* pthis)
+    {
+        pthis->_0 = 0;
+        pthis->_1 = 0;
+        pthis->_2 = 0;
+        return pthis;
+    }
+
+    internal unsafe static std.NativeAircraftList* ZeroInitJl(std.NativeAircraftList* pthis)
+    {
+        pthis->_0 = 0;
+        pthis->_1 = 0;
+        pthis->_2 = 0;
+        return pthis;
+    }
+
+    internal unsafe static std.ma* ZeroInitVector(std.ma* pthis)
+    {
+        pthis->_0 = 0;
+        pthis->_1 = 0;
+        pthis->_2 = 0;
+        return pthis;
+    }
+
+    internal unsafe static void ReleaseVector(std.ma* pthis)
+    {
+        // _0 is the first element, _1 is one past the last used element and _2 is one past the
+        // storage, all kept as 32-bit ints. An all-zero triple is the empty state every helper
+        // accepts.
+        uint _First = (uint)pthis->_0;
+        if (_First != 0)
+        {
+            delete((void*)_First);
+        }
+        // The fields are reset after freeing, so a second release sees _0 == 0 and does not delete
+        // the same buffer again.
+        pthis->_0 = 0;
+        pthis->_1 = 0;
+        pthis->_2 = 0;
+    }
+
+    internal unsafe static std.NativeTypeThree* IdentityKh(std.NativeTypeThree* pthis) { return pthis; }
+
+    internal unsafe static std.NativeTypeFour* IdentityKj(std.NativeTypeFour* pthis) { return pthis; }
+
+    internal unsafe static std.NativeTypeFive* IdentityKl(std.NativeTypeFive* pthis) { return pthis; }
+
+    internal unsafe static std.NativeTypeSix* IdentityKn(std.NativeTypeSix* pthis) { return pthis; }
+
+    internal unsafe static std.NativeTypeSeven* IdentityKp(std.NativeTypeSeven* pthis) { return pthis; }
+
+    internal unsafe static std.NativeTypeEight* IdentityKr(std.NativeTypeEight* pthis) { return pthis; }
+
+    internal unsafe static std.NativeTypeNine* IdentityKt(std.NativeTypeNine* pthis) { return pthis; }
+
+    internal unsafe static std.NativeTypeTen* IdentityKv(std.NativeTypeTen* pthis) { return pthis; }
+
+    internal unsafe static std.NativeTypeEleven* IdentityKx(std.NativeTypeEleven* pthis) { return pthis; }
+
+    internal unsafe static std.NativeTypeTwelve* IdentityKz(std.NativeTypeTwelve* pthis) { return pthis; }
+
+    internal unsafe static std.NativeTypeThirteen* IdentityLb(std.NativeTypeThirteen* pthis) { return pthis; }
+
+    internal unsafe static std.NativeTypeFourteen* IdentityLd(std.NativeTypeFourteen* pthis) { return pthis; }
+
+    internal unsafe static std.NativeTypeFifteen* IdentityLf(std.NativeTypeFifteen* pthis) { return pthis; }
+
+    internal unsafe static uint VectorCapacity(std.ma* pthis)
+    {
+        uint _First = (uint)pthis->_0;
+        int num;
+        if (_First == 0)
+        {
+            num = 0;
+        }
+        else
+        {
+            // Capacity in elements, not bytes. Subtraction binds tighter than >>, so this is (_2 -
+            // _0) >> 2 over 4-byte slots. With _0 = 0x1000 and _2 = 0x1010 that is 16 bytes, so 4
+            // elements.
+            num = pthis->_2 - (int)_First >> 2;
+        }
+        return (uint)num;
+    }
+
+    internal unsafe static std.lz* GetLastIterator(std.ma* pthis, std.lz* result)
+    {
+        // Holds _1, one past the last used element, so it equals GetFirstIterator's result when
+        // the vector is empty.
+        result->_0 = pthis->_1;
+        return result;
+    }
+
+    internal unsafe static uint VectorSize(std.ma* pthis)
+    {
+        uint _First = (uint)pthis->_0;
+        int num;
+        if (_First == 0)
+        {
+            num = 0;
+        }
+        else
+        {
+            // Same arithmetic as VectorCapacity but against _1, the end of the used part. A null
+            // _0 gives 0 whatever _1 and _2 hold.
+            num = pthis->_1 - (int)_First >> 2;
+        }
+        return (uint)num;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool AllocateVector(std.ma* pthis, uint _Capacity)
+    {
+        // The fields are cleared before the zero check, so a zero capacity leaves an empty vector
+        // and returns false without allocating.
+        pthis->_0 = 0;
+        pthis->_1 = 0;
+        pthis->_2 = 0;
+        if (_Capacity == 0)
+        {
+            return false;
+        }
+        // 0x3FFFFFFF is the largest count whose byte size (count * 4 = 0xFFFFFFFC) still fits in
+        // 32 bits. Larger requests go to csn before csp is asked for memory.
+        if (1073741823 < _Capacity)
+        {
+            csn();
+        }
+        TalviNex.TSimStateFlagID* _Vec = csp((std.NativeTypeSixteen*)pthis, _Capacity);
+        pthis->_0 = (int)_Vec;
+        pthis->_1 = (int)_Vec;
+        // The end of storage is _Vec + _Capacity elements, while _1 stays at _Vec, so the vector
+        // starts with size 0 and the requested capacity. With capacity 3 at 0x2000, _2 is 0x200C.
+        pthis->_2 = (int)(_Vec + _Capacity);
+        return true;
+    }
+
+    internal unsafe static void FreeVector(std.ma* pthis)
+    {
+        // Same contract as ReleaseVector: it frees the buffer if present, then leaves the empty
+        // all-zero state, so it may be called repeatedly.
+        uint _First = (uint)pthis->_0;
+        if (_First != 0)
+        {
+            delete((void*)_First);
+        }
+        pthis->_0 = 0;
+        pthis->_1 = 0;
+        pthis->_2 = 0;
+    }
+
+    internal unsafe static std.md* IdentityMd(std.md* pthis, std.NativeTypeSixteen* _Al) { return pthis; }
+
+    internal unsafe static std.NativeTypeSixteen* GetAllocator(std.NativeTypeSixteen* pthis) { return pthis; }
+
+    internal unsafe static std.NativeTypeSixteen* CopyAllocator(std.NativeTypeSixteen* pthis, std.NativeTypeSixteen* other) { return pthis; }
+
+    internal unsafe static std.lz* GetFirstIterator(std.ma* pthis, std.lz* result)
+    {
+        result->_0 = pthis->_0;
+        return result;
+    }
+
+    /// <summary>
+    /// Same bound as the overflow check in AllocateVector, so the sizes agree.
+    /// </summary>
+    internal unsafe static uint MaxVectorSize(std.ma* pthis) { return 0x3FFFFFFF; }
+
+    internal unsafe static void ClearRange(std.ma* pthis, TalviNex.TSimStateFlagID* _First, TalviNex.TSimStateFlagID* _Last)
+    {
+    }
+
+    internal unsafe static void DeallocateBlock(std.NativeTypeSixteen* pthis, TalviNex.TSimStateFlagID* _Ptr, uint count)
+    {
+        // The count argument is not used, and the whole block is deleted as one allocation.
+        delete(_Ptr);
+    }
+
+    internal unsafe static std.lz* MakeIterator(std.lz* result, TalviNex.TSimStateFlagID* _Ptr)
+    {
+        result->_0 = (int)_Ptr;
+        return result;
+    }
+
+    internal unsafe static int IteratorDifference(std.lz* pthis, std.me* _Right)
+    {
+        // Result is in elements. Iterators at 0x1010 and 0x1000 differ by 16 bytes, so 4.
+        return pthis->_0 - _Right->_0 >> 2;
+    }
+
+    /// <summary>
+    /// Matches MaxVectorSize. Beyond this count the byte size would not fit in 32 bits.
+    /// </summary>
+    internal unsafe static uint MaxAllocatorSize(std.NativeTypeSixteen* pthis) { return 1073741823; }
+
+    internal unsafe static std.lz* AdvanceIterator(std.lz* result, int _Off)
+    {
+        // _Off counts elements, and each step is 4 bytes. An offset of -2 moves the iterator back
+        // 8 bytes.
+        result->_0 = (int)(result->_0 + _Off * 4);
+        return result;
+    }
+
+    internal unsafe static std.me* MakeMeIterator(std.me* result, TalviNex.TSimStateFlagID* _Ptr)
+    {
+        result->_0 = (int)_Ptr;
+        return result;
+    }
+
+    internal unsafe static int MeDifference(std.me* pthis, std.me* _Right)
+    {
+        return pthis->_0 - _Right->_0 >> 2;
+    }
+
+    internal unsafe static std.me* AdvanceMe(std.me* result, int _Off)
+    {
+        result->_0 = (int)(result->_0 + (_Off * 4));
+        return result;
+    }
+
+    internal unsafe static void DestroyRange(TalviNex.TSimStateFlagID* _First, TalviNex.TSimStateFlagID* _Last, std.NativeTypeSixteen* _Al) { }
+
+    internal unsafe static void FillRangeFromValue(TalviNex.TSimStateFlagID* _First, TalviNex.TSimStateFlagID* _Last, TalviNex.TSimStateFlagID* _Val)
+    {
+        for (; _First != _Last; ++_First)
+        {
+            *_First = *_Val;
+        }
+    }
+
+    internal unsafe static TalviNex.TSimStateFlagID* CopyBackward(TalviNex.TSimStateFlagID* _First, TalviNex.TSimStateFlagID* _Last, TalviNex.TSimStateFlagID* _Dest)
+    {
+        TalviNex.TSimStateFlagID* _UFirst;
+        TalviNex.TSimStateFlagID* _UNext = _Dest;
+        // Copies from the back, so a destination that overlaps the source further right is filled
+        // before those source slots are overwritten. It returns the first written slot, which is
+        // _Dest minus (_Last - _First). Copying 3 elements into a range ending at D returns D - 3.
+        for (_UFirst = _Last; _First != _UFirst; )
+        {
+            *--_UNext = *--_UFirst;
+        }
+        return _UNext;
+    }
+
+    internal unsafe static std._Nonscalar_ptr_iterator_tag MakeNonscalarTag(TalviNex.TSimStateFlagID** first, TalviNex.TSimStateFlagID** last)
+    {
+        return new std._Nonscalar_ptr_iterator_tag();
+    }
+
+    internal unsafe static void DestroyRangeTagged(TalviNex.TSimStateFlagID* _First, TalviNex.TSimStateFlagID* _Last, std.NativeTypeSixteen* _Al, std._Nonscalar_ptr_iterator_tag tag) { }
+
+    internal unsafe static void FillRange(TalviNex.TSimStateFlagID* _First, TalviNex.TSimStateFlagID* _Last, TalviNex.TSimStateFlagID* _Val)
+    {
+        for (; _First != _Last; ++_First)
+        {
+            *_First = *_Val;
+        }
+    }
+
+    internal unsafe static std.random_access_iterator_tag* IdentityRandomAccessTag(std.random_access_iterator_tag* pthis, TalviNex.TSimStateFlagID** first, TalviNex.TSimStateFlagID** last) {
+        return pthis;
+    }
+
+    internal unsafe static std._Undefined_move_tag MakeUndefinedMoveTag(TalviNex.TSimStateFlagID** ptr) { return new std._Undefined_move_tag(); }
+
+    internal unsafe static TalviNex.TSimStateFlagID* CopyBackwardChecked(TalviNex.TSimStateFlagID* _First, TalviNex.TSimStateFlagID* _Last, TalviNex.TSimStateFlagID* _Dest, std.random_access_iterator_tag _First_dest_cat, std._Undefined_move_tag moveTag, std._Range_checked_iterator_tag checkedTag)
+    {
+        TalviNex.TSimStateFlagID* _UFirst;
+        TalviNex.TSimStateFlagID* _UNext = _Dest;
+        for (_UFirst = _Last; _First != _UFirst; )
+        {
+            *--_UNext = *--_UFirst;
+        }
+        return _UNext;
+    }
+
+    internal unsafe static void ConstructAt(std.NativeTypeSixteen* pthis, TalviNex.TSimStateFlagID* _Ptr, TalviNex.TSimStateFlagID* _Val)
+    {
+        TalviNex.TSimStateFlagID* _UPtr;
+        void* tmp_Ptr = _Ptr;
+        _UPtr = (_Ptr);
+        bool _Success = false;
+        // If the element copy throws, the finally block calls the two-argument delete on the same
+        // address before the exception propagates. A null _Ptr skips the copy and counts as
+        // success.
+        try
+        {
+            if (_Ptr != null)
+            {
+                *_Ptr = *_Val;
+            }
+            _Success = true;
+        }
+        finally
+        {
+            if (!_Success)
+            {
+                delete(_UPtr, tmp_Ptr);
+            }
+        }
+    }
+
+    internal unsafe static void DestroyAt(std.NativeTypeSixteen* pthis, TalviNex.TSimStateFlagID* _Ptr) { }
+
+    internal unsafe static TalviNex.TSimStateFlagID* CopyBackwardTagged(TalviNex.TSimStateFlagID* _First, TalviNex.TSimStateFlagID* _Last, TalviNex.TSimStateFlagID* _Dest, std.random_access_iterator_tag iteratorTag, std._Nonscalar_ptr_iterator_tag ptrTag, std._Range_checked_iterator_tag checkedTag)
+    {
+        // Walks _Dest and _Last down in place with the same back-to-front order and return value
+        // as CopyBackward. An empty range returns _Dest unchanged.
+        for (; _First != _Last; )
+        {
+            *--_Dest = *--_Last;
+        }
+        return _Dest;
+    }
+
+    internal unsafe static void ConstructIndirect(TalviNex.TSimStateFlagID* _Ptr, TalviNex.TSimStateFlagID* _Val)
+    {
+        TalviNex.TSimStateFlagID* _UPtr;
+        void* tmp_Ptr = _Ptr;
+        _UPtr = (_Ptr);
+        bool _Success = false;
+        // Same contract as ConstructAt, without an allocator argument.
+        try
+        {
+            if (_Ptr != null)
+            {
+                *_Ptr = *_Val;
+            }
+            _Success = true;
+        }
+        finally
+        {
+            if (!_Success)
+            {
+                delete(_UPtr, tmp_Ptr);
+            }
+        }
+    }
+
+    internal unsafe static void DestroyNoOp(TalviNex.TSimStateFlagID* _Ptr) { }
+
+    internal unsafe static TalviNex.SC5.ICameraControl* IdentityCameraControl(TalviNex.SC5.ICameraControl* pthis, TalviNex.SC5.ICameraControl* other) { return pthis; }
+
+    /// <summary>
+    /// Registration overwrites any earlier value without checks. Passing null unregisters, so the
+    /// matching getter throws again.
+    /// </summary>
+    internal unsafe static void SetCameraControl(TalviNex.SC5.ICameraControl* inNew)
+    {
+        ICameraControl = inNew;
+    }
+
+    internal unsafe static TalviNex.SC5.ICameraControl* GetCameraControl()
+    {
+        // Registered services are handed out only when set. An unregistered one raises
+        // NullReferenceException with a message naming the service, not a crash on first use.
+        if (ICameraControl == null)
+        {
+            throw new NullReferenceException("Camera Control has not been registered");
+        }
+        return ICameraControl;
+    }
+
+    internal unsafe static void SetDisasterManager(TalviNex.SC5.IDisasterManager* inNew)
+    {
+        IDisasterManagerRef = inNew;
+    }
+
+    internal unsafe static TalviNex.SC5.IDisasterManager* GetDisasterManager()
+    {
+        if (IDisasterManagerRef == null)
+        {
+            throw new NullReferenceException("Disaster Manager has not been registered");
+        }
+        return IDisasterManagerRef;
+    }
+
+    internal unsafe static void SetDisplayTime(TalviNex.SC5.IDisplayTime* inNew)
+    {
+        IDisplayTimeRef = inNew;
+    }
+
+    internal unsafe static TalviNex.SC5.IDisplayTime* GetDisplayTime()
+    {
+        if (IDisplayTimeRef == null)
+        {
+            // The message here is generic, so the stack trace is the only way to tell which
+            // service was missing.
+            throw new NullReferenceException("Object has not been registered");
+        }
+        return IDisplayTimeRef;
+    }
+
+    internal unsafe static TalviNex.SC5.IFireSystem* IdentityFireSystem(TalviNex.SC5.IFireSystem* pthis, TalviNex.SC5.IFireSystem* other) { return pthis; }
+
+    internal unsafe static void SetFireSystem(TalviNex.SC5.IFireSystem* inNew)
+    {
+        IFireSystemRef = inNew;
+    }
+
+    internal unsafe static TalviNex.SC5.IFireSystem* GetFireSystem()
+    {
+        if (IFireSystemRef == null)
+        {
+            throw new NullReferenceException("Fire System has not been registered");
+        }
+        return IFireSystemRef;
+    }
+
+    internal unsafe static TalviNex.SC5.IFlightPathSystem* IdentityFlightPath(TalviNex.SC5.IFlightPathSystem* pthis, TalviNex.SC5.IFlightPathSystem* other) { return pthis; }
+
+    internal unsafe static void SetFlightPath(TalviNex.SC5.IFlightPathSystem* inNew)
+    {
+        IFlightPathSystemRef = inNew;
+    }
+
+    internal unsafe static TalviNex.SC5.IFlightPathSystem* GetFlightPath()
+    {
+        if (IFlightPathSystemRef == null)
+        {
+            throw new NullReferenceException("Flight Path System has not been registered");
+        }
+        return IFlightPathSystemRef;
+    }
+
+    internal unsafe static TalviNex.SC5.IGameEventManager* IdentityGameEventManager(TalviNex.SC5.IGameEventManager* pthis, TalviNex.SC5.IGameEventManager* other) { return pthis; }
+
+    internal unsafe static void SetGameEventManager(TalviNex.SC5.IGameEventManager* inNew)
+    {
+        IGameEventManager = inNew;
+    }
+
+    internal unsafe static TalviNex.SC5.IGameEventManager* GetGameEventManager()
+    {
+        if (IGameEventManager == null)
+        {
+            throw new NullReferenceException("Game Event Manager has not been registered");
+        }
+        return IGameEventManager;
+    }
+
+    internal unsafe static void SetGameplayMetricTracker(TalviNex.SC5.IGameplayMetricTracker* inNew)
+    {
+        IGameplayMetricTracker = inNew;
+    }
+
+    internal unsafe static TalviNex.SC5.IGameplayMetricTracker* GetGameplayMetricTracker()
+    {
+        if (IGameplayMetricTracker == null)
+        {
+            throw new NullReferenceException("Object has not been registered");
+        }
+        return IGameplayMetricTracker;
+    }
+
+    internal unsafe static void SetGameplayModeManager(TalviNex.SC5.IGameplayModeManager* inNew)
+    {
+        IGameplayModeManager = inNew;
+    }
+
+    internal unsafe static TalviNex.SC5.IGameplayModeManager* GetGameplayModeManager()
+    {
+        if (IGameplayModeManager == null)
+        {
+            throw new NullReferenceException("Gameplay Manager has not been registered");
+        }
+        return IGameplayModeManager;
+    }
+
+    internal unsafe static TalviNex.SC5.IGlobalModifierManager* IdentityGlobalModifierManager(TalviNex.SC5.IGlobalModifierManager* pthis, TalviNex.SC5.IGlobalModifierManager* other) { return pthis; }
+
+    internal unsafe static void SetGlobalModifierManager(TalviNex.SC5.IGlobalModifierManager* inNew)
+    {
+        IGlobalModifierManager = inNew;
+    }
+
+    internal unsafe static TalviNex.SC5.IGlobalModifierManager* GetGlobalModifierManager()
+    {
+        if (IGlobalModifierManager == null)
+        {
+            throw new NullReferenceException("Global Modifier Manager has not been registered");
+        }
+        return IGlobalModifierManager;
+    }
+
+    internal unsafe static void ReleaseGoalEventAppendGoal(TalviNex.Goals.IGoalEventAppendGoal* pthis)
+    {
+        Module1.djp((TalviNex.Goals.TGoalEvent*)pthis);
+    }
+
+    internal unsafe static TalviNex.Goals.IGoalEventAppendGoal* IdentityGoalEventAppendGoal(TalviNex.Goals.IGoalEventAppendGoal* pthis, TalviNex.Goals.IGoalEventAppendGoal* other) { return pthis; }
+
+    internal unsafe static void* DeleteGoalEventAppendGoal(TalviNex.Goals.IGoalEventAppendGoal* pthis, uint flags)
+    {
+        Module1.djp((TalviNex.Goals.TGoalEvent*)pthis);
+        // Bit 0 of flags selects whether the storage is freed after djp tears the event down.
+        // Without it only djp runs. The pointer is returned in both cases, even when it no longer
+        // refers to live memory.
+        if ((flags & 1) != 0)
+        {
+            delete(pthis);
+        }
+        return pthis;
+    }
+
+    internal unsafe static void ReleaseGoalEventBasic(TalviNex.Goals.IGoalEventBasic* pthis)
+    {
+        Module1.djp((TalviNex.Goals.TGoalEvent*)pthis);
+    }
+
+    internal unsafe static TalviNex.Goals.IGoalEventBasic* IdentityGoalEventBasic(TalviNex.Goals.IGoalEventBasic* pthis, TalviNex.Goals.IGoalEventBasic* other) { return pthis; }
+
+    internal unsafe static void* DeleteGoalEventBasic(TalviNex.Goals.IGoalEventBasic* pthis, uint flags)
+    {
+        // Same flag rule as DeleteGoalEventAppendGoal.
+        Module1.djp((TalviNex.Goals.TGoalEvent*)pthis);
+        if ((flags & 1) != 0)
+        {
+            delete(pthis);
+        }
+        return pthis;
+    }
+
+    internal static unsafe void RegisterExitHandlerFirst()
+    {
+        // Registers cvh with the managed atexit list, so it runs during shutdown. Calling this
+        // twice registers it twice.
+        _atexit_m(&cvh);
+    }
+
+    internal unsafe static boost.SharedHandle* ZeroInitHu(boost.SharedHandle* pthis)
+    {
+        // Both words are cleared, so the handle starts with no object and no count block.
+        pthis->_0 = 0;
+        pthis->_1 = 0;
+        return pthis;
+    }
+
+    internal unsafe static TalviNex.SC5.IMessaging* IdentityMessaging(TalviNex.SC5.IMessaging* pthis, TalviNex.SC5.IMessaging* other) { return pthis; }
+
+    internal unsafe static void RegisterExitHandlerSecond()
+    {
+        // Same as RegisterExitHandlerFirst, for cvt.
+        _atexit_m(&cvt);
+    }
+
+    internal unsafe static boost.ml* ZeroInitMl(boost.ml* pthis)
+    {
+        // Both pointers are nulled, so GetMessagingPointer returns null until something is
+        // assigned.
+        pthis->_0 = null;
+        pthis->_1 = null;
+        return pthis;
+    }
+
+    internal unsafe static TalviNex.SC5.IMessaging* GetMessagingPointer(boost.ml* pthis) { return pthis->_0; }
+
+    internal unsafe static void NoOpMlPointers(boost.ml*** pointers)
+    {
+
+    }
+
+    internal unsafe static void SwapBoostPointers(boost.ml* pthis, boost.ml* other)
+    {
+        // The object pointer and its count block are swapped as a pair, so each handle keeps the
+        // count that belongs to its pointer.
+        TalviNex.SC5.IMessaging* tmpA_0 = pthis->_0;
+        pthis->_0 = other->_0;
+        other->_0 = tmpA_0;
+        boost.detail.sp_counted_base* tmpA_1 = other->_1;
+        other->_1 = pthis->_1;
+        pthis->_1 = tmpA_1;
+    }
+
+    internal unsafe static void SwapMessagingPointers(TalviNex.SC5.IMessaging** _Left, TalviNex.SC5.IMessaging** _Right)
+    {
+        TalviNex.SC5.IMessaging* _Tmp;
+        _Tmp = *_Left;
+		*_Left = *_Right;
+		*_Right = _Tmp;
+    }
+
+    /// <summary>
+    /// Always reports no match by returning null, whatever type is asked for.
+    /// </summary>
+    internal unsafe static void* NullTypeInfo(boost.detail.mm* pthis, type_info* info)
+    {
+        return null;
+    }
+
+    internal unsafe static TalviNex.SC5M.IMeteorManager* IdentityMeteorManager(TalviNex.SC5M.IMeteorManager* pthis, TalviNex.SC5M.IMeteorManager* other) { return pthis; }
+
+    internal unsafe static void SetMeteorManager(TalviNex.SC5M.IMeteorManager* inNew)
+    {
+        IMeteorManagerRef = inNew;
+    }
+
+    internal unsafe static TalviNex.SC5M.IMeteorManager* GetMeteorManager()
+    {
+        if (IMeteorManagerRef == null)
+        {
+            throw new NullReferenceException("Meteor Manager has not been registered");
+        }
+        return IMeteorManagerRef;
+    }
+
+    internal unsafe static void SetNewsTicker(TalviNex.SC5.INewsTicker* inNew)
+    {
+        INewsTicker = inNew;
+    }
+
+    internal unsafe static TalviNex.SC5.INewsTicker* GetNewsTicker()
+    {
+        if (INewsTicker == null)
+        {
+            throw new NullReferenceException("INewsTicker has not been registered");
+        }
+        return INewsTicker;
+    }
+
+    internal unsafe static TalviNex.SC5.IPlacementIndicator* IdentityPlacementIndicator(TalviNex.SC5.IPlacementIndicator* pthis, TalviNex.SC5.IPlacementIndicator* other) { return pthis; }
+
+    internal unsafe static void SetPlacementIndicator(TalviNex.SC5.IPlacementIndicator* inNew)
+    {
+        IPlacementIndicatorRef = inNew;
+    }
+
+    internal unsafe static TalviNex.SC5.IPlacementIndicator* GetPlacementIndicator()
+    {
+        if (IPlacementIndicatorRef == null)
+        {
+            throw new NullReferenceException("Placement Indicator has not been registered");
+        }
+        return IPlacementIndicatorRef;
+    }
+
+    internal unsafe static TalviNex.Common.SizeF* AssignSizeF(TalviNex.Common.SizeF* pthis, TalviNex.Common.SizeF* rhs)
+    {
+        pthis->_0 = rhs->_0;
+        pthis->_1 = rhs->_1;
+        return pthis;
+    }
+
+    internal unsafe static TalviNex.Common.Size* AssignSize(TalviNex.Common.Size* pthis, TalviNex.Common.Size* rhs)
+    {
+        pthis->_0 = rhs->_0;
+        pthis->_1 = rhs->_1;
+        return pthis;
+    }
+
+    internal unsafe static TalviNex.Common.Rect* MakeRect(TalviNex.Common.Rect* pthis, int inX, int inY, int inWidth, int inHeight)
+    {
+        // Fields are x, y, width, height in that order. Values are stored as given, so negative
+        // sizes pass through.
+        pthis->_0 = inX;
+        pthis->_1 = inY;
+        pthis->_2 = inWidth;
+        pthis->_3 = inHeight;
+        return pthis;
+    }
+
+    internal unsafe static TalviNex.Common.mq* AssignFloatPair(TalviNex.Common.mq* pthis, TalviNex.Common.mq* rhs)
+    {
+        pthis->_0 = rhs->_0;
+        pthis->_1 = rhs->_1;
+        return pthis;
+    }
+
+    internal unsafe static void NoOpFloatPair(TalviNex.Common.mq* pthis)
+    {
+    }
+
+    internal unsafe static TalviNex.Common.mr* AssignIntPair(TalviNex.Common.mr* pthis, TalviNex.Common.mr* rhs)
+    {
+        pthis->_0 = rhs->_0;
+        pthis->_1 = rhs->_1;
+        return pthis;
+    }
+
+    internal unsafe static void NoOpIntPair(TalviNex.Common.mr* pthis)
+    {
+    }
+
+    internal unsafe static TalviNex.Common.ms* MakeIntRect(TalviNex.Common.ms* pthis, int inX, int inY, int inWidth, int inHeight)
+    {
+        // Same field order as MakeRect: x, y, width, height, stored unchecked.
+        pthis->_0 = inX;
+        pthis->_1 = inY;
+        pthis->_2 = inWidth;
+        pthis->_3 = inHeight;
+        return pthis;
+    }
+
+    internal unsafe static TalviNex.SC5.IPlayer* IdentityPlayer(TalviNex.SC5.IPlayer* pthis, TalviNex.SC5.IPlayer* other)
+    {
+        return pthis;
+    }
+
+    internal unsafe static void SetPlayer(TalviNex.SC5.IPlayer* inNew)
+    {
+        IPlayerRef = inNew;
+    }
+
+    /// <summary>
+    /// This getter never throws: it returns null when no player is registered, so callers must
+    /// check the result themselves.
+    /// </summary>
+    internal unsafe static TalviNex.SC5.IPlayer* GetPlayer()
+    {
+        return IPlayerRef;
+    }
+
+    internal unsafe static TalviNex.SC5.ITreasury* IdentityTreasury(TalviNex.SC5.ITreasury* pthis, TalviNex.SC5.ITreasury* other) { return pthis; }
+
+    internal unsafe static TalviNex.SC5.IPolicyManager* IdentityPolicyManager(TalviNex.SC5.IPolicyManager* pthis, TalviNex.SC5.IPolicyManager* other) { return pthis; }
+    internal unsafe static void SetPolicyManager(TalviNex.SC5.IPolicyManager* inNew)
+    {
+        IPolicyManagerRef = inNew;
+    }
+
+    internal unsafe static TalviNex.SC5.IPolicyManager* GetPolicyManager()
+    {
+        if (IPolicyManagerRef == null)
+        {
+            throw new NullReferenceException("Policy Manager has not been registered");
+        }
+        return IPolicyManagerRef;
+    }
+
+    internal unsafe static TalviNex.SC5.IPollutionManager* IdentityPollutionManager(TalviNex.SC5.IPollutionManager* pthis, TalviNex.SC5.IPollutionManager* other) { return pthis; }
+
+    internal unsafe static void SetPollutionManager(TalviNex.SC5.IPollutionManager* inNew)
+    {
+        IPollutionManagerRef = inNew;
+    }
+
+    internal unsafe static TalviNex.SC5.IPollutionManager* GetPollutionManager()
+    {
+        if (IPollutionManagerRef == null)
+        {
+            throw new NullReferenceException("Pollution Manager has not been registered");
+        }
+        return IPollutionManagerRef;
+    }
+
+    internal unsafe static TalviNex.SC5.IResourcePoolManager* IdentityResourcePoolManager(TalviNex.SC5.IResourcePoolManager* pthis, TalviNex.SC5.IResourcePoolManager* other) { return pthis; }
+
+    internal unsafe static void SetResourcePoolManager(TalviNex.SC5.IResourcePoolManager* inNew)
+    {
+        IResourcePoolManagerRef = inNew;
+    }
+
+    internal unsafe static TalviNex.SC5.IResourcePoolManager* GetResourcePoolManager()
+    {
+        if (IResourcePoolManagerRef == null)
+        {
+            throw new NullReferenceException("Resource Pool Manager has not been registered");
+        }
+        return IResourcePoolManagerRef;
+    }
+
+    internal unsafe static TalviNex.SC5.IRoadManager* IdentityRoadManager(TalviNex.SC5.IRoadManager* pthis, TalviNex.SC5.IRoadManager* other) { return pthis; }
+
+
+    internal unsafe static void SetRoadManager(TalviNex.SC5.IRoadManager* inNew)
+    {
+        IRoadManager = inNew;
+    }
+
+    internal unsafe static TalviNex.SC5.IRoadManager* GetRoadManager()
+    {
+        if (IRoadManager == null)
+        {
+            throw new NullReferenceException("Object has not been registered");
+        }
+        return IRoadManager;
+    }
+
+    internal unsafe static TalviNex.SC5.ISimStateFlagNameTable* IdentityNameTable(TalviNex.SC5.ISimStateFlagNameTable* pthis, TalviNex.SC5.ISimStateFlagNameTable* other) { return pthis; }
+
+    internal unsafe static TalviNex.TSimStateFlagID* MakeFlagId(TalviNex.TSimStateFlagID* pthis, int inIndex)
+    {
+        *(int*)pthis = inIndex;
+        return pthis;
+    }
+
+    internal unsafe static f.TSimStateFlagID_helper* MakeFlagIdHelper(f.TSimStateFlagID_helper* pthis, int inVal)
+    {
+        *(int*)pthis = inVal;
+        return pthis;
+    }
+
+    internal unsafe static char* GetTextPointer(TalviNex.Common.StringRef *pthis)
+    {
+        return pthis->_0;
+    }
+
+    internal unsafe static void SetNameTable(TalviNex.SC5.ISimStateFlagNameTable* inTable)
+    {
+        ISimStateFlagNameTableRef = inTable;
+    }
+
+    internal unsafe static TalviNex.SC5.ISimStateFlagNameTable* GetNameTable()
+    {
+        if (ISimStateFlagNameTableRef == null)
+        {
+            throw new NullReferenceException("Object has not been registered");
+        }
+        return ISimStateFlagNameTableRef;
+    }
+
+    internal unsafe static TalviNex.SC5.ITransitTerminalManager* IdentityTransitTerminalManager(TalviNex.SC5.ITransitTerminalManager* pthis, TalviNex.SC5.ITransitTerminalManager* other) { return pthis; }
+
+
+    internal unsafe static void SetTransitTerminalManager(TalviNex.SC5.ITransitTerminalManager* inNew)
+    {
+        ITransitTerminalManager = inNew;
+    }
+
+    internal unsafe static TalviNex.SC5.ITransitTerminalManager* GetTransitTerminalManager()
+    {
+        if (ITransitTerminalManager == null)
+        {
+            throw new NullReferenceException("Transit Terminal Manager has not been registered");
+        }
+        return ITransitTerminalManager;
+    }
+
+    internal unsafe static TalviNex.SC5.IUIManager* IdentityUIManager(TalviNex.SC5.IUIManager* pthis, TalviNex.SC5.IUIManager* other) { return pthis; }
+
+    internal unsafe static void SetUIManager(TalviNex.SC5.IUIManager* inNew)
+    {
+        IUIManager = inNew;
+    }
+
+    internal unsafe static TalviNex.SC5.IUIManager* GetUIManager()
+    {
+        if (IUIManager == null)
+        {
+            throw new NullReferenceException("UI Manager has not been registered");
+        }
+        return IUIManager;
+    }
+
+    internal unsafe static TalviNex.SC5.UIEventHandlerScript* AssignEventHandlerScript(TalviNex.SC5.UIEventHandlerScript* pthis, TalviNex.SC5.UIEventHandlerScript* other)
+    {
+        pthis->_0 = other->_0;
+        pthis->_1 = other->_1;
+        return pthis;
+    }
+
+    internal unsafe static void* DeleteEventHandlerScript(TalviNex.SC5.UIEventHandlerScript* pthis, uint flags)
+    {
+        Module1.dpl(pthis);
+        // dpl always runs; bit 0 of flags additionally frees the handler's storage.
+        if ((flags & 1) != 0)
+        {
+            delete(pthis);
+        }
+        return pthis;
+    }
+
+    internal static void NoOpReservedOne()
+    {
+    }
+
+    internal static void NoOpReservedTwo()
+    {
+    }
+
+    internal unsafe static TalviNex.SC5.TDisabledStates* MakeDisabledStates(TalviNex.SC5.TDisabledStates* pthis, int value)
+    {
+        *(int*)pthis = value;
+        return pthis;
+    }
+
+    internal static void NoOpReservedThree()
+    {
+    }
+
+    internal unsafe static std.na.const_iterator* BeginIterator(std.na* pthis, std.na.const_iterator* result)
+    {
+        *(int*)result = *(int*)((byte*)pthis + 4);
+        return result;
+    }
+
+    internal unsafe static std.na.const_iterator* ClearIterator(std.na.const_iterator* pthis)
+    {
+        *(int*)pthis = 0;
+        return pthis;
+    }
+
+    internal unsafe static TalviNex.Common.DataID* IteratorDataId(std.na.const_iterator* pthis)
+    {
+        // Node layout as used here: left link at 0, right link at 4, parent link at 8 and the
+        // DataID at 12. The iterator's word is the node address.
+        return (TalviNex.Common.DataID*)(*(int*)pthis + 12);
+    }
+
+    internal unsafe static std.na.const_iterator* IncrementIterator(std.na.const_iterator* pthis)
+    {
+        // Advancing is delegated to czi, which updates the iterator in place. The same pointer is
+        // returned for chaining.
+        Module1.czi(pthis);
+        return pthis;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool IteratorEquals(std.na.const_iterator* pthis, std.na.const_iterator* _Right)
+    {
+        // Returns true when the two iterators hold different nodes.
+        return *(int*)pthis != *(int*)_Right;
+    }
+
+    internal unsafe static TalviNex.Common.DataID* NodeDataId(std.nb._Node* _Pnode)
+    {
+        return (TalviNex.Common.DataID*)((byte*)_Pnode + 12);
+    }
+
+    internal unsafe static std.nb._Node** GetHeadPointer(std.na* pthis)
+    {
+        // Reads the same offset-4 word as BeginIterator, returned as a node pointer rather than
+        // wrapped in an iterator.
+        return *(std.nb._Node***)((byte*)pthis + 4);
+    }
+
+    internal unsafe static std.na.const_iterator* SetIteratorNode(std.na.const_iterator* pthis, std.nb._Node* _Pnode)
+    {
+        *(std.nb._Node**)pthis = _Pnode;
+        return pthis;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool IteratorEqualsNode(std.na.const_iterator* pthis, std.na.const_iterator* _Right)
+    {
+        // Returns true only when both iterators hold the same node address.
+        return *(int*)pthis == *(int*)_Right;
+    }
+
+    internal unsafe static sbyte* NodeNameBytes(std.nb._Node* _Pnode)
+    {
+        // Byte pointer 17 bytes into the node, past the three links and the DataID slot that
+        // starts at 12.
+        return (sbyte*)((byte*)_Pnode + 17);
+    }
+
+    internal unsafe static std.nb._Node** NodeLeftLinkSlot(std.nb._Node* _Pnode)
+    {
+        return (std.nb._Node**)_Pnode;
+    }
+
+    internal unsafe static std.nb._Node** NodeRightLinkSlot(std.nb._Node* _Pnode)
+    {
+        return (std.nb._Node**)((byte*)_Pnode + 4);
+    }
+
+    internal unsafe static std.nb._Node** NodeParentLinkSlot(std.nb._Node* _Pnode)
+    {
+        return (std.nb._Node**)((byte*)_Pnode + 8);
+    }
+
+    internal unsafe static void ReleaseUnitContainer(IUnitContainer *pthis)
+    {
+        TalviNex.SC5M.IUnitContainerImpl *_v1;
+        // The container's first word points to the impl, and the impl's first word is a GCHandle
+        // to the managed unit. A zero container pointer means nothing was wrapped, so nothing is
+        // freed.
+        _v1 = (TalviNex.SC5M.IUnitContainerImpl*)(*(uint*)(pthis));
+        if(_v1 != null)
+        {
+            GCHandle TargetHandle = (GCHandle)new IntPtr(*(int*)_v1);
+	        // The handle is freed before the impl memory is deleted, because deleting first would
+	        // lose the only copy of the handle value.
+	        TargetHandle.Free();
+
+            *(uint*)(_v1) = 0;
+	        Module1.delete(_v1);
+        }
+    }
+
+    internal unsafe static void* DetachUnitContainer(TalviNex.SC5M.IUnitContainerImpl* pthis, uint flags)
+    {
+        // The first word must still hold a live handle here. It is zeroed after Free so the slot
+        // no longer carries a released handle. Flag bit 0 decides whether the impl storage is
+        // deleted as well; the address is returned either way.
+        GCHandle TargetHandle = (GCHandle)new IntPtr(*(int*)pthis);
+	    TargetHandle.Free();
+
+        *(uint*)(pthis) = 0;
+        if ((flags & 1) != 0)
+        {
+            Module1.delete(pthis);
+        }
+        return pthis;
+    }
+
+    internal unsafe static void FreeUnitContainer(TalviNex.SC5M.IUnitContainerImpl *pthis)
+    {
+        // Releases only the handle; the impl's own memory stays allocated. The first word must
+        // hold a live handle on entry and is zero afterwards.
+        GCHandle TargetHandle = (GCHandle)new IntPtr(*(int*)pthis);
+	    TargetHandle.Free();
+
+        *(uint*)(pthis) = 0;
+    }
+
+    internal unsafe static void SetUnitContainerValid(IUnitContainer *pthis, [MarshalAs(UnmanagedType.U1)] bool inIsValid)
+    {
+        // Only the container's first word, the impl pointer, is passed on, as an int.
+        Module1.daj(*(int*)pthis, inIsValid);
+    }
+
+    internal unsafe static TUnitBuilding_UnitContainer* CreateUnitBuildingContainer(TUnitBuilding_UnitContainer *pthis, IUnitBuilding *inUnit)
+    {
+        TalviNex.SC5M.IUnitContainerImpl *ptr;
+        // Four bytes: the impl is read elsewhere as a single word holding a GCHandle.
+        ptr = (TalviNex.SC5M.IUnitContainerImpl*)Module1.@new(4);
+        TalviNex.SC5M.IUnitContainerImpl *tmp;
+        // If the wrapper construction or dah throws, the finally block deletes the fresh
+        // allocation so it is not leaked. The exception still propagates and pthis is left
+        // unwritten.
+        bool _Success = false;
+        try
+        {
+            // A null allocation leaves the container holding zero, which ReleaseUnitContainer
+            // treats as empty.
+            if(ptr != null)
+            {
+                tmp = Module1.dah(ptr, new TalviNex.SC5M.CS_UnitBuilding(inUnit));
+            }
+            else
+            {
+                tmp = null;
+            }
+            _Success = true;
+        }
+        finally
+        {
+            if(!_Success)
+            {
+                Module1.delete(ptr);
+            }
+        }
+        *(uint*)(pthis) = (uint)tmp;
+        return pthis;
+    }
+
+    internal unsafe static TUnitFigure_UnitContainer* CreateUnitFigureContainer(TUnitFigure_UnitContainer *pthis, IUnitFigure *inUnit)
+    {
+        TalviNex.SC5M.IUnitContainerImpl *ptr;
+        ptr = (TalviNex.SC5M.IUnitContainerImpl*)Module1.@new(4);
+        TalviNex.SC5M.IUnitContainerImpl *tmp;
+        // Same construction and cleanup rules as CreateUnitBuildingContainer, wrapping a figure
+        // unit.
+        bool _Success = false;
+        try
+        {
+            if(ptr != null)
+            {
+                tmp = Module1.dah(ptr, new TalviNex.SC5M.CS_UnitFigure(inUnit));
+            }
+            else
+            {
+                tmp = null;
+            }
+            _Success = true;
+        }
+        finally
+        {
+            if(!_Success)
+            {
+                Module1.delete(ptr);
+            }
+        }
+        *(uint*)(pthis) = (uint)tmp;
+        return pthis;
+    }
+
+    internal unsafe static TUnitWorkplace_UnitContainer* CreateUnitWorkplaceContainer(TUnitWorkplace_UnitContainer *pthis, IUnitWorkplace *inUnit)
+    {
+        TalviNex.SC5M.IUnitContainerImpl *ptr;
+        ptr = (TalviNex.SC5M.IUnitContainerImpl*)Module1.@new(4);
+        TalviNex.SC5M.IUnitContainerImpl *tmp;
+        // Same construction and cleanup rules as CreateUnitBuildingContainer, wrapping a workplace
+        // unit.
+        bool _Success = false;
+        try
+        {
+            if(ptr != null)
+            {
+                tmp = Module1.dah(ptr, new TalviNex.SC5M.CS_UnitWorkplace(inUnit));
+            }
+            else
+            {
+                tmp = null;
+            }
+            _Success = true;
+        }
+        finally
+        {
+            if(!_Success)
+            {
+                Module1.delete(ptr);
+            }
+        }
+        *(uint*)(pthis) = (uint)tmp;
+        return pthis;
+    }
+}

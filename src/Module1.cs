@@ -1,0 +1,710 @@
+using System;
+using System.Diagnostics;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Security;
+using d;
+using std;
+using TalviNex;
+using TalviNex.Common;
+using TalviNex.Goals;
+using TalviNex.SC5;
+using TalviNex.SC5M;
+
+internal partial class Module1
+{
+    /// <summary>
+    /// Pinned so native code can hold the field's address without a moving garbage collection
+    /// making it invalid.
+    /// </summary>
+    [FixedAddressValueType]
+    internal static int ProgressIndex;
+
+    [FixedAddressValueType]
+    internal static Progress.State CurrentProgress;
+
+    [FixedAddressValueType]
+    internal static bool IsProgressActive;
+
+    [FixedAddressValueType]
+    internal static Progress.State PendingProgress;
+
+    [FixedAddressValueType]
+    internal static int ProgressCount;
+
+    [FixedAddressValueType]
+    internal static Progress.State LastProgress;
+
+    [FixedAddressValueType]
+    internal static Progress.State SavedProgress;
+
+    [FixedAddressValueType]
+    internal static uint __exit_list_size_app_domain;
+
+    [FixedAddressValueType]
+    internal static rc ReferenceControl;
+
+    [FixedAddressValueType]
+    internal unsafe static delegate*<void>* __onexitbegin_app_domain;
+
+    [FixedAddressValueType]
+    internal unsafe static delegate*<void>* __onexitend_app_domain;
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public unsafe extern static ab* drz(ab* p0, sbyte* p1);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public unsafe extern static ac* dsa(ac* p0, ac* p1);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public unsafe extern static void dsb(ac* p0);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public unsafe extern static cz* dsc(cz* p0, cz* p1);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public unsafe extern static exception* dsd(exception* p0, sbyte** p1);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public unsafe extern static cl* dse(cl* p0, cl* p1);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public unsafe extern static int InterlockedDecrement(int* p0);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public unsafe extern static int InterlockedIncrement(int* p0);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public unsafe extern static void __CxxUnregisterExceptionObject(void* p0, int p1);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public extern static int __CxxQueryExceptionSize();
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public unsafe extern static int __CxxDetectRethrow(void* p0);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public unsafe extern static int __CxxRegisterExceptionObject(void* p0, void* p1);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public unsafe extern static int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public unsafe extern static void* @new(uint p0);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public unsafe extern static exception* dsd(exception* p0, exception* p1);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public unsafe extern static sbyte* dsf(ab* p0);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public unsafe extern static ab* drz(ab* p0, ab* p1);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public unsafe extern static void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public unsafe extern static void dsg(ab* p0);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public unsafe extern static void dsh(exception* p0);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public unsafe extern static exception* dsd(exception* p0);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public unsafe extern static void dsi(void* p0);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public unsafe extern static void delete(void* p0);
+
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    public unsafe extern static DataID* dsj();
+
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    public unsafe extern static DataID* dsk(DataID* p0, DataID* p1);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public unsafe extern static int memmove_s(void* p0, uint p1, void* p2, uint p3);
+
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    public unsafe extern static void* dsl(uint p0);
+
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    public unsafe extern static StringImpl.StringManager* dsm();
+
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    public unsafe extern static TalviNex.Common.Exception* dsn(TalviNex.Common.Exception* p0, StringW* p1, StringW* p2, int p3, StringW* p4);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public unsafe extern static void* memmove(void* p0, void* p1, uint p2);
+
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    public unsafe extern static DataID* azd(DataID* p0, char* p1);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public extern static float dsp();
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public unsafe extern static void* __RTDynamicCast(void* p0, int p1, void* p2, void* p3, int p4);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public unsafe extern static char* _wcsdup(char* p0);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public unsafe extern static void free(void* p0);
+
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    public unsafe extern static void* _getFiberPtrId();
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public extern static void _amsg_exit(int p0);
+
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    public unsafe extern static void __security_init_cookie();
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public extern static void Sleep(uint p0);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public extern static void dsq(string p0, System.Exception p1);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public extern static void dsq(string p0);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public extern static void dsr();
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public extern static void dss(System.Exception p0, System.Exception p1);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public extern static void dst(System.EventHandler p0);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public extern static void _cexit();
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public extern static void terminate();
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public unsafe extern static int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public unsafe extern static void* _encode_pointer(void* p0);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public unsafe extern static void* _decode_pointer(void* p0);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public unsafe extern static void* _encoded_null();
+
+    /// <summary>
+    /// Copies only the 32-bit word at offset 4, the same word IncrementRefCount changes. This is a
+    /// plain copy, not an atomic one, so it must not run while another thread changes the count.
+    /// </summary>
+    internal unsafe static an* AssignCounted(an* a, an* b)
+    {
+        *(int*)((long)(IntPtr)a + 4L) = *(int*)((long)(IntPtr)b + 4L);
+        return a;
+    }
+
+    /// <summary>
+    /// Copies the two words at offsets 4 and 8; word 0 and anything past offset 12 are left as they
+    /// are.
+    /// </summary>
+    internal unsafe static AbilityScript* AssignAbilityScript(AbilityScript* a, AbilityScript* b)
+    {
+        *(int*)((long)(IntPtr)a + 4L) = *(int*)((long)(IntPtr)b + 4L);
+        *(int*)((long)(IntPtr)a + 8L) = *(int*)((long)(IntPtr)b + 8L);
+        return a;
+    }
+
+    /// <summary>
+    /// Runs auf on the object, then deletes the memory only when bit 0 of b is set. With b equal to
+    /// 0 it only cleans up, for objects the caller stores elsewhere. It returns the same pointer
+    /// either way, even after the memory is deleted.
+    /// </summary>
+    internal unsafe static void* DestroyAbilityScript(AbilityScript* a, uint b)
+    {
+        auf(a);
+        if ((b & 1u) != 0)
+        {
+            delete((void*)a);
+        }
+        return a;
+    }
+
+    internal unsafe static IReferenceCount* AssignReferenceCount(IReferenceCount* a, IReferenceCount* b)
+    {
+        return a;
+    }
+
+    /// <summary>
+    /// Passes the exception to dsh through its std exception base, which assumes that base starts
+    /// at offset 0.
+    /// </summary>
+    internal unsafe static void RaiseBadWeakPtr(boost.bad_weak_ptr* a)
+    {
+        dsh((exception*)(void*)a);
+    }
+
+    internal unsafe static TGoalEvent* AssignGoalEvent(TGoalEvent* a, TGoalEvent* b)
+    {
+        return a;
+    }
+
+    /// <summary>
+    /// Same flag rule as DestroyAbilityScript, with djp doing the cleanup: bit 0 of b decides
+    /// whether the memory is freed too.
+    /// </summary>
+    internal unsafe static void* DestroyGoalEvent(TGoalEvent* a, uint b)
+    {
+        djp(a);
+        if ((b & 1u) != 0)
+        {
+            delete((void*)a);
+        }
+        return a;
+    }
+
+    /// <summary>
+    /// Stores the impl pointer as a 32-bit word, so this layout assumes a 32-bit process.
+    /// </summary>
+    internal unsafe static IUnitContainer* SetUnitContainerImpl(IUnitContainer* a, IUnitContainerImpl* inNewImpl)
+    {
+        *(int*)a = (int)inNewImpl;
+        return a;
+    }
+
+    /// <summary>
+    /// All of the Release helpers below pass the container through czo, viewed as its
+    /// IUnitContainer base.
+    /// </summary>
+    internal unsafe static void ReleaseUnit(TUnit_UnitContainer* a)
+    {
+        czo((IUnitContainer*)a);
+    }
+
+    internal unsafe static void ReleaseMobileUnit(TUnitMobile_UnitContainer* a)
+    {
+        czo((IUnitContainer*)a);
+    }
+
+    internal unsafe static void ReleaseBuildingUnit(TUnitBuilding_UnitContainer* a)
+    {
+        czo((IUnitContainer*)a);
+    }
+
+    internal unsafe static void ReleaseFigureUnit(TUnitFigure_UnitContainer* a)
+    {
+        czo((IUnitContainer*)a);
+    }
+
+    internal unsafe static void ReleaseWorkplaceUnit(TUnitWorkplace_UnitContainer* a)
+    {
+        czo((IUnitContainer*)a);
+    }
+
+    internal unsafe static void ReleaseVenueUnit(TUnitVenue_UnitContainer* a)
+    {
+        czo((IUnitContainer*)a);
+    }
+
+    internal unsafe static void ReleaseSimUnit(TUnitSim_UnitContainer* a)
+    {
+        czo((IUnitContainer*)a);
+    }
+
+    internal unsafe static void ReleaseHouseUnit(TUnitHouse_UnitContainer* a)
+    {
+        czo((IUnitContainer*)a);
+    }
+
+    internal unsafe static void ReleaseDecorationUnit(TUnitDecoration_UnitContainer* a)
+    {
+        czo((IUnitContainer*)a);
+    }
+
+    internal unsafe static void ReleasePowerUnit(TUnitPower_UnitContainer* a)
+    {
+        czo((IUnitContainer*)a);
+    }
+
+    internal unsafe static void ReleaseRubbleUnit(TUnitRubble_UnitContainer* a)
+    {
+        czo((IUnitContainer*)a);
+    }
+
+    internal unsafe static void ReleaseFastTravelUnit(TUnitFastTravel_UnitContainer* a)
+    {
+        czo((IUnitContainer*)a);
+    }
+
+    internal unsafe static void ReleaseAmbientUnit(TUnitAmbient_UnitContainer* a)
+    {
+        czo((IUnitContainer*)a);
+    }
+
+    internal unsafe static void ReleasePaintableUnit(TUnitPaintable_UnitContainer* a)
+    {
+        czo((IUnitContainer*)a);
+    }
+
+    internal unsafe static void ReleaseVehicleUnit(TUnitVehicle_UnitContainer* a)
+    {
+        czo((IUnitContainer*)a);
+    }
+
+    internal unsafe static void ReleaseAircraftUnit(TUnitAircraft_UnitContainer* a)
+    {
+        czo((IUnitContainer*)a);
+    }
+
+    [SpecialName]
+    internal unsafe static TSimStateFlagID* AssignSimStateFlagId(TSimStateFlagID* a, TSimStateFlagID* inID)
+    {
+        *(int*)a = *(int*)inID;
+        return a;
+    }
+
+    /// <summary>
+    /// Reads the script pointer stored as a 32-bit value at byte 24 of the data record.
+    /// </summary>
+    internal unsafe static AbilityScript* GetAbilityScript(TAbilityScriptData* a)
+    {
+        return (AbilityScript*)(*(int*)((long)(IntPtr)a + 24L));
+    }
+
+    /// <summary>
+    /// Copies the element container through avc, since ax shares its layout with ai.
+    /// </summary>
+    [SpecialName]
+    internal unsafe static ax* AssignAx(ax* a, ax* b)
+    {
+        avc((ai*)a, (ai*)b);
+        return a;
+    }
+
+    /// <summary>
+    /// Copies the same two words, at offsets 4 and 8, as AssignAbilityScript.
+    /// </summary>
+    internal unsafe static BuildingAbilityScript* AssignBuildingAbilityScript(BuildingAbilityScript* a, BuildingAbilityScript* b)
+    {
+        *(int*)((long)(IntPtr)a + 4L) = *(int*)((long)(IntPtr)b + 4L);
+        *(int*)((long)(IntPtr)a + 8L) = *(int*)((long)(IntPtr)b + 8L);
+        return a;
+    }
+
+    /// <summary>
+    /// Same flag rule, with azh doing the cleanup before the optional delete.
+    /// </summary>
+    internal unsafe static void* DestroyBuildingAbilityScript(BuildingAbilityScript* a, uint b)
+    {
+        azh(a);
+        if ((b & 1u) != 0)
+        {
+            delete((void*)a);
+        }
+        return a;
+    }
+
+    /// <summary>
+    /// Allocates a normal GCHandle with no target and stores its 32-bit value in the first word of
+    /// the Impl, so native code can hold the slot without pinning a managed object. The target is
+    /// set later through the handle; until then it reads as null.
+    /// </summary>
+    internal unsafe static AbilityScript.Impl* CreateImplHandle(AbilityScript.Impl* a)
+    {
+        IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
+        *(int*)a = (int)intPtr.ToPointer();
+        return a;
+    }
+
+    /// <summary>
+    /// Frees the GCHandle stored in the first word, zeroes that word, and deletes the Impl itself
+    /// only when bit 0 of the flag is set. The word must hold a handle from CreateImplHandle,
+    /// because converting zero or a handle that was already freed to GCHandle throws rather than
+    /// doing nothing.
+    /// </summary>
+    internal unsafe static void* DestroyImpl(AbilityScript.Impl* a, uint b)
+    {
+        IntPtr value = new IntPtr(*(int*)a);
+        GCHandle gCHandle = (GCHandle)value;
+        gCHandle.Free();
+        *(int*)a = 0;
+        if ((b & 1u) != 0)
+        {
+            delete((void*)a);
+        }
+        return a;
+    }
+
+    /// <summary>
+    /// Same release as DestroyImpl, but it never deletes the Impl memory, so the caller still owns
+    /// the storage. Call it once per handle; a second call finds zero in the word and fails when
+    /// converting.
+    /// </summary>
+    internal unsafe static void ReleaseImplHandle(AbilityScript.Impl* a)
+    {
+        IntPtr value = new IntPtr(*(int*)a);
+        GCHandle gCHandle = (GCHandle)value;
+        gCHandle.Free();
+        *(int*)a = 0;
+    }
+
+    /// <summary>
+    /// Atomic increment of the word at offset 4; it returns the new value, so 0 becomes 1.
+    /// </summary>
+    internal unsafe static int IncrementRefCount(an* a)
+    {
+        return InterlockedIncrement((int*)((long)(IntPtr)a + 4L));
+    }
+
+    internal unsafe static ai.const_iterator* BeginConstIterator(ai* a, ai.const_iterator* b)
+    {
+        *(int*)b = *(int*)((long)(IntPtr)a + 4L);
+        return b;
+    }
+
+    /// <summary>
+    /// The begin pointer is at offset 4 and the end pointer at offset 8. Going from
+    /// GetBeginIterator up to GetEndIterator covers (end - begin) / 28 records.
+    /// </summary>
+    internal unsafe static ci* GetBeginIterator(ch* a, ci* b)
+    {
+        *(int*)b = *(int*)((long)(IntPtr)a + 4L);
+        return b;
+    }
+
+    internal unsafe static ci* GetEndIterator(ch* a, ci* b)
+    {
+        *(int*)b = *(int*)((long)(IntPtr)a + 8L);
+        return b;
+    }
+
+    /// <summary>
+    /// Same pattern as CreateImplHandle for a cj slot: one GCHandle per slot, created empty, and it
+    /// must be matched by exactly one FreeHandle.
+    /// </summary>
+    [DebuggerStepThrough]
+    internal unsafe static cj* CreateHandle(cj* a)
+    {
+        IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
+        *(int*)a = (int)intPtr.ToPointer();
+        return a;
+    }
+
+    /// <summary>
+    /// Frees the slot's handle and clears the word. After this, SetHandleTarget, GetHandleTarget or
+    /// PeekHandleTarget on the same slot fails until CreateHandle runs again.
+    /// </summary>
+    [DebuggerStepThrough]
+    internal unsafe static void FreeHandle(cj* a)
+    {
+        IntPtr value = new IntPtr(*(int*)a);
+        GCHandle gCHandle = (GCHandle)value;
+        gCHandle.Free();
+        *(int*)a = 0;
+    }
+
+    /// <summary>
+    /// Replaces the object the handle refers to; passing null clears the reference without freeing
+    /// the handle. While it is set, the handle keeps the script reachable for the garbage
+    /// collector.
+    /// </summary>
+    [DebuggerStepThrough]
+    internal unsafe static cj* SetHandleTarget(cj* a, IAbilityScript t)
+    {
+        IntPtr value = new IntPtr(*(int*)a);
+        GCHandle gCHandle = (GCHandle)value;
+        gCHandle.Target = t;
+        return a;
+    }
+
+    /// <summary>
+    /// Returns null when no target has been set. The cast throws if the handle refers to an object
+    /// that is not an IAbilityScript.
+    /// </summary>
+    internal unsafe static IAbilityScript GetHandleTarget(cj* a)
+    {
+        IntPtr value = new IntPtr(*(int*)a);
+        GCHandle gCHandle = (GCHandle)value;
+        return (IAbilityScript)gCHandle.Target;
+    }
+
+    /// <summary>
+    /// Has the same body as GetHandleTarget, so the same null and cast rules apply.
+    /// </summary>
+    internal unsafe static IAbilityScript PeekHandleTarget(cj* a)
+    {
+        IntPtr value = new IntPtr(*(int*)a);
+        GCHandle gCHandle = (GCHandle)value;
+        return (IAbilityScript)gCHandle.Target;
+    }
+
+    internal unsafe static ai.const_iterator* ResetConstIterator(ai.const_iterator* a)
+    {
+        *(int*)a = 0;
+        return a;
+    }
+
+    /// <summary>
+    /// Skips 12 bytes into the node the iterator points at; the result is only valid when the
+    /// iterator is not at the end.
+    /// </summary>
+    internal unsafe static ck* GetIteratorValue(ai.const_iterator* a)
+    {
+        return (ck*)(*(int*)a + 12);
+    }
+
+    internal unsafe static ai.const_iterator* InitConstIterator(ai.const_iterator* a)
+    {
+        awi(a);
+        return a;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool NotEqualConstIterator(ai.const_iterator* a, ai.const_iterator* _Right)
+    {
+        // Compares only the node pointers, so two iterators from different containers can compare
+        // as equal.
+        return (byte)((*(int*)a != *(int*)_Right) ? 1 : 0) != 0;
+    }
+
+    internal unsafe static ci* ClearIterator(ci* a)
+    {
+        *(int*)a = 0;
+        return a;
+    }
+
+    internal unsafe static TAbilityScriptData* GetScriptData(ci* a)
+    {
+        return (TAbilityScriptData*)(*(int*)a);
+    }
+
+    /// <summary>
+    /// Each TAbilityScriptData record takes 28 bytes, so this steps to the next element. For
+    /// example, if the begin pointer is 0x1000, the third element is at 0x1038. Check for end with
+    /// NotEqualIterator instead of relying on an ordering.
+    /// </summary>
+    internal unsafe static ci* AdvanceIterator(ci* a)
+    {
+        *(int*)a = *(int*)a + 28;
+        return a;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool NotEqualIterator(ci* a, ci* _Right)
+    {
+        return (byte)((*(int*)a != *(int*)_Right) ? 1 : 0) != 0;
+    }
+
+    internal unsafe static cn* ConvertToCn(ai* a, cn* b)
+    {
+        return b;
+    }
+
+    internal unsafe static ak* ConvertToAk(ai* a, ak* b)
+    {
+        return b;
+    }
+
+    internal unsafe static cw._Node** GetHeadNode(ai* a)
+    {
+        return (cw._Node**)(*(int*)((long)(IntPtr)a + 4L));
+    }
+}

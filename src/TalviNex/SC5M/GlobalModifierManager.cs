@@ -1,0 +1,17 @@
+using Microsoft.DirectX;
+using Microsoft.DirectX.Direct3D;
+using Debug = System.Diagnostics.Debug;
+
+namespace TalviNex.SC5M
+{
+  /// <summary>
+  /// Holds no state, and constructing it has no effect.
+  /// </summary>
+  public class GlobalModifierManager
+  {
+
+    public GlobalModifierManager()
+    {
+    }
+  }
+}

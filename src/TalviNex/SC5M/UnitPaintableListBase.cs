@@ -1,0 +1,250 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using std;
+
+namespace TalviNex.SC5M
+{
+	public partial class UnitPaintableListBase : IList<CS_UnitPaintable>, IDisposable
+	{
+		/// <summary>
+		/// May be null; Count then reports 0.
+		/// </summary>
+		internal unsafe NativeUnitPaintableVector* mIntfList;
+		/// <summary>
+		/// True only when this object allocated the vector, and only then does disposal free
+		/// memory.
+		/// </summary>
+		internal bool mCreated;
+
+		/// <summary>
+		/// Copies inList through bvi into a 16-byte block this object owns until Dispose.
+		/// </summary>
+		public unsafe UnitPaintableListBase(ref NativeUnitPaintableVector inList)
+		{
+			this.mCreated = true;
+			NativeUnitPaintableVector* ptr = (NativeUnitPaintableVector*)Module1.@new(16U);
+			bool flag = false;
+			NativeUnitPaintableVector* ptr2;
+			try
+			{
+				if (ptr != null)
+				{
+					fixed (NativeUnitPaintableVector* source = &inList)
+					{
+						// inList stays pinned only during the copy.
+						ptr2 = Module1.bvi(ptr, source);
+					}
+					// If bvi throws, the flag stays false and finally releases the block.
+					flag = true;
+				}
+				else
+				{
+					ptr2 = null;
+					flag = true;
+				}
+			}
+			finally
+			{
+				if (!flag)
+				{
+					Module1.delete((void*)ptr);
+				}
+			}
+			this.mIntfList = ptr2;
+		}
+
+		public unsafe UnitPaintableListBase(NativeUnitPaintableVector* inList)
+		{
+			this.mIntfList = inList;
+			this.mCreated = false;
+		}
+
+		/// <summary>
+		/// Order matters: the element buffer goes first, then the header that stores its pointer.
+		/// </summary>
+		private unsafe void ReleaseNativeList()
+		{
+			if (this.mCreated)
+			{
+				NativeUnitPaintableVector* ptr = this.mIntfList;
+				if (ptr != null)
+				{
+					uint num = (uint)(*(int*)((IntPtr)ptr + 4));
+					if (num != 0U)
+					{
+						Module1.delete((void*)num);
+					}
+					*(int*)((IntPtr)ptr + 4) = 0;
+					*(int*)((IntPtr)ptr + 8) = 0;
+					*(int*)((IntPtr)ptr + 12) = 0;
+					Module1.delete((void*)ptr);
+				}
+			}
+			// Nulled unconditionally, so a disposed list behaves as empty.
+			this.mIntfList = null;
+		}
+
+		/// <summary>
+		/// The list is read-only, so writes have no effect.
+		/// </summary>
+		public virtual void Insert(int index, CS_UnitPaintable item)
+		{
+		}
+
+		public virtual void RemoveAt(int index)
+		{
+		}
+
+		public virtual void Add(CS_UnitPaintable item)
+		{
+		}
+
+		public virtual void Clear()
+		{
+		}
+
+		public virtual void CopyTo(CS_UnitPaintable[] entities, int arrayIndex)
+		{
+		}
+
+		public virtual bool Remove(CS_UnitPaintable item)
+		{
+			return false;
+		}
+
+		/// <summary>
+		/// Element stride is 4 bytes: 24 bytes between begin and end gives 6 items.
+		/// </summary>
+		public virtual unsafe int Count
+		{
+			get
+			{
+				NativeUnitPaintableVector* ptr = this.mIntfList;
+				int result;
+				int result2;
+				if (ptr == null)
+				{
+					result = 0;
+				}
+				else
+				{
+					NativeUnitPaintableVector* ptr2 = ptr;
+					uint num = (uint)(*(int*)((IntPtr)ptr2 + 4));
+					if (num == 0U)
+					{
+						result2 = 0;
+					}
+					else
+					{
+						result2 = (*(int*)((IntPtr)ptr2 + 8) - (int)num >> 2);
+					}
+					result = result2;
+				}
+				return result;
+			}
+		}
+
+		public virtual bool IsReadOnly
+		{
+			get
+			{
+				return true;
+			}
+		}
+
+		public virtual IEnumerator<CS_UnitPaintable> GetEnumerator()
+		{
+			return new UnitPaintableListBase.Iterator(this);
+		}
+
+		public virtual IEnumerator GetEnumeratorO()
+		{
+			return new UnitPaintableListBase.Iterator(this);
+		}
+
+		IEnumerator IEnumerable.GetEnumerator()
+		{
+			return this.GetEnumeratorO();
+		}
+
+		protected virtual void Dispose(bool disposing)
+		{
+			this.ReleaseNativeList();
+		}
+
+		public void Dispose()
+		{
+			this.Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+
+		/// <summary>
+		/// An empty, non-owning instance with nothing to free.
+		/// </summary>
+		public unsafe UnitPaintableListBase()
+		{
+			this.mIntfList = null;
+			this.mCreated = false;
+		}
+
+		/// <summary>
+		/// Uses a live Count on each step instead of taking a snapshot.
+		/// </summary>
+		public class Iterator : IEnumerator<CS_UnitPaintable>
+		{
+			private IList<CS_UnitPaintable> mList;
+			private int mIdx;
+
+			public Iterator(IList<CS_UnitPaintable> inList)
+			{
+				this.mList = inList;
+				this.mIdx = -1;
+			}
+
+			public virtual CS_UnitPaintable Current
+			{
+				get
+				{
+					return this.mList[this.mIdx];
+				}
+			}
+
+			object IEnumerator.Current
+			{
+				get
+				{
+					return this.mList[this.mIdx];
+				}
+			}
+
+			public virtual bool MoveNext()
+			{
+				int num = this.mList.Count;
+				int result = this.mIdx + 1;
+				// Increments even when past the end; Reset returns it to -1.
+				this.mIdx = result;
+				if (num != 0 && result < num)
+				{
+					return true;
+				}
+				return false;
+			}
+
+			public virtual void Reset()
+			{
+				this.mIdx = -1;
+			}
+
+			protected virtual void Dispose(bool disposing)
+			{
+			}
+
+			public void Dispose()
+			{
+				this.Dispose(true);
+				GC.SuppressFinalize(this);
+			}
+		}
+	}
+}

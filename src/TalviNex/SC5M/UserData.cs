@@ -1,0 +1,12 @@
+namespace TalviNex.SC5M
+{
+  /// <summary>
+  /// Holds no state, and constructing it has no effect.
+  /// </summary>
+  public class UserData
+  {
+    public UserData()
+    {
+    }
+  }
+}
