@@ -10,9 +10,6 @@ using TalviNex.SC5M;
 
 internal partial class Module1
 {
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-    unsafe public static extern void delete(void* p0);
-
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     unsafe public static extern DataID* CreateDataId(DataID* p0, char* p1);
 
@@ -1049,5 +1046,15 @@ internal partial class Module1
         *(int*)((nint)self + 4) = 0;
         *(int*)((nint)self + 8) = 0;
         *(int*)((nint)self + 12) = 0;
+    }
+
+    internal static unsafe IAbilityScript auj(int inScript)
+    {
+        throw new NotImplementedException();
+    }
+
+    internal static unsafe System.Collections.Generic.Dictionary<IDataID, string> CreateDictionary(ax* inParams)
+    {
+        throw new NotImplementedException();
     }
 }

@@ -1,4 +1,8 @@
 internal partial class Module1 {
+	// The services registered through the Register functions below; null until then.
+	unsafe internal static TalviNex.SC5.IAdvancedBuildingSystem* aef;
+	unsafe internal static TalviNex.SC5.IBirthSystem* aeg;
+	unsafe internal static TalviNex.SC5.IBuildingAbilityManager* aem;
 	/// <summary>
 	/// Writes the byte at +9. The value set by SetGoalScriptValue is at +12, and the goal is at
 	/// +16.
@@ -906,5 +910,19 @@ internal partial class Module1 {
 			}
 		}
 		return self;
+	}
+	/// <summary>
+	/// TGoalEventBasic's constructor: the 8-byte event keeps its type at +4.
+	/// </summary>
+	unsafe internal static TalviNex.Goals.TGoalEventBasic* dkt(TalviNex.Goals.TGoalEventBasic* self, int inType) {
+		*(int*)self = 0;
+		self->mType = inType;
+		return self;
+	}
+	/// <summary>
+	/// The base event's destructor. A goal event holds nothing of its own to release, so only the
+	/// delete that follows frees anything.
+	/// </summary>
+	unsafe internal static void djp(TalviNex.Goals.TGoalEvent* self) {
 	}
 }

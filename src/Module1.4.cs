@@ -4,6 +4,28 @@ using System.Runtime.InteropServices;
 
 unsafe partial class Module1
 {
+    // The game's services, as registered through the Set functions below; null until then.
+    internal unsafe static TalviNex.SC5M.IMeteorManager* IMeteorManagerRef;
+    internal unsafe static TalviNex.SC5.ICameraControl* ICameraControl;
+    internal unsafe static TalviNex.SC5.IDisasterManager* IDisasterManagerRef;
+    internal unsafe static TalviNex.SC5.IDisplayTime* IDisplayTimeRef;
+    internal unsafe static TalviNex.SC5.IFireSystem* IFireSystemRef;
+    internal unsafe static TalviNex.SC5.IFlightPathSystem* IFlightPathSystemRef;
+    internal unsafe static TalviNex.SC5.IGameEventManager* IGameEventManager;
+    internal unsafe static TalviNex.SC5.IGameplayMetricTracker* IGameplayMetricTracker;
+    internal unsafe static TalviNex.SC5.IGameplayModeManager* IGameplayModeManager;
+    internal unsafe static TalviNex.SC5.IGlobalModifierManager* IGlobalModifierManager;
+    internal unsafe static TalviNex.SC5.INewsTicker* INewsTicker;
+    internal unsafe static TalviNex.SC5.IPlacementIndicator* IPlacementIndicatorRef;
+    internal unsafe static TalviNex.SC5.IPlayer* IPlayerRef;
+    internal unsafe static TalviNex.SC5.IPolicyManager* IPolicyManagerRef;
+    internal unsafe static TalviNex.SC5.IPollutionManager* IPollutionManagerRef;
+    internal unsafe static TalviNex.SC5.IResourcePoolManager* IResourcePoolManagerRef;
+    internal unsafe static TalviNex.SC5.IRoadManager* IRoadManager;
+    internal unsafe static TalviNex.SC5.ISimStateFlagNameTable* ISimStateFlagNameTableRef;
+    internal unsafe static TalviNex.SC5.ITransitTerminalManager* ITransitTerminalManager;
+    internal unsafe static TalviNex.SC5.IUIManager* IUIManager;
+
     internal unsafe static std.NativeUnitPaintableVector* ZeroInitJj(std.NativeUnitPaintableVector* pthis)
     {
         // The all-zero triple is the empty state that VectorSize, VectorCapacity and the release
@@ -1122,4 +1144,29 @@ unsafe partial class Module1
         *(uint*)(pthis) = (uint)tmp;
         return pthis;
     }
+
+    internal unsafe static TalviNex.SC5M.IUnitContainerImpl* dah(TalviNex.SC5M.IUnitContainerImpl* pthis, TalviNex.SC5M.CS_Unit inUnit)
+    {
+        // The impl's one word becomes a GCHandle to the wrapper, which keeps the wrapper alive
+        // until ReleaseUnitContainer frees the handle.
+        IntPtr handle = (IntPtr)GCHandle.Alloc(inUnit);
+        *(int*)pthis = (int)handle.ToPointer();
+        return pthis;
+    }
+
+    /// <summary>
+    /// The vector copies behind the list classes: each fills pthis from other with an element
+    /// buffer of its own, which the list frees on Dispose.
+    /// </summary>
+    internal unsafe static std.NativeUnitHouseVector* buk(std.NativeUnitHouseVector* pthis, std.NativeUnitHouseVector* other) { return (std.NativeUnitHouseVector*)TalviNex.SC5M.NativeHeap.CopyVector(pthis, other); }
+    internal unsafe static std.UnitSimBuffer* bue(std.UnitSimBuffer* pthis, std.UnitSimBuffer* other) { return (std.UnitSimBuffer*)TalviNex.SC5M.NativeHeap.CopyVector(pthis, other); }
+    internal unsafe static std.UnitVenueBuffer* bty(std.UnitVenueBuffer* pthis, std.UnitVenueBuffer* other) { return (std.UnitVenueBuffer*)TalviNex.SC5M.NativeHeap.CopyVector(pthis, other); }
+    internal unsafe static std.UnitWorkplaceBuffer* bts(std.UnitWorkplaceBuffer* pthis, std.UnitWorkplaceBuffer* other) { return (std.UnitWorkplaceBuffer*)TalviNex.SC5M.NativeHeap.CopyVector(pthis, other); }
+    internal unsafe static std.UnitFigureBuffer* btm(std.UnitFigureBuffer* pthis, std.UnitFigureBuffer* other) { return (std.UnitFigureBuffer*)TalviNex.SC5M.NativeHeap.CopyVector(pthis, other); }
+    internal unsafe static std.NativeAmbientList* bvo(std.NativeAmbientList* pthis, std.NativeAmbientList* other) { return (std.NativeAmbientList*)TalviNex.SC5M.NativeHeap.CopyVector(pthis, other); }
+    internal unsafe static std.NativeAircraftList* bvu(std.NativeAircraftList* pthis, std.NativeAircraftList* other) { return (std.NativeAircraftList*)TalviNex.SC5M.NativeHeap.CopyVector(pthis, other); }
+    internal unsafe static std.NativeUnitPaintableVector* bvi(std.NativeUnitPaintableVector* pthis, std.NativeUnitPaintableVector* other) { return (std.NativeUnitPaintableVector*)TalviNex.SC5M.NativeHeap.CopyVector(pthis, other); }
+    internal unsafe static std.NativeUnitPowerVector* buw(std.NativeUnitPowerVector* pthis, std.NativeUnitPowerVector* other) { return (std.NativeUnitPowerVector*)TalviNex.SC5M.NativeHeap.CopyVector(pthis, other); }
+    internal unsafe static std.NativeUnitRubbleVector* bvc(std.NativeUnitRubbleVector* pthis, std.NativeUnitRubbleVector* other) { return (std.NativeUnitRubbleVector*)TalviNex.SC5M.NativeHeap.CopyVector(pthis, other); }
+    internal unsafe static std.NativeUnitDecorationVector* buq(std.NativeUnitDecorationVector* pthis, std.NativeUnitDecorationVector* other) { return (std.NativeUnitDecorationVector*)TalviNex.SC5M.NativeHeap.CopyVector(pthis, other); }
 }

@@ -14,6 +14,12 @@ using System.Reflection;
 
 internal partial class Module1
 {
+    // The user data manager registered through SetUserDataManager; null until then.
+    internal static unsafe TalviNex.SC5.IUserDataManager* aop;
+
+    // The module's one ScriptCompiler, made on first use by dhx and freed by ReleaseScriptCompiler.
+    internal static unsafe TalviNex.SC5.ScriptCompiler* apd;
+
     internal static unsafe 
     void UninitializedFillN(
       IUnitSim** _First, 
@@ -1397,5 +1403,90 @@ internal partial class Module1
             Trace.WriteLine(x.Message);
         }
         return *script != null;
+    }
+
+    internal static unsafe void aui(string[] inFiles, TalviNex.SC5M.IScript inScript, TalviNex.SC5.Script** outScript)
+    {
+        throw new NotImplementedException();
+    }
+
+    internal static unsafe void aui(TalviNex.SC5M.IScript inScript, TalviNex.SC5.Script** outScript)
+    {
+        throw new NotImplementedException();
+    }
+
+    internal static unsafe void aui(TalviNex.SC5M.IGoalScript inScript, TalviNex.SC5.GoalScript** outScript)
+    {
+        throw new NotImplementedException();
+    }
+
+    internal static unsafe void aui(TalviNex.SC5M.IAbilityScript inScript, TalviNex.SC5.AbilityScript** outScript)
+    {
+        throw new NotImplementedException();
+    }
+
+    internal static unsafe void aui(TalviNex.SC5M.IBuildingAbilityScript inScript, TalviNex.SC5.BuildingAbilityScript** outScript)
+    {
+        throw new NotImplementedException();
+    }
+
+    internal static unsafe void aui(TalviNex.SC5M.IDisasterScript inScript, TalviNex.SC5.DisasterScript** outScript)
+    {
+        throw new NotImplementedException();
+    }
+
+    internal static unsafe bool diw(TalviNex.SC5.ScriptCompiler.Impl* a, char* objectName, TalviNex.SC5.DisasterWeightScript** script)
+    {
+        throw new NotImplementedException();
+    }
+
+    internal static unsafe bool dix(TalviNex.SC5.ScriptCompiler.Impl* a, char* objectName, TalviNex.SC5.UIEventHandlerScript** script)
+    {
+        throw new NotImplementedException();
+    }
+
+    internal static unsafe bool diy(TalviNex.SC5.ScriptCompiler.Impl* a, char* objectName, TalviNex.SC5.GameplayGoalScript** script)
+    {
+        throw new NotImplementedException();
+    }
+
+    internal static unsafe TalviNex.SC5.ScriptCompiler.Impl* dhn(TalviNex.SC5.ScriptCompiler.Impl* a)
+    {
+        throw new NotImplementedException();
+    }
+
+    internal static unsafe void dht(TalviNex.SC5.ScriptCompiler.Impl* a)
+    {
+        throw new NotImplementedException();
+    }
+
+    internal static unsafe TalviNex.SC5.ScriptCompiler* dhx()
+    {
+        throw new NotImplementedException();
+    }
+
+    internal static unsafe void dgz(TalviNex.SC5.Script.Impl* a)
+    {
+        throw new NotImplementedException();
+    }
+
+    internal static unsafe void bol(TalviNex.SC5.GoalScript* a)
+    {
+        throw new NotImplementedException();
+    }
+
+    internal static unsafe void auf(TalviNex.SC5.AbilityScript* a)
+    {
+        throw new NotImplementedException();
+    }
+
+    internal static unsafe void azh(TalviNex.SC5.BuildingAbilityScript* a)
+    {
+        throw new NotImplementedException();
+    }
+
+    internal static unsafe void dpl(TalviNex.SC5.UIEventHandlerScript* a)
+    {
+        throw new NotImplementedException();
     }
 }

@@ -1,5 +1,3 @@
-using Microsoft.DirectX;
-using Microsoft.DirectX.Direct3D;
 using System.Runtime.CompilerServices;
 using Debug = System.Diagnostics.Debug;
 using SC5 = TalviNex.SC5M;

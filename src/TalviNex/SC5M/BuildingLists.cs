@@ -1,5 +1,3 @@
-using Microsoft.DirectX;
-using Microsoft.DirectX.Direct3D;
 using Debug = System.Diagnostics.Debug;
 
 namespace TalviNex.SC5M {

@@ -1,3 +1,4 @@
+using System;
 using TalviNex.SC5M;
 using TalviNex.SC5;
 
@@ -17,6 +18,11 @@ namespace TalviNex.SC5M
                 abdat.mSourceUnit = inSourceBuilding;
             }
             return abdat;
+        }
+
+        public static AbilityDataBase GetAbilityData(IDataID inAbilityID, string inParams)
+        {
+            throw new NotImplementedException();
         }
     }
 }

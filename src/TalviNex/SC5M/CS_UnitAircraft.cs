@@ -17,5 +17,11 @@ namespace TalviNex.SC5M
         {
             return mAircraft;
         }
+
+        internal unsafe CS_UnitAircraft(IUnitAircraft* inUnit)
+            : base((IUnit*)inUnit)
+        {
+            mAircraft = inUnit;
+        }
     }
 }

@@ -17,5 +17,11 @@ namespace TalviNex.SC5M
         {
             return mAmbient;
         }
+
+        internal unsafe CS_UnitAmbient(IUnitAmbient* inUnit)
+            : base((IUnit*)inUnit)
+        {
+            mAmbient = inUnit;
+        }
     }
 }

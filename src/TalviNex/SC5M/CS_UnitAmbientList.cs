@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Microsoft.DirectX;
-using Microsoft.DirectX.Direct3D;
 using System.Runtime.CompilerServices;
 using Debug = System.Diagnostics.Debug;
 using SC5 = TalviNex.SC5M;
@@ -94,7 +92,18 @@ namespace TalviNex.SC5M
 		/// The collection is read-only: this setter and the mutators below ignore their input, and
 		/// Remove always returns false.
 		/// </summary>
-		public virtual CS_UnitAmbient this[ int index ] { set { } }
+		public virtual CS_UnitAmbient this[ int index ]
+		{
+			get
+			{
+				unsafe
+				{
+					IUnitAmbient** entries = (IUnitAmbient**) mIntfList->mData;
+					return Unit.Get<CS_UnitAmbient, CS_Unit>( entries[ index ] );
+				}
+			}
+			set { }
+		}
 
 		public virtual void Insert( int index, CS_UnitAmbient item ) { }
 

@@ -17,5 +17,11 @@ namespace TalviNex.SC5M
         {
             return mDecoration;
         }
+
+        internal unsafe CS_UnitDecoration(IUnitDecoration* inUnit)
+            : base((IUnitBuilding*)inUnit)
+        {
+            mDecoration = inUnit;
+        }
     }
 }

@@ -1,6 +1,4 @@
 using System;
-using Microsoft.DirectX;
-using Microsoft.DirectX.Direct3D;
 using System.Runtime.CompilerServices;
 using Debug = System.Diagnostics.Debug;
 using SC5 = TalviNex.SC5M;
@@ -21,6 +19,12 @@ public class CS_UnitFastTravel : CS_UnitBuilding
   unsafe internal IUnitFastTravel* GetIntf()
   {
     return mFastTravel;
+  }
+
+  unsafe internal CS_UnitFastTravel(IUnitFastTravel* inUnit)
+    : base((IUnitBuilding*)inUnit)
+  {
+    mFastTravel = inUnit;
   }
 }
 }

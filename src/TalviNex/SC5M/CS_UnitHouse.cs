@@ -17,5 +17,11 @@ namespace TalviNex.SC5M
         {
             return mHouse;
         }
+
+        internal unsafe CS_UnitHouse(IUnitHouse* inUnit)
+            : base((IUnitBuilding*)inUnit)
+        {
+            mHouse = inUnit;
+        }
     }
 }

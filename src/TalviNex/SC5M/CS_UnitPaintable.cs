@@ -17,5 +17,11 @@ namespace TalviNex.SC5M
         {
             return mPaintable;
         }
+
+        internal unsafe CS_UnitPaintable(IUnitPaintable* inUnit)
+            : base((IUnit*)inUnit)
+        {
+            mPaintable = inUnit;
+        }
     }
 }

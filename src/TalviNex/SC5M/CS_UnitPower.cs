@@ -17,5 +17,11 @@ namespace TalviNex.SC5M
         {
             return mPowerBuilding;
         }
+
+        internal unsafe CS_UnitPower(IUnitPower* inUnit)
+            : base((IUnitBuilding*)inUnit)
+        {
+            mPowerBuilding = inUnit;
+        }
     }
 }

@@ -17,5 +17,11 @@ namespace TalviNex.SC5M
         {
             return mRubble;
         }
+
+        internal unsafe CS_UnitRubble(IUnitRubble* inUnit)
+            : base((IUnit*)inUnit)
+        {
+            mRubble = inUnit;
+        }
     }
 }

@@ -1,6 +1,4 @@
 using System;
-using Microsoft.DirectX;
-using Microsoft.DirectX.Direct3D;
 using System.Runtime.CompilerServices;
 using Debug = System.Diagnostics.Debug;
 using SC5 = TalviNex.SC5M;
@@ -18,6 +16,12 @@ public class CS_UnitVehicle : CS_UnitMobile
 	unsafe internal IUnitVehicle* GetIntf()
 	{
 		return mVehicle;
+	}
+
+	unsafe internal CS_UnitVehicle(IUnitVehicle* inUnit)
+		: base((IUnit*)inUnit)
+	{
+		mVehicle = inUnit;
 	}
 }
 }

@@ -17,5 +17,11 @@ namespace TalviNex.SC5M
         {
             return mVenue;
         }
+
+        internal unsafe CS_UnitVenue(IUnitVenue* inUnit)
+            : base((IUnitBuilding*)inUnit)
+        {
+            mVenue = inUnit;
+        }
     }
 }

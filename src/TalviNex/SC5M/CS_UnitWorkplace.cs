@@ -17,5 +17,11 @@ namespace TalviNex.SC5M
         {
             return mWorkplace;
         }
+
+        internal unsafe CS_UnitWorkplace(IUnitWorkplace* inUnit)
+            : base((IUnitBuilding*)inUnit)
+        {
+            mWorkplace = inUnit;
+        }
     }
 }

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Microsoft.DirectX;
-using Microsoft.DirectX.Direct3D;
 using System.Runtime.CompilerServices;
 using Debug = System.Diagnostics.Debug;
 using SC5 = TalviNex.SC5M;
@@ -15,6 +13,16 @@ namespace TalviNex.SC5M {
 		public IAbilityScript mAbilityScript;
 		public bool mAlwaysOn;
 		public System.Collections.Generic.Dictionary<IDataID, string> mParamsDict;
+
+		/// <summary>
+		/// inSourceUnit is the unit the ability came from.
+		/// </summary>
+		public AbilityScriptData( IAbilityScript inAbilityScript, Dictionary<IDataID, string> inParams, bool inAlwaysOn, UInt32 inSourceUnit ) {
+			mAbilityScript = inAbilityScript;
+			mParamsDict = inParams;
+			mAlwaysOn = inAlwaysOn;
+			mSourceUnit = inSourceUnit;
+		}
 	}
 
 	/// <summary>

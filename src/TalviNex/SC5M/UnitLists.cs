@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Microsoft.DirectX;
-using Microsoft.DirectX.Direct3D;
 using System.Runtime.CompilerServices;
 using Debug = System.Diagnostics.Debug;
 using SC5 = TalviNex.SC5M;
@@ -153,7 +151,18 @@ namespace TalviNex.SC5M {
 		/// <summary>
 		/// The collection is read-only: this setter and the mutators below ignore their input.
 		/// </summary>
-		public virtual CS_UnitAircraft this[ int index ] { set { } }
+		public virtual CS_UnitAircraft this[ int index ]
+		{
+			get
+			{
+				unsafe
+				{
+					IUnitAircraft** entries = (IUnitAircraft**) mIntfList->mData;
+					return Unit.Get<CS_UnitAircraft, CS_Unit>( entries[ index ] );
+				}
+			}
+			set { }
+		}
 
 		public virtual void Insert( int index, CS_UnitAircraft item ) { }
 

@@ -1,0 +1,355 @@
+// Native types of the module. Only the fields the code reads by name are declared; a type used
+// only through pointers stays empty.
+
+using System.Runtime.InteropServices;
+
+public struct ab
+{
+}
+
+public struct ac
+{
+}
+
+public struct ai
+{
+    public struct const_iterator
+    {
+    }
+
+    public struct iterator
+    {
+    }
+}
+
+public struct ak
+{
+}
+
+public struct an
+{
+}
+
+public struct AssemblyHandle
+{
+}
+
+public struct ax
+{
+}
+
+public struct ch
+{
+}
+
+public struct ci
+{
+}
+
+public struct cj
+{
+}
+
+public struct ck
+{
+}
+
+public struct cl
+{
+}
+
+public struct cn
+{
+}
+
+public struct CompilerHandle
+{
+}
+
+public struct cw
+{
+    public struct _Node
+    {
+    }
+}
+
+public struct cx
+{
+}
+
+public struct cz
+{
+}
+
+public struct dc
+{
+}
+
+public struct dd
+{
+}
+
+public struct de
+{
+}
+
+public struct dh
+{
+}
+
+public struct fi
+{
+}
+
+public struct fm
+{
+}
+
+public struct fn
+{
+}
+
+public struct fo
+{
+    public struct const_iterator
+    {
+    }
+
+    public struct iterator
+    {
+    }
+}
+
+public struct fq
+{
+    public struct _Node
+    {
+    }
+}
+
+public struct fs
+{
+}
+
+public struct ft
+{
+}
+
+public struct fu
+{
+}
+
+public struct fz
+{
+}
+
+public struct ga
+{
+}
+
+public struct gc
+{
+}
+
+public struct GcHandleRef
+{
+}
+
+[StructLayout(LayoutKind.Explicit)]
+public unsafe struct IUnit
+{
+    /// <summary>
+    /// The unit's container: its one word is the impl whose GCHandle holds the unit's wrapper.
+    /// </summary>
+    [FieldOffset(4)]
+    public TalviNex.SC5M.IUnitContainerImpl* mContainer;
+}
+
+public struct IUnitAircraft
+{
+}
+
+public struct IUnitAmbient
+{
+}
+
+public struct IUnitBuilding
+{
+}
+
+public struct IUnitContainer
+{
+}
+
+public struct IUnitDecoration
+{
+}
+
+public struct IUnitFastTravel
+{
+}
+
+public struct IUnitFigure
+{
+}
+
+public struct IUnitMobile
+{
+}
+
+public struct IUnitHouse
+{
+}
+
+public struct IUnitPaintable
+{
+}
+
+public struct IUnitPower
+{
+}
+
+public struct IUnitRubble
+{
+}
+
+public struct IUnitSim
+{
+}
+
+public struct IUnitVehicle
+{
+}
+
+public struct IUnitVenue
+{
+}
+
+public struct IUnitWorkplace
+{
+}
+
+public struct ObjectHandle
+{
+}
+
+public struct Progress
+{
+    public struct State
+    {
+    }
+}
+
+public struct ScriptObjectHandle
+{
+}
+
+public struct type_info
+{
+}
+
+public struct TUnit_UnitContainer
+{
+}
+
+public struct TUnitAircraft_UnitContainer
+{
+}
+
+public struct TUnitAmbient_UnitContainer
+{
+}
+
+public struct TUnitBuilding_UnitContainer
+{
+}
+
+public struct TUnitDecoration_UnitContainer
+{
+}
+
+public struct TUnitFastTravel_UnitContainer
+{
+}
+
+public struct TUnitFigure_UnitContainer
+{
+}
+
+public struct TUnitHouse_UnitContainer
+{
+}
+
+public struct TUnitMobile_UnitContainer
+{
+}
+
+public struct TUnitPaintable_UnitContainer
+{
+}
+
+public struct TUnitPower_UnitContainer
+{
+}
+
+public struct TUnitRubble_UnitContainer
+{
+}
+
+public struct TUnitSim_UnitContainer
+{
+}
+
+public struct TUnitVehicle_UnitContainer
+{
+}
+
+public struct TUnitVenue_UnitContainer
+{
+}
+
+public struct TUnitWorkplace_UnitContainer
+{
+}
+
+public struct _EXCEPTION_POINTERS
+{
+}
+
+public struct _s__ThrowInfo
+{
+}
+
+namespace d
+{
+    public struct rc
+    {
+    }
+}
+
+namespace e
+{
+    public struct TSimStateFlagID_helper
+    {
+    }
+
+    /// <summary>
+    /// A sim state flag as scripts see it: the native flag's int.
+    /// </summary>
+    public class ISimStateFlagID_helper : TalviNex.SC5M.ISimStateFlagID
+    {
+        internal int mID;
+
+        public ISimStateFlagID_helper(int inID)
+        {
+            mID = inID;
+        }
+    }
+}
+
+namespace f
+{
+    public struct TSimStateFlagID_helper
+    {
+    }
+}

@@ -1,0 +1,42 @@
+// Native types of the module. Only the fields the code reads by name are declared; a type used
+// only through pointers stays empty.
+
+using System.Runtime.InteropServices;
+
+namespace boost
+{
+    public struct bad_weak_ptr
+    {
+    }
+
+    [StructLayout(LayoutKind.Explicit)]
+    public unsafe struct ml
+    {
+        [FieldOffset(0)]
+        public TalviNex.SC5.IMessaging* _0;
+
+        [FieldOffset(4)]
+        public boost.detail.sp_counted_base* _1;
+    }
+
+    [StructLayout(LayoutKind.Explicit)]
+    public struct SharedHandle
+    {
+        [FieldOffset(0)]
+        public int _0;
+
+        [FieldOffset(4)]
+        public int _1;
+    }
+}
+
+namespace boost.detail
+{
+    public struct mm
+    {
+    }
+
+    public struct sp_counted_base
+    {
+    }
+}

@@ -1,0 +1,289 @@
+// Native types of the module. Only the fields the code reads by name are declared; a type used
+// only through pointers stays empty.
+
+using System.Runtime.InteropServices;
+
+namespace std
+{
+    public struct AbilityList
+    {
+    }
+
+    public struct AllocatorHandle
+    {
+    }
+
+    public struct AllocatorRef
+    {
+    }
+
+    public struct exception
+    {
+    }
+
+    public struct IdBuffer
+    {
+    }
+
+    public struct IteratorProxy
+    {
+    }
+
+    public struct logic_error
+    {
+    }
+
+    [StructLayout(LayoutKind.Explicit)]
+    public struct lz
+    {
+        [FieldOffset(0)]
+        public int _0;
+    }
+
+    [StructLayout(LayoutKind.Explicit)]
+    public struct ma
+    {
+        [FieldOffset(4)]
+        public int _0;
+
+        [FieldOffset(8)]
+        public int _1;
+
+        [FieldOffset(12)]
+        public int _2;
+    }
+
+    public struct md
+    {
+    }
+
+    [StructLayout(LayoutKind.Explicit)]
+    public struct me
+    {
+        [FieldOffset(0)]
+        public int _0;
+    }
+
+    public struct na
+    {
+        public struct const_iterator
+        {
+        }
+    }
+
+    [StructLayout(LayoutKind.Explicit)]
+    public struct NativeAircraftList
+    {
+        [FieldOffset(4)]
+        public int mData;
+
+        [FieldOffset(8)]
+        public int mSize;
+
+        [FieldOffset(12)]
+        public int mCapacity;
+
+        [FieldOffset(4)]
+        public int _0;
+
+        [FieldOffset(8)]
+        public int _1;
+
+        [FieldOffset(12)]
+        public int _2;
+    }
+
+    [StructLayout(LayoutKind.Explicit)]
+    public struct NativeAmbientList
+    {
+        [FieldOffset(4)]
+        public int mData;
+
+        [FieldOffset(8)]
+        public int mSize;
+
+        [FieldOffset(12)]
+        public int mCapacity;
+
+        [FieldOffset(4)]
+        public int _0;
+
+        [FieldOffset(8)]
+        public int _1;
+
+        [FieldOffset(12)]
+        public int _2;
+    }
+
+    public struct NativeTypeThree
+    {
+    }
+
+    public struct NativeTypeFour
+    {
+    }
+
+    public struct NativeTypeFive
+    {
+    }
+
+    public struct NativeTypeSix
+    {
+    }
+
+    public struct NativeTypeSeven
+    {
+    }
+
+    public struct NativeTypeEight
+    {
+    }
+
+    public struct NativeTypeNine
+    {
+    }
+
+    public struct NativeTypeTen
+    {
+    }
+
+    public struct NativeTypeEleven
+    {
+    }
+
+    public struct NativeTypeTwelve
+    {
+    }
+
+    public struct NativeTypeThirteen
+    {
+    }
+
+    public struct NativeTypeFourteen
+    {
+    }
+
+    public struct NativeTypeFifteen
+    {
+    }
+
+    public struct NativeTypeSixteen
+    {
+    }
+
+    public struct NativeTypeNineteen
+    {
+    }
+
+    public struct NativeUnitDecorationVector
+    {
+    }
+
+    public struct NativeUnitHouseVector
+    {
+    }
+
+    [StructLayout(LayoutKind.Explicit)]
+    public struct NativeUnitPaintableVector
+    {
+        [FieldOffset(4)]
+        public int _0;
+
+        [FieldOffset(8)]
+        public int _1;
+
+        [FieldOffset(12)]
+        public int _2;
+    }
+
+    public struct NativeUnitPowerVector
+    {
+    }
+
+    public struct NativeUnitRubbleVector
+    {
+    }
+
+    public struct nb
+    {
+        public struct _Node
+        {
+        }
+    }
+
+    public struct PointerConstIterator
+    {
+    }
+
+    public struct PointerIterator
+    {
+    }
+
+    public struct PointerProxy
+    {
+    }
+
+    public struct random_access_iterator_tag
+    {
+    }
+
+    public struct runtime_error
+    {
+    }
+
+    public struct UnitBuildingVectorHandle
+    {
+    }
+
+    public struct UnitFigureBuffer
+    {
+    }
+
+    public struct UnitMobileVectorHandle
+    {
+    }
+
+    public struct UnitSimBuffer
+    {
+    }
+
+    public struct UnitVectorHandle
+    {
+    }
+
+    public struct UnitVenueBuffer
+    {
+    }
+
+    public struct UnitWorkplaceBuffer
+    {
+    }
+
+    public struct VectorHelper
+    {
+    }
+
+    public struct VectorLayout
+    {
+    }
+
+    public struct VectorProxy
+    {
+    }
+
+    public struct _Nonscalar_ptr_iterator_tag
+    {
+    }
+
+    public struct _Range_checked_iterator_tag
+    {
+    }
+
+    public struct _Scalar_ptr_iterator_tag
+    {
+    }
+
+    public struct _Undefined_move_tag
+    {
+    }
+}
