@@ -1,0 +1,8 @@
+using System;
+
+internal static unsafe class Abilities
+{
+    internal static void Run(string[] inFiles)
+    {
+    }
+}

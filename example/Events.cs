@@ -1,0 +1,8 @@
+using System;
+
+internal static unsafe class Events
+{
+    internal static void Run()
+    {
+    }
+}

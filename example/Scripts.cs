@@ -1,0 +1,8 @@
+using System;
+
+internal static unsafe class Scripts
+{
+    internal static void Run(string[] inFiles, string inClassName)
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using System;
+
+internal static unsafe class Units
+{
+    internal static void Run()
+    {
+    }
+}
