@@ -1015,8 +1015,11 @@ internal partial class Module1
             // compiler handle at offset 4. The 8-byte block in ConstructScriptCompiler covers
             // both.
             TalviNex.Script.Compiler _Compiler = CompilerFromHandle((CompilerHandle*)((byte*)_Impl + 4));
-            // Success is judged by a non-null assembly, which is not stored here.
-            return _Compiler.Compile(s) != null;
+            // The assembly goes to the Impl's first slot, where HasObject and CreateScript(name)
+            // read it; a failed compile leaves null there. Success is judged by a non-null one.
+            Assembly _Assembly = _Compiler.Compile(s);
+            SetAssemblyHandleTarget((AssemblyHandle*)_Impl, _Assembly);
+            return _Assembly != null;
         }
         catch (System.Exception x)
         {
@@ -1405,88 +1408,263 @@ internal partial class Module1
         return *script != null;
     }
 
-    internal static unsafe void aui(string[] inFiles, TalviNex.SC5M.IScript inScript, TalviNex.SC5.Script** outScript)
+    /// <summary>
+    /// Makes a native script object of inSize bytes: inImpl in word 0, which the Assign helpers
+    /// leave alone, and the words after it cleared, so a new GoalScript starts with both flags
+    /// off and no call delay.
+    /// </summary>
+    internal static unsafe 
+    void* NewScriptObject(
+      uint inSize, 
+      void* inImpl
+    )
     {
-        throw new NotImplementedException();
+        void** _Object = (void**)@new(inSize);
+        *_Object = inImpl;
+        uint _X = 1u;
+        while (_X < inSize / 4u)
+        {
+            _Object[_X] = null;
+            _X = _X + 1u;
+        }
+        return (void*)_Object;
     }
 
-    internal static unsafe void aui(TalviNex.SC5M.IScript inScript, TalviNex.SC5.Script** outScript)
+    /// <summary>
+    /// The Script's Impl holds the script in its first slot and, for the compile-and-create
+    /// overload, the file names in its second. dgz frees both handles.
+    /// </summary>
+    internal static unsafe 
+    void aui(
+      string[] inFiles, 
+      TalviNex.SC5M.IScript inScript, 
+      TalviNex.SC5.Script** outScript
+    )
     {
-        throw new NotImplementedException();
+        TalviNex.SC5.Script.Impl* _Impl = (TalviNex.SC5.Script.Impl*)@new(8u);
+        SetScriptHandleTarget(ConstructScriptHandle((ScriptObjectHandle*)_Impl), inScript);
+        SetObjectHandleTarget(ConstructObjectHandle((ObjectHandle*)((byte*)_Impl + 4)), inFiles);
+        // 12 bytes: the Impl pointer and the two words AssignScript copies.
+        *outScript = (TalviNex.SC5.Script*)NewScriptObject(12u, _Impl);
     }
 
-    internal static unsafe void aui(TalviNex.SC5M.IGoalScript inScript, TalviNex.SC5.GoalScript** outScript)
+    internal static unsafe 
+    void aui(
+      TalviNex.SC5M.IScript inScript, 
+      TalviNex.SC5.Script** outScript
+    )
     {
-        throw new NotImplementedException();
+        // A script made from the assembly already compiled has no file names to keep.
+        aui((string[])null, inScript, outScript);
     }
 
-    internal static unsafe void aui(TalviNex.SC5M.IAbilityScript inScript, TalviNex.SC5.AbilityScript** outScript)
+    internal static unsafe 
+    void aui(
+      TalviNex.SC5M.IGoalScript inScript, 
+      TalviNex.SC5.GoalScript** outScript
+    )
     {
-        throw new NotImplementedException();
+        TalviNex.SC5.GoalScript.Impl* _Impl = InitGoalScriptImpl((TalviNex.SC5.GoalScript.Impl*)@new(4u));
+        AssignGcHandleRef((GcHandleRef*)_Impl, inScript);
+        // 24 bytes cover the fields AssignGoalScript copies, +4 to +20.
+        *outScript = (TalviNex.SC5.GoalScript*)NewScriptObject(24u, _Impl);
     }
 
-    internal static unsafe void aui(TalviNex.SC5M.IBuildingAbilityScript inScript, TalviNex.SC5.BuildingAbilityScript** outScript)
+    internal static unsafe 
+    void aui(
+      TalviNex.SC5M.IAbilityScript inScript, 
+      TalviNex.SC5.AbilityScript** outScript
+    )
     {
-        throw new NotImplementedException();
+        TalviNex.SC5.AbilityScript.Impl* _Impl = CreateImplHandle((TalviNex.SC5.AbilityScript.Impl*)@new(4u));
+        SetHandleTarget((cj*)_Impl, inScript);
+        *outScript = (TalviNex.SC5.AbilityScript*)NewScriptObject(12u, _Impl);
     }
 
-    internal static unsafe void aui(TalviNex.SC5M.IDisasterScript inScript, TalviNex.SC5.DisasterScript** outScript)
+    internal static unsafe 
+    void aui(
+      TalviNex.SC5M.IBuildingAbilityScript inScript, 
+      TalviNex.SC5.BuildingAbilityScript** outScript
+    )
     {
-        throw new NotImplementedException();
+        TalviNex.SC5.BuildingAbilityScript.Impl* _Impl = AllocateBuildingAbilityHandle((TalviNex.SC5.BuildingAbilityScript.Impl*)@new(4u));
+        SetGcHandleTarget((fn*)_Impl, inScript);
+        *outScript = (TalviNex.SC5.BuildingAbilityScript*)NewScriptObject(12u, _Impl);
     }
 
-    internal static unsafe bool diw(TalviNex.SC5.ScriptCompiler.Impl* a, char* objectName, TalviNex.SC5.DisasterWeightScript** script)
+    internal static unsafe 
+    void aui(
+      TalviNex.SC5M.IDisasterScript inScript, 
+      TalviNex.SC5.DisasterScript** outScript
+    )
     {
-        throw new NotImplementedException();
+        // This kind and the three below have no handle helpers, so the Impl's one word is a
+        // GCHandle to the script made here.
+        void* _Impl = @new(4u);
+        *(void**)_Impl = GCHandle.ToIntPtr(GCHandle.Alloc(inScript)).ToPointer();
+        *outScript = (TalviNex.SC5.DisasterScript*)NewScriptObject(4u, _Impl);
     }
 
-    internal static unsafe bool dix(TalviNex.SC5.ScriptCompiler.Impl* a, char* objectName, TalviNex.SC5.UIEventHandlerScript** script)
+    /// <summary>
+    /// CreateImplScript's rules, with the native object made here, as aui has no overload for
+    /// this kind. So for dix and diy.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe 
+    bool diw(
+      TalviNex.SC5.ScriptCompiler.Impl* a, 
+      char* objectName, 
+      TalviNex.SC5.DisasterWeightScript** script
+    )
     {
-        throw new NotImplementedException();
+        *script = null;
+        try
+        {
+            TalviNex.SC5M.IDisasterWeightScript script2 = CreateScriptObject(a, objectName) as TalviNex.SC5M.IDisasterWeightScript;
+            if (script2 != null)
+            {
+                void* _Impl = @new(4u);
+                *(void**)_Impl = GCHandle.ToIntPtr(GCHandle.Alloc(script2)).ToPointer();
+                *script = (TalviNex.SC5.DisasterWeightScript*)NewScriptObject(4u, _Impl);
+            }
+        }
+        catch (System.Exception x)
+        {
+            Trace.WriteLine(x.Message);
+        }
+        return *script != null;
     }
 
-    internal static unsafe bool diy(TalviNex.SC5.ScriptCompiler.Impl* a, char* objectName, TalviNex.SC5.GameplayGoalScript** script)
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe 
+    bool dix(
+      TalviNex.SC5.ScriptCompiler.Impl* a, 
+      char* objectName, 
+      TalviNex.SC5.UIEventHandlerScript** script
+    )
     {
-        throw new NotImplementedException();
+        *script = null;
+        try
+        {
+            TalviNex.SC5M.IUIEventHandlerScript script2 = CreateScriptObject(a, objectName) as TalviNex.SC5M.IUIEventHandlerScript;
+            if (script2 != null)
+            {
+                void* _Impl = @new(4u);
+                *(void**)_Impl = GCHandle.ToIntPtr(GCHandle.Alloc(script2)).ToPointer();
+                // 12 bytes: the Impl pointer, _0 and _1.
+                *script = (TalviNex.SC5.UIEventHandlerScript*)NewScriptObject(12u, _Impl);
+            }
+        }
+        catch (System.Exception x)
+        {
+            Trace.WriteLine(x.Message);
+        }
+        return *script != null;
     }
 
-    internal static unsafe TalviNex.SC5.ScriptCompiler.Impl* dhn(TalviNex.SC5.ScriptCompiler.Impl* a)
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe 
+    bool diy(
+      TalviNex.SC5.ScriptCompiler.Impl* a, 
+      char* objectName, 
+      TalviNex.SC5.GameplayGoalScript** script
+    )
     {
-        throw new NotImplementedException();
+        *script = null;
+        try
+        {
+            TalviNex.SC5M.IGameplayGoalScript script2 = CreateScriptObject(a, objectName) as TalviNex.SC5M.IGameplayGoalScript;
+            if (script2 != null)
+            {
+                void* _Impl = @new(4u);
+                *(void**)_Impl = GCHandle.ToIntPtr(GCHandle.Alloc(script2)).ToPointer();
+                *script = (TalviNex.SC5.GameplayGoalScript*)NewScriptObject(4u, _Impl);
+            }
+        }
+        catch (System.Exception x)
+        {
+            Trace.WriteLine(x.Message);
+        }
+        return *script != null;
     }
 
-    internal static unsafe void dht(TalviNex.SC5.ScriptCompiler.Impl* a)
+    /// <summary>
+    /// The assembly slot starts empty until Compile fills it. The compiler slot holds the one
+    /// Compiler that Compile and the compile-and-create overload use.
+    /// </summary>
+    internal static unsafe 
+    TalviNex.SC5.ScriptCompiler.Impl* dhn(
+      TalviNex.SC5.ScriptCompiler.Impl* a
+    )
     {
-        throw new NotImplementedException();
+        ConstructAssemblyHandle((AssemblyHandle*)a);
+        SetCompilerHandleTarget(ConstructCompilerHandle((CompilerHandle*)((byte*)a + 4)), new TalviNex.Script.Compiler());
+        return a;
     }
 
-    internal static unsafe TalviNex.SC5.ScriptCompiler* dhx()
+    internal static unsafe 
+    void dht(
+      TalviNex.SC5.ScriptCompiler.Impl* a
+    )
     {
-        throw new NotImplementedException();
+        FreeCompilerHandle((CompilerHandle*)((byte*)a + 4));
+        FreeAssemblyHandle((AssemblyHandle*)a);
     }
 
-    internal static unsafe void dgz(TalviNex.SC5.Script.Impl* a)
+    internal static unsafe 
+    TalviNex.SC5.ScriptCompiler* dhx()
     {
-        throw new NotImplementedException();
+        if (apd == null)
+        {
+            apd = ConstructScriptCompiler((TalviNex.SC5.ScriptCompiler*)@new(4u));
+        }
+        return apd;
     }
 
-    internal static unsafe void bol(TalviNex.SC5.GoalScript* a)
+    internal static unsafe 
+    void dgz(
+      TalviNex.SC5.Script.Impl* a
+    )
     {
-        throw new NotImplementedException();
+        FreeObjectHandle((ObjectHandle*)((byte*)a + 4));
+        FreeScriptHandle((ScriptObjectHandle*)a);
     }
 
-    internal static unsafe void auf(TalviNex.SC5.AbilityScript* a)
+    /// <summary>
+    /// bol, auf, azh and dpl free the Impl in word 0, its handle first. The object's own memory
+    /// is left to the Delete or Destroy helper that calls them.
+    /// </summary>
+    internal static unsafe 
+    void bol(
+      TalviNex.SC5.GoalScript* a
+    )
     {
-        throw new NotImplementedException();
+        DeleteGoalScriptImpl(*(TalviNex.SC5.GoalScript.Impl**)a, 1u);
     }
 
-    internal static unsafe void azh(TalviNex.SC5.BuildingAbilityScript* a)
+    internal static unsafe 
+    void auf(
+      TalviNex.SC5.AbilityScript* a
+    )
     {
-        throw new NotImplementedException();
+        DestroyImpl(*(TalviNex.SC5.AbilityScript.Impl**)a, 1u);
     }
 
-    internal static unsafe void dpl(TalviNex.SC5.UIEventHandlerScript* a)
+    internal static unsafe 
+    void azh(
+      TalviNex.SC5.BuildingAbilityScript* a
+    )
     {
-        throw new NotImplementedException();
+        FreeBuildingAbilityHandle(*(TalviNex.SC5.BuildingAbilityScript.Impl**)a, 1u);
+    }
+
+    internal static unsafe 
+    void dpl(
+      TalviNex.SC5.UIEventHandlerScript* a
+    )
+    {
+        void* _Impl = *(void**)a;
+        GCHandle.FromIntPtr(new IntPtr(*(void**)_Impl)).Free();
+        delete(_Impl);
     }
 }
