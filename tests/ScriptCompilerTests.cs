@@ -57,7 +57,9 @@ namespace Tests
             goal->postSubgoal = true;
             Assert.True(data.PostSubgoalUpdate);
             Module1.DeleteGoalScript(goal, 1u);
+            Assert.NotNull(Module1.GetCompiler());
             Module1.ReleaseScriptCompiler();
+            Assert.True(Module1.apd == null);
         }
 
         [Fact]
