@@ -1048,13 +1048,32 @@ internal partial class Module1
         *(int*)((nint)self + 12) = 0;
     }
 
+    /// <summary>
+    /// The AbilityScript's first word is its Impl, whose first word is the handle to the script.
+    /// </summary>
     internal static unsafe IAbilityScript auj(int inScript)
     {
-        throw new NotImplementedException();
+        return GetHandleTarget(*(cj**)inScript);
     }
 
+    /// <summary>
+    /// Walks the params map in key order, from the head's left link (the leftmost node) round to
+    /// the head itself. Each value is the DataID's int, then the engine string's characters, whose
+    /// length sits 12 bytes before them (at 4 in the 16-byte header).
+    /// </summary>
     internal static unsafe System.Collections.Generic.Dictionary<IDataID, string> CreateDictionary(ax* inParams)
     {
-        throw new NotImplementedException();
+        System.Collections.Generic.Dictionary<IDataID, string> dictionary = new System.Collections.Generic.Dictionary<IDataID, string>();
+        cw._Node* node = *GetHeadNode((ai*)inParams);
+        cw._Node* head;
+        BeginConstIterator((ai*)inParams, (ai.const_iterator*)&head);
+        while (NotEqualConstIterator((ai.const_iterator*)&node, (ai.const_iterator*)&head))
+        {
+            ck* value = GetNodeValueAddress(node);
+            char* chars = *(char**)((nint)value + 4);
+            dictionary.Add(new e.IDataID_helper(*(int*)value), new string(chars, 0, *(int*)((nint)chars - 12)));
+            awi((ai.const_iterator*)&node);
+        }
+        return dictionary;
     }
 }

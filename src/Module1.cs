@@ -290,9 +290,30 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     public unsafe extern static void aya(cw._Node* p0);
 
-    [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static void awi(ai.const_iterator* p0);
+    /// <summary>
+    /// Steps to the next node in key order: the leftmost node of the right subtree, or else up to
+    /// the first ancestor reached from its left; past the last node that is the head, the end.
+    /// </summary>
+    public unsafe static void awi(ai.const_iterator* p0)
+    {
+        cw._Node* node = *(cw._Node**)p0;
+        cw._Node* next = *GetNodeRightLink(node);
+        if (*GetNodeFlagAddress(next) == 0)
+        {
+            while (*GetNodeFlagAddress(*GetNodeLeftLink(next)) == 0)
+            {
+                next = *GetNodeLeftLink(next);
+            }
+        }
+        else
+        {
+            while (*GetNodeFlagAddress(next = *GetNodeParentLink(node)) == 0 && node == *GetNodeRightLink(next))
+            {
+                node = next;
+            }
+        }
+        *(cw._Node**)p0 = next;
+    }
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]

@@ -345,6 +345,30 @@ namespace e
             mID = inID;
         }
     }
+
+    /// <summary>
+    /// A data ID as scripts see it: the native DataID's int. Equal by that int, so a script finds a
+    /// param by an ID it made itself.
+    /// </summary>
+    public class IDataID_helper : TalviNex.SC5M.IDataID
+    {
+        internal int mID;
+
+        public IDataID_helper(int inID)
+        {
+            mID = inID;
+        }
+
+        public override bool Equals(object inOther)
+        {
+            return inOther is IDataID_helper other && other.mID == mID;
+        }
+
+        public override int GetHashCode()
+        {
+            return mID;
+        }
+    }
 }
 
 namespace f
