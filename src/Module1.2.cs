@@ -396,15 +396,24 @@ internal partial class Module1
             do
             {
                 TAbilityScriptData* ptr = (TAbilityScriptData*)(offset + *(int*)((nint)inAbilityScripts + 4));
-                // Per 28-byte entry, the word at 24 goes to auj, the block at 8 becomes a
-                // dictionary, the byte at 20 becomes the bool, and the word at 4 becomes the
-                // unsigned field.
-                AbilityScriptData abilityScriptData = new AbilityScriptData(auj(*(int*)((nint)ptr + 24)), CreateDictionary((ax*)((nint)ptr + 8)), *(byte*)((nint)ptr + 20) != 0, (uint)(*(int*)((nint)ptr + 4)));
+                AbilityScriptData abilityScriptData = CreateAbilityScriptData(ptr);
                 array[(int)(index++)] = abilityScriptData;
                 offset += 28;
             } while (index < GetAbilityScriptCount(inAbilityScripts));
         }
         return array;
+    }
+
+    /// <summary>
+    /// One entry, as SetupAbilityArray and CS_BuildingAbilityManager.GetAbilityData both convert it.
+    /// </summary>
+    internal static unsafe AbilityScriptData CreateAbilityScriptData(TAbilityScriptData* ptr)
+    {
+        // Per 28-byte entry, the word at 24 goes to auj, the block at 8 becomes a
+        // dictionary, the byte at 20 becomes the bool, and the word at 4 becomes the
+        // unsigned field.
+        AbilityScriptData abilityScriptData = new AbilityScriptData(auj(*(int*)((nint)ptr + 24)), CreateDictionary((ax*)((nint)ptr + 8)), *(byte*)((nint)ptr + 20) != 0, (uint)(*(int*)((nint)ptr + 4)));
+        return abilityScriptData;
     }
 
     internal static unsafe TActiveAbilityData* CreateActiveAbilityData(TActiveAbilityData* self)

@@ -319,8 +319,17 @@ namespace TalviNex.SC5
     {
     }
 
-    public struct IBuildingAbilityManager
+    [StructLayout(LayoutKind.Explicit)]
+    public unsafe struct IBuildingAbilityManager
     {
+        /// <summary>
+        /// Filled by the game with a cdecl function, called as delegate* unmanaged[Cdecl]&lt;DataID*,
+        /// char*, TAbilityScriptData*&gt;: the ability's DataID and the params' characters to that
+        /// ability's entry, or null for one the game doesn't know. A plain pointer because Mono 6.8
+        /// overflows its stack laying out a struct with a function-pointer field.
+        /// </summary>
+        [FieldOffset(0)]
+        public void* mGetAbilityData;
     }
 
     public struct ICameraControl

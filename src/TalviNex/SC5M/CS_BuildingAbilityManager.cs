@@ -20,9 +20,19 @@ namespace TalviNex.SC5M
             return abdat;
         }
 
-        public static AbilityDataBase GetAbilityData(IDataID inAbilityID, string inParams)
+        /// <summary>
+        /// Asks the game through its registered manager, handing it the native DataID's int, and
+        /// converts the entry as SetupAbilityArray does; an ability the game doesn't know gives null.
+        /// </summary>
+        public static unsafe AbilityDataBase GetAbilityData(IDataID inAbilityID, string inParams)
         {
-            throw new NotImplementedException();
+            int abilityID = ((e.IDataID_helper)inAbilityID).mID;
+            TAbilityScriptData* data;
+            fixed (char* chars = inParams)
+            {
+                data = ((delegate* unmanaged[Cdecl]<TalviNex.Common.DataID*, char*, TAbilityScriptData*>)Module1.GetBuildingAbilityManager()->mGetAbilityData)((TalviNex.Common.DataID*)&abilityID, chars);
+            }
+            return data == null ? null : Module1.CreateAbilityScriptData(data);
         }
     }
 }
