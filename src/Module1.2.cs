@@ -396,15 +396,24 @@ internal partial class Module1
             do
             {
                 TAbilityScriptData* ptr = (TAbilityScriptData*)(offset + *(int*)((nint)inAbilityScripts + 4));
-                // Per 28-byte entry, the word at 24 goes to auj, the block at 8 becomes a
-                // dictionary, the byte at 20 becomes the bool, and the word at 4 becomes the
-                // unsigned field.
-                AbilityScriptData abilityScriptData = new AbilityScriptData(auj(*(int*)((nint)ptr + 24)), CreateDictionary((ax*)((nint)ptr + 8)), *(byte*)((nint)ptr + 20) != 0, (uint)(*(int*)((nint)ptr + 4)));
+                AbilityScriptData abilityScriptData = CreateAbilityScriptData(ptr);
                 array[(int)(index++)] = abilityScriptData;
                 offset += 28;
             } while (index < GetAbilityScriptCount(inAbilityScripts));
         }
         return array;
+    }
+
+    /// <summary>
+    /// One entry, as SetupAbilityArray and CS_BuildingAbilityManager.GetAbilityData both convert it.
+    /// </summary>
+    internal static unsafe AbilityScriptData CreateAbilityScriptData(TAbilityScriptData* ptr)
+    {
+        // Per 28-byte entry, the word at 24 goes to auj, the block at 8 becomes a
+        // dictionary, the byte at 20 becomes the bool, and the word at 4 becomes the
+        // unsigned field.
+        AbilityScriptData abilityScriptData = new AbilityScriptData(auj(*(int*)((nint)ptr + 24)), CreateDictionary((ax*)((nint)ptr + 8)), *(byte*)((nint)ptr + 20) != 0, (uint)(*(int*)((nint)ptr + 4)));
+        return abilityScriptData;
     }
 
     internal static unsafe TActiveAbilityData* CreateActiveAbilityData(TActiveAbilityData* self)
@@ -1048,13 +1057,32 @@ internal partial class Module1
         *(int*)((nint)self + 12) = 0;
     }
 
+    /// <summary>
+    /// The AbilityScript's first word is its Impl, whose first word is the handle to the script.
+    /// </summary>
     internal static unsafe IAbilityScript auj(int inScript)
     {
-        throw new NotImplementedException();
+        return GetHandleTarget(*(cj**)inScript);
     }
 
+    /// <summary>
+    /// Walks the params map in key order, from the head's left link (the leftmost node) round to
+    /// the head itself. Each value is the DataID's int, then the engine string's characters, whose
+    /// length sits 12 bytes before them (at 4 in the 16-byte header).
+    /// </summary>
     internal static unsafe System.Collections.Generic.Dictionary<IDataID, string> CreateDictionary(ax* inParams)
     {
-        throw new NotImplementedException();
+        System.Collections.Generic.Dictionary<IDataID, string> dictionary = new System.Collections.Generic.Dictionary<IDataID, string>();
+        cw._Node* node = *GetHeadNode((ai*)inParams);
+        cw._Node* head;
+        BeginConstIterator((ai*)inParams, (ai.const_iterator*)&head);
+        while (NotEqualConstIterator((ai.const_iterator*)&node, (ai.const_iterator*)&head))
+        {
+            ck* value = GetNodeValueAddress(node);
+            char* chars = *(char**)((nint)value + 4);
+            dictionary.Add(new e.IDataID_helper(*(int*)value), new string(chars, 0, *(int*)((nint)chars - 12)));
+            awi((ai.const_iterator*)&node);
+        }
+        return dictionary;
     }
 }
