@@ -35,14 +35,19 @@ internal static unsafe class Abilities
         AbilityScript* first;
         AbilityScript* second;
         BuildingAbilityScript* building;
+        bool created;
         fixed (char* name = "ModAbility")
         {
-            Module1.CreateScript(compiler, name, &first);
-            Module1.CreateScript(compiler, name, &second);
+            created = Module1.CreateScript(compiler, name, &first) & Module1.CreateScript(compiler, name, &second);
         }
         fixed (char* name = "ModBuildingAbilities")
         {
-            Module1.CreateScript(compiler, name, &building);
+            created &= Module1.CreateScript(compiler, name, &building);
+        }
+        if (!created)
+        {
+            Console.WriteLine("abilities: no ModAbility and ModBuildingAbilities scripts in the mod");
+            return;
         }
 
         // One building's ability list: a 16-byte vector header over two 28-byte entries.

@@ -18,6 +18,8 @@ namespace Tests
             Module1.SetFireSystem(null);
             NullReferenceException e = Assert.Throws<NullReferenceException>(() => Module1.GetFireSystem());
             Assert.Equal("Fire System has not been registered", e.Message);
+            Module1.RegisterBuildingAbilityManager(null);
+            Module1.delete(abilities);
             Module1.delete(fire);
         }
     }
