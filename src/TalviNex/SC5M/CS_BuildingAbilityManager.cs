@@ -1,4 +1,3 @@
-using System;
 using TalviNex.SC5M;
 using TalviNex.SC5;
 
