@@ -1431,6 +1431,19 @@ internal partial class Module1
     }
 
     /// <summary>
+    /// The Impl of the kinds that have no handle helpers: one word, a GCHandle to the script.
+    /// </summary>
+    internal static unsafe 
+    void* NewHandleImpl(
+      object inScript
+    )
+    {
+        void* _Impl = @new(4u);
+        *(void**)_Impl = GCHandle.ToIntPtr(GCHandle.Alloc(inScript)).ToPointer();
+        return _Impl;
+    }
+
+    /// <summary>
     /// The Script's Impl holds the script in its first slot and, for the compile-and-create
     /// overload, the file names in its second. dgz frees both handles.
     /// </summary>
@@ -1500,8 +1513,7 @@ internal partial class Module1
     {
         // This kind and the three below have no handle helpers, so the Impl's one word is a
         // GCHandle to the script made here.
-        void* _Impl = @new(4u);
-        *(void**)_Impl = GCHandle.ToIntPtr(GCHandle.Alloc(inScript)).ToPointer();
+        void* _Impl = NewHandleImpl(inScript);
         *outScript = (TalviNex.SC5.DisasterScript*)NewScriptObject(4u, _Impl);
     }
 
@@ -1523,8 +1535,7 @@ internal partial class Module1
             TalviNex.SC5M.IDisasterWeightScript script2 = CreateScriptObject(a, objectName) as TalviNex.SC5M.IDisasterWeightScript;
             if (script2 != null)
             {
-                void* _Impl = @new(4u);
-                *(void**)_Impl = GCHandle.ToIntPtr(GCHandle.Alloc(script2)).ToPointer();
+                void* _Impl = NewHandleImpl(script2);
                 *script = (TalviNex.SC5.DisasterWeightScript*)NewScriptObject(4u, _Impl);
             }
         }
@@ -1549,8 +1560,7 @@ internal partial class Module1
             TalviNex.SC5M.IUIEventHandlerScript script2 = CreateScriptObject(a, objectName) as TalviNex.SC5M.IUIEventHandlerScript;
             if (script2 != null)
             {
-                void* _Impl = @new(4u);
-                *(void**)_Impl = GCHandle.ToIntPtr(GCHandle.Alloc(script2)).ToPointer();
+                void* _Impl = NewHandleImpl(script2);
                 // 12 bytes: the Impl pointer, _0 and _1.
                 *script = (TalviNex.SC5.UIEventHandlerScript*)NewScriptObject(12u, _Impl);
             }
@@ -1576,8 +1586,7 @@ internal partial class Module1
             TalviNex.SC5M.IGameplayGoalScript script2 = CreateScriptObject(a, objectName) as TalviNex.SC5M.IGameplayGoalScript;
             if (script2 != null)
             {
-                void* _Impl = @new(4u);
-                *(void**)_Impl = GCHandle.ToIntPtr(GCHandle.Alloc(script2)).ToPointer();
+                void* _Impl = NewHandleImpl(script2);
                 *script = (TalviNex.SC5.GameplayGoalScript*)NewScriptObject(4u, _Impl);
             }
         }
