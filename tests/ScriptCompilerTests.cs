@@ -27,6 +27,7 @@ namespace Tests
             {
                 files[0] = file;
                 Assert.True(Module1.Compile(compiler, files, 1));
+                Assert.True(Module1.HasObject(compiler, name));
                 Assert.True(Module1.CreateScript(compiler, name, &script));
             }
             Module1.GetScriptHandleTarget(*(ScriptObjectHandle**)script).Run();

@@ -50,10 +50,19 @@ namespace Tests
             Assert.Equal(2, buildings.IndexOf(house));
             Assert.True(new CS_UnitList((std.UnitVectorHandle*)vector).Contains(house));
             Assert.Same(house, new CS_UnitHouseList((std.NativeUnitHouseVector*)vector)[2]);
+            IUnit* d = NewUnit(), e = NewUnit();
+            CS_UnitAircraft aircraft = new CS_UnitAircraft((IUnitAircraft*)d);
+            CS_UnitAmbient ambient = new CS_UnitAmbient((IUnitAmbient*)e);
+            d->mContainer = Module1.dah((IUnitContainerImpl*)Module1.@new(4u), aircraft);
+            e->mContainer = Module1.dah((IUnitContainerImpl*)Module1.@new(4u), ambient);
+            Assert.Same(aircraft, new CS_UnitAircraftList((std.NativeAircraftList*)NewVector(d))[0]);
+            Assert.Same(ambient, new CS_UnitAmbientList((std.NativeAmbientList*)NewVector(e))[0]);
 
             Module1.ReleaseBuildingUnit((TUnitBuilding_UnitContainer*)&a->mContainer);
             Module1.ReleaseWorkplaceUnit((TUnitWorkplace_UnitContainer*)&b->mContainer);
             Module1.ReleaseHouseUnit((TUnitHouse_UnitContainer*)&c->mContainer);
+            Module1.ReleaseAircraftUnit((TUnitAircraft_UnitContainer*)&d->mContainer);
+            Module1.ReleaseAmbientUnit((TUnitAmbient_UnitContainer*)&e->mContainer);
         }
 
         [Fact]
@@ -79,6 +88,9 @@ namespace Tests
             copy.Dispose();
             copy.Dispose();
             Assert.Equal(0, copy.Count);
+            NativeUnitVenueList venues = new NativeUnitVenueList(ref *(std.UnitVenueBuffer*)NewVector(a));
+            venues.Dispose();
+            Assert.Equal(0, venues.Count);
         }
     }
 }

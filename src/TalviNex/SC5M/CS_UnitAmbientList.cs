@@ -216,8 +216,7 @@ namespace TalviNex.SC5M
 	}
 
 	/// <summary>
-	/// Concrete ambient list that supplies the read indexer the base lacks. It only wraps a native
-	/// pointer and never owns it.
+	/// Concrete ambient list that only wraps a native pointer and never owns it.
 	/// </summary>
 	public class CS_UnitAmbientList : UnitAmbientListBase
 	{
