@@ -69,7 +69,7 @@ namespace Tests
                 if (head[0] == head || inIDs[i] < *(int*)(head[0] + 3)) head[0] = (int*)node;
                 if (head[2] == head || inIDs[i] > *(int*)(head[2] + 3)) head[2] = (int*)node;
             }
-            *(byte*)(inEntry + 20) = (byte)(inAlwaysOn ? 1 : 0);
+            *(inEntry + 20) = (byte)(inAlwaysOn ? 1 : 0);
             AbilityScript.Impl* impl = Module1.CreateImplHandle((AbilityScript.Impl*)Module1.@new(4u));
             Module1.SetHandleTarget((cj*)impl, inScript);
             AbilityScript* script = (AbilityScript*)Module1.@new(4u);
