@@ -137,7 +137,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Rules()
+        public void EmptyListUnknownAbilityAndParamsOfAnyTreeShape()
         {
             // An empty list gives an empty array.
             Assert.Empty(Module1.SetupAbilityArray(List(0)));
