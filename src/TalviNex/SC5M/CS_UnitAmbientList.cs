@@ -126,10 +126,9 @@ namespace TalviNex.SC5M
 					var list = mIntfList;
 					if ( list == null )
 						return 0;
-					var list1 = list;
-					uint data = (uint) list1->mData;
+					uint data = (uint) list->mData;
 					if ( data != 0 )
-						return unchecked( ( ( (int) ( list1->mSize ) - (int) (int) data ) >> 2 ) );
+						return unchecked( ( ( list->mSize - (int) data ) >> 2 ) );
 					return 0;
 				}
 			}
@@ -243,10 +242,9 @@ namespace TalviNex.SC5M
 					var list = mIntfList;      
 					if ( list == null )
 						return 0;
-					var lp = list;
-					uint data = (uint) lp->mData;
+					uint data = (uint) list->mData;
 					if ( data != 0 )
-						return unchecked( ( ( (int) ( lp->mSize ) - (int) (int) data ) >> 2 ) );
+						return unchecked( ( ( list->mSize - (int) data ) >> 2 ) );
 					return 0;
 				}
 			}
