@@ -42,7 +42,6 @@ namespace TalviNex.SC5M
             {
                 NativeUnitHouseVector* ptr = this.mIntfList;
                 int result;
-                int result2;
                 // A null native list counts as empty instead of failing.
                 if (ptr == null)
                 {
@@ -50,22 +49,20 @@ namespace TalviNex.SC5M
                 }
                 else
                 {
-                    NativeUnitHouseVector* ptr2 = ptr;
                     // The field at offset 4 holds the first-element pointer; zero means the vector
                     // has no storage.
-                    uint num = (uint)(*(int*)((IntPtr)ptr2 + 4));
+                    uint num = (uint)(*(int*)((IntPtr)ptr + 4));
                     if (num == 0U)
                     {
-                        result2 = 0;
+                        result = 0;
                     }
                     else
                     {
                         // End minus begin is a byte span and each element takes 4 bytes, so the
                         // shift by 2 divides by 4; e.g. begin 0x1000, end 0x1010 gives 16 bytes,
                         // i.e. 4 units.
-                        result2 = (*(int*)((IntPtr)ptr2 + 8) - (int)num >> 2);
+                        result = (*(int*)((IntPtr)ptr + 8) - (int)num >> 2);
                     }
-                    result = result2;
                 }
                 return result;
             }

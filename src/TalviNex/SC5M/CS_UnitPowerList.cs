@@ -49,18 +49,15 @@ namespace TalviNex.SC5M
 				}
 				else
 				{
-					NativeUnitPowerVector* ptr2 = ptr;
-					uint num = (uint)(*(int*)((IntPtr)ptr2 + 4));
-					int result2;
+					uint num = (uint)(*(int*)((IntPtr)ptr + 4));
 					if (num == 0U)
 					{
-						result2 = 0;
+						result = 0;
 					}
 					else
 					{
-						result2 = (*(int*)((IntPtr)ptr2 + 8) - (int)num >> 2);
+						result = (*(int*)((IntPtr)ptr + 8) - (int)num >> 2);
 					}
-					result = result2;
 				}
 				return result;
 			}
