@@ -62,7 +62,7 @@ namespace TalviNex.SC5M {
                 // the exception still propagates.
                 if (!constructed)
                 {
-                    Module1.delete((void*) buffer);
+                    Module1.delete(buffer);
                 }
             }
             // The pointer returned by the copy, not the raw allocation, becomes the wrapped list.
@@ -103,7 +103,7 @@ namespace TalviNex.SC5M {
                     *(int*) ((byte*) buffer + 12) = 0;
                     // The header goes last, after its fields are cleared, so nothing reachable
                     // from it still points at freed storage.
-                    Module1.delete((void*) buffer);
+                    Module1.delete(buffer);
                 }
             }
             // Cleared even for borrowed buffers, so a second Dispose does nothing and Count

@@ -61,7 +61,7 @@ namespace TalviNex.SC5M {
                 // exception still propagates.
                 if (!constructed)
                 {
-                    Module1.delete((void*) buffer);
+                    Module1.delete(buffer);
                 }
             }
             // The pointer returned by the copy becomes the wrapped list.
@@ -100,7 +100,7 @@ namespace TalviNex.SC5M {
                     *(int*) ((byte*) buffer + 8) = 0;
                     *(int*) ((byte*) buffer + 12) = 0;
                     // The header is freed last, after its fields are cleared.
-                    Module1.delete((void*) buffer);
+                    Module1.delete(buffer);
                 }
             }
             // Cleared for both owned and borrowed buffers, so disposing twice does nothing and

@@ -52,7 +52,7 @@ namespace TalviNex.SC5M
 			{
 				if (!flag)
 				{
-					Module1.delete((void*)ptr);
+					Module1.delete(ptr);
 				}
 			}
 			this.mIntfList = ptr2;
@@ -86,7 +86,7 @@ namespace TalviNex.SC5M
 					*(int*)((IntPtr)ptr + 4) = 0;
 					*(int*)((IntPtr)ptr + 8) = 0;
 					*(int*)((IntPtr)ptr + 12) = 0;
-					Module1.delete((void*)ptr);
+					Module1.delete(ptr);
 				}
 			}
 			// Cleared even for borrowed lists, so Count reads 0 after disposal.

@@ -48,7 +48,7 @@ namespace TalviNex.SC5M
 			{
 				if (!flag)
 				{
-					Module1.delete((void*)ptr);
+					Module1.delete(ptr);
 				}
 			}
 			this.mIntfList = ptr2;
@@ -78,7 +78,7 @@ namespace TalviNex.SC5M
 					*(int*)((IntPtr)ptr + 4) = 0;
 					*(int*)((IntPtr)ptr + 8) = 0;
 					*(int*)((IntPtr)ptr + 12) = 0;
-					Module1.delete((void*)ptr);
+					Module1.delete(ptr);
 				}
 			}
 			// Nulled unconditionally, so a disposed list behaves as empty.

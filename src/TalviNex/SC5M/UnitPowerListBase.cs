@@ -50,7 +50,7 @@ namespace TalviNex.SC5M
 			{
 				if (!flag)
 				{
-					Module1.delete((void*)ptr);
+					Module1.delete(ptr);
 				}
 			}
 			this.mIntfList = ptr2;
@@ -84,7 +84,7 @@ namespace TalviNex.SC5M
 					*(int*)((IntPtr)ptr + 4) = 0;
 					*(int*)((IntPtr)ptr + 8) = 0;
 					*(int*)((IntPtr)ptr + 12) = 0;
-					Module1.delete((void*)ptr);
+					Module1.delete(ptr);
 				}
 			}
 			// Nulled in every case, so Count returns 0 after Dispose.

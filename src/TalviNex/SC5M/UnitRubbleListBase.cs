@@ -49,7 +49,7 @@ namespace TalviNex.SC5M
 			{
 				if (!flag)
 				{
-					Module1.delete((void*)ptr);
+					Module1.delete(ptr);
 				}
 			}
 			this.mIntfList = ptr2;
@@ -79,7 +79,7 @@ namespace TalviNex.SC5M
 					*(int*)((IntPtr)ptr + 4) = 0;
 					*(int*)((IntPtr)ptr + 8) = 0;
 					*(int*)((IntPtr)ptr + 12) = 0;
-					Module1.delete((void*)ptr);
+					Module1.delete(ptr);
 				}
 			}
 			// Cleared for borrowed lists as well, so later reads see an empty list.
