@@ -51,8 +51,8 @@ namespace TalviNex.SC5M
                 {
                     // The field at offset 4 holds the first-element pointer; zero means the vector
                     // has no storage.
-                    uint num = (uint)(*(int*)((IntPtr)ptr + 4));
-                    if (num == 0U)
+                    uint begin = (uint)(*(int*)((IntPtr)ptr + 4));
+                    if (begin == 0U)
                     {
                         result = 0;
                     }
@@ -61,7 +61,7 @@ namespace TalviNex.SC5M
                         // End minus begin is a byte span and each element takes 4 bytes, so the
                         // shift by 2 divides by 4; e.g. begin 0x1000, end 0x1010 gives 16 bytes,
                         // i.e. 4 units.
-                        result = (*(int*)((IntPtr)ptr + 8) - (int)num >> 2);
+                        result = (*(int*)((IntPtr)ptr + 8) - (int)begin >> 2);
                     }
                 }
                 return result;

@@ -48,14 +48,14 @@ namespace TalviNex.SC5M
 				}
 				else
 				{
-					uint num = (uint)(*(int*)((IntPtr)ptr + 4));
-					if (num == 0U)
+					uint begin = (uint)(*(int*)((IntPtr)ptr + 4));
+					if (begin == 0U)
 					{
 						result = 0;
 					}
 					else
 					{
-						result = (*(int*)((IntPtr)ptr + 8) - (int)num >> 2);
+						result = (*(int*)((IntPtr)ptr + 8) - (int)begin >> 2);
 					}
 				}
 				return result;

@@ -25,8 +25,8 @@ namespace TalviNex.SC5M
 			this.mCreated = true;
 			// 16 bytes matches the four 4-byte fields that ReleaseNativeList clears and frees.
 			NativeUnitDecorationVector* ptr = (NativeUnitDecorationVector*)Module1.@new(16U);
-			bool flag = false;
-			NativeUnitDecorationVector* ptr2;
+			bool copied = false;
+			NativeUnitDecorationVector* copy;
 			try
 			{
 				if (ptr != null)
@@ -35,27 +35,27 @@ namespace TalviNex.SC5M
 					{
 						// buq fills the new block from source; fixed pins inList only while the
 						// call runs.
-						ptr2 = Module1.buq(ptr, source);
+						copy = Module1.buq(ptr, source);
 					}
-					// The flag is set only after the copy returns, so the finally block frees the
+					// The copied is set only after the copy returns, so the finally block frees the
 					// block only if buq threw.
-					flag = true;
+					copied = true;
 				}
 				else
 				{
 					// If allocation returned null the list stays empty, with mIntfList null.
-					ptr2 = null;
-					flag = true;
+					copy = null;
+					copied = true;
 				}
 			}
 			finally
 			{
-				if (!flag)
+				if (!copied)
 				{
 					Module1.delete(ptr);
 				}
 			}
-			this.mIntfList = ptr2;
+			this.mIntfList = copy;
 		}
 
 		/// <summary>
@@ -78,10 +78,10 @@ namespace TalviNex.SC5M
 				NativeUnitDecorationVector* ptr = this.mIntfList;
 				if (ptr != null)
 				{
-					uint num = (uint)(*(int*)((IntPtr)ptr + 4));
-					if (num != 0U)
+					uint begin = (uint)(*(int*)((IntPtr)ptr + 4));
+					if (begin != 0U)
 					{
-						Module1.delete((void*)num);
+						Module1.delete((void*)begin);
 					}
 					*(int*)((IntPtr)ptr + 4) = 0;
 					*(int*)((IntPtr)ptr + 8) = 0;
@@ -140,14 +140,14 @@ namespace TalviNex.SC5M
 				}
 				else
 				{
-					uint num = (uint)(*(int*)((IntPtr)ptr + 4));
-					if (num == 0U)
+					uint begin = (uint)(*(int*)((IntPtr)ptr + 4));
+					if (begin == 0U)
 					{
 						result = 0;
 					}
 					else
 					{
-						result = (*(int*)((IntPtr)ptr + 8) - (int)num >> 2);
+						result = (*(int*)((IntPtr)ptr + 8) - (int)begin >> 2);
 					}
 				}
 				return result;
@@ -225,12 +225,12 @@ namespace TalviNex.SC5M
 
 			public virtual bool MoveNext()
 			{
-				int num = this.mList.Count;
-				int result = this.mIdx + 1;
+				int count = this.mList.Count;
+				int next = this.mIdx + 1;
 				// The index advances even when this returns false, so it keeps growing past the
 				// end on repeated calls.
-				this.mIdx = result;
-				if (num != 0 && result < num)
+				this.mIdx = next;
+				if (count != 0 && next < count)
 				{
 					return true;
 				}

@@ -24,8 +24,8 @@ namespace TalviNex.SC5M
 		{
 			this.mCreated = true;
 			NativeUnitPaintableVector* ptr = (NativeUnitPaintableVector*)Module1.@new(16U);
-			bool flag = false;
-			NativeUnitPaintableVector* ptr2;
+			bool copied = false;
+			NativeUnitPaintableVector* copy;
 			try
 			{
 				if (ptr != null)
@@ -33,25 +33,25 @@ namespace TalviNex.SC5M
 					fixed (NativeUnitPaintableVector* source = &inList)
 					{
 						// inList stays pinned only during the copy.
-						ptr2 = Module1.bvi(ptr, source);
+						copy = Module1.bvi(ptr, source);
 					}
-					// If bvi throws, the flag stays false and finally releases the block.
-					flag = true;
+					// If bvi throws, the copied stays false and finally releases the block.
+					copied = true;
 				}
 				else
 				{
-					ptr2 = null;
-					flag = true;
+					copy = null;
+					copied = true;
 				}
 			}
 			finally
 			{
-				if (!flag)
+				if (!copied)
 				{
 					Module1.delete(ptr);
 				}
 			}
-			this.mIntfList = ptr2;
+			this.mIntfList = copy;
 		}
 
 		public unsafe UnitPaintableListBase(NativeUnitPaintableVector* inList)
@@ -70,10 +70,10 @@ namespace TalviNex.SC5M
 				NativeUnitPaintableVector* ptr = this.mIntfList;
 				if (ptr != null)
 				{
-					uint num = (uint)(*(int*)((IntPtr)ptr + 4));
-					if (num != 0U)
+					uint begin = (uint)(*(int*)((IntPtr)ptr + 4));
+					if (begin != 0U)
 					{
-						Module1.delete((void*)num);
+						Module1.delete((void*)begin);
 					}
 					*(int*)((IntPtr)ptr + 4) = 0;
 					*(int*)((IntPtr)ptr + 8) = 0;
@@ -128,14 +128,14 @@ namespace TalviNex.SC5M
 				}
 				else
 				{
-					uint num = (uint)(*(int*)((IntPtr)ptr + 4));
-					if (num == 0U)
+					uint begin = (uint)(*(int*)((IntPtr)ptr + 4));
+					if (begin == 0U)
 					{
 						result = 0;
 					}
 					else
 					{
-						result = (*(int*)((IntPtr)ptr + 8) - (int)num >> 2);
+						result = (*(int*)((IntPtr)ptr + 8) - (int)begin >> 2);
 					}
 				}
 				return result;
@@ -217,11 +217,11 @@ namespace TalviNex.SC5M
 
 			public virtual bool MoveNext()
 			{
-				int num = this.mList.Count;
-				int result = this.mIdx + 1;
+				int count = this.mList.Count;
+				int next = this.mIdx + 1;
 				// Increments even when past the end; Reset returns it to -1.
-				this.mIdx = result;
-				if (num != 0 && result < num)
+				this.mIdx = next;
+				if (count != 0 && next < count)
 				{
 					return true;
 				}

@@ -25,8 +25,8 @@ namespace TalviNex.SC5M
 		{
 			this.mCreated = true;
 			NativeUnitPowerVector* ptr = (NativeUnitPowerVector*)Module1.@new(16U);
-			bool flag = false;
-			NativeUnitPowerVector* ptr2;
+			bool copied = false;
+			NativeUnitPowerVector* copy;
 			try
 			{
 				if (ptr != null)
@@ -34,26 +34,26 @@ namespace TalviNex.SC5M
 					fixed (NativeUnitPowerVector* source = &inList)
 					{
 						// inList is pinned only for the duration of the copy call.
-						ptr2 = Module1.buw(ptr, source);
+						copy = Module1.buw(ptr, source);
 					}
 					// Set after a successful copy so the finally block frees the block only when
 					// buw threw.
-					flag = true;
+					copied = true;
 				}
 				else
 				{
-					ptr2 = null;
-					flag = true;
+					copy = null;
+					copied = true;
 				}
 			}
 			finally
 			{
-				if (!flag)
+				if (!copied)
 				{
 					Module1.delete(ptr);
 				}
 			}
-			this.mIntfList = ptr2;
+			this.mIntfList = copy;
 		}
 
 		/// <summary>
@@ -76,10 +76,10 @@ namespace TalviNex.SC5M
 				NativeUnitPowerVector* ptr = this.mIntfList;
 				if (ptr != null)
 				{
-					uint num = (uint)(*(int*)((IntPtr)ptr + 4));
-					if (num != 0U)
+					uint begin = (uint)(*(int*)((IntPtr)ptr + 4));
+					if (begin != 0U)
 					{
-						Module1.delete((void*)num);
+						Module1.delete((void*)begin);
 					}
 					*(int*)((IntPtr)ptr + 4) = 0;
 					*(int*)((IntPtr)ptr + 8) = 0;
@@ -134,14 +134,14 @@ namespace TalviNex.SC5M
 				}
 				else
 				{
-					uint num = (uint)(*(int*)((IntPtr)ptr + 4));
-					if (num == 0U)
+					uint begin = (uint)(*(int*)((IntPtr)ptr + 4));
+					if (begin == 0U)
 					{
 						result = 0;
 					}
 					else
 					{
-						result = (*(int*)((IntPtr)ptr + 8) - (int)num >> 2);
+						result = (*(int*)((IntPtr)ptr + 8) - (int)begin >> 2);
 					}
 				}
 				return result;
@@ -219,10 +219,10 @@ namespace TalviNex.SC5M
 			/// </summary>
 			public virtual bool MoveNext()
 			{
-				int num = this.mList.Count;
-				int result = this.mIdx + 1;
-				this.mIdx = result;
-				if (num != 0 && result < num)
+				int count = this.mList.Count;
+				int next = this.mIdx + 1;
+				this.mIdx = next;
+				if (count != 0 && next < count)
 				{
 					return true;
 				}

@@ -24,8 +24,8 @@ namespace TalviNex.SC5M
 		{
 			this.mCreated = true;
 			NativeUnitRubbleVector* ptr = (NativeUnitRubbleVector*)Module1.@new(16U);
-			bool flag = false;
-			NativeUnitRubbleVector* ptr2;
+			bool copied = false;
+			NativeUnitRubbleVector* copy;
 			try
 			{
 				if (ptr != null)
@@ -33,26 +33,26 @@ namespace TalviNex.SC5M
 					fixed (NativeUnitRubbleVector* source = &inList)
 					{
 						// The fixed pin lasts only across the copy call.
-						ptr2 = Module1.bvc(ptr, source);
+						copy = Module1.bvc(ptr, source);
 					}
 					// Reached only if bvc returns, so a throwing copy frees the raw block in
 					// finally.
-					flag = true;
+					copied = true;
 				}
 				else
 				{
-					ptr2 = null;
-					flag = true;
+					copy = null;
+					copied = true;
 				}
 			}
 			finally
 			{
-				if (!flag)
+				if (!copied)
 				{
 					Module1.delete(ptr);
 				}
 			}
-			this.mIntfList = ptr2;
+			this.mIntfList = copy;
 		}
 
 		public unsafe UnitRubbleListBase(NativeUnitRubbleVector* inList)
@@ -71,10 +71,10 @@ namespace TalviNex.SC5M
 				NativeUnitRubbleVector* ptr = this.mIntfList;
 				if (ptr != null)
 				{
-					uint num = (uint)(*(int*)((IntPtr)ptr + 4));
-					if (num != 0U)
+					uint begin = (uint)(*(int*)((IntPtr)ptr + 4));
+					if (begin != 0U)
 					{
-						Module1.delete((void*)num);
+						Module1.delete((void*)begin);
 					}
 					*(int*)((IntPtr)ptr + 4) = 0;
 					*(int*)((IntPtr)ptr + 8) = 0;
@@ -129,14 +129,14 @@ namespace TalviNex.SC5M
 				}
 				else
 				{
-					uint num = (uint)(*(int*)((IntPtr)ptr + 4));
-					if (num == 0U)
+					uint begin = (uint)(*(int*)((IntPtr)ptr + 4));
+					if (begin == 0U)
 					{
 						result = 0;
 					}
 					else
 					{
-						result = (*(int*)((IntPtr)ptr + 8) - (int)num >> 2);
+						result = (*(int*)((IntPtr)ptr + 8) - (int)begin >> 2);
 					}
 				}
 				return result;
@@ -219,11 +219,11 @@ namespace TalviNex.SC5M
 
 			public virtual bool MoveNext()
 			{
-				int num = this.mList.Count;
+				int count = this.mList.Count;
 				// The index advances even on the final false return.
-				int result = this.mIdx + 1;
-				this.mIdx = result;
-				if (num != 0 && result < num)
+				int next = this.mIdx + 1;
+				this.mIdx = next;
+				if (count != 0 && next < count)
 				{
 					return true;
 				}
