@@ -37,7 +37,7 @@ namespace TalviNex.SC5M
 						// call runs.
 						copy = Module1.buq(ptr, source);
 					}
-					// The copied is set only after the copy returns, so the finally block frees the
+					// copied is set only after the copy returns, so the finally block frees the
 					// block only if buq threw.
 					copied = true;
 				}
