@@ -433,7 +433,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static an* AssignCounted(an* a, an* b)
     {
-        *(int*)((long)(IntPtr)a + 4L) = *(int*)((long)(IntPtr)b + 4L);
+        *(int*)((nint)a + 4) = *(int*)((nint)b + 4);
         return a;
     }
 
@@ -443,8 +443,8 @@ internal partial class Module1
     /// </summary>
     internal unsafe static AbilityScript* AssignAbilityScript(AbilityScript* a, AbilityScript* b)
     {
-        *(int*)((long)(IntPtr)a + 4L) = *(int*)((long)(IntPtr)b + 4L);
-        *(int*)((long)(IntPtr)a + 8L) = *(int*)((long)(IntPtr)b + 8L);
+        *(int*)((nint)a + 4) = *(int*)((nint)b + 4);
+        *(int*)((nint)a + 8) = *(int*)((nint)b + 8);
         return a;
     }
 
@@ -601,7 +601,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static AbilityScript* GetAbilityScript(TAbilityScriptData* a)
     {
-        return (AbilityScript*)(*(int*)((long)(IntPtr)a + 24L));
+        return (AbilityScript*)(*(int*)((nint)a + 24));
     }
 
     /// <summary>
@@ -619,8 +619,8 @@ internal partial class Module1
     /// </summary>
     internal unsafe static BuildingAbilityScript* AssignBuildingAbilityScript(BuildingAbilityScript* a, BuildingAbilityScript* b)
     {
-        *(int*)((long)(IntPtr)a + 4L) = *(int*)((long)(IntPtr)b + 4L);
-        *(int*)((long)(IntPtr)a + 8L) = *(int*)((long)(IntPtr)b + 8L);
+        *(int*)((nint)a + 4) = *(int*)((nint)b + 4);
+        *(int*)((nint)a + 8) = *(int*)((nint)b + 8);
         return a;
     }
 
@@ -686,12 +686,12 @@ internal partial class Module1
     /// </summary>
     internal unsafe static int IncrementRefCount(an* a)
     {
-        return InterlockedIncrement((int*)((long)(IntPtr)a + 4L));
+        return InterlockedIncrement((int*)((nint)a + 4));
     }
 
     internal unsafe static ai.const_iterator* BeginConstIterator(ai* a, ai.const_iterator* b)
     {
-        *(int*)b = *(int*)((long)(IntPtr)a + 4L);
+        *(int*)b = *(int*)((nint)a + 4);
         return b;
     }
 
@@ -701,13 +701,13 @@ internal partial class Module1
     /// </summary>
     internal unsafe static ci* GetBeginIterator(ch* a, ci* b)
     {
-        *(int*)b = *(int*)((long)(IntPtr)a + 4L);
+        *(int*)b = *(int*)((nint)a + 4);
         return b;
     }
 
     internal unsafe static ci* GetEndIterator(ch* a, ci* b)
     {
-        *(int*)b = *(int*)((long)(IntPtr)a + 8L);
+        *(int*)b = *(int*)((nint)a + 8);
         return b;
     }
 
@@ -840,6 +840,6 @@ internal partial class Module1
 
     internal unsafe static cw._Node** GetHeadNode(ai* a)
     {
-        return (cw._Node**)(*(int*)((long)(IntPtr)a + 4L));
+        return (cw._Node**)(*(int*)((nint)a + 4));
     }
 }
