@@ -458,7 +458,7 @@ internal partial class Module1
         auf(a);
         if ((b & 1u) != 0)
         {
-            delete((void*)a);
+            delete(a);
         }
         return a;
     }
@@ -474,7 +474,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void RaiseBadWeakPtr(boost.bad_weak_ptr* a)
     {
-        dsh((exception*)(void*)a);
+        dsh((exception*)a);
     }
 
     internal unsafe static TalviNex.Goals.TGoalEvent* AssignGoalEvent(TalviNex.Goals.TGoalEvent* a, TalviNex.Goals.TGoalEvent* b)
@@ -491,7 +491,7 @@ internal partial class Module1
         djp(a);
         if ((b & 1u) != 0)
         {
-            delete((void*)a);
+            delete(a);
         }
         return a;
     }
@@ -632,7 +632,7 @@ internal partial class Module1
         azh(a);
         if ((b & 1u) != 0)
         {
-            delete((void*)a);
+            delete(a);
         }
         return a;
     }
@@ -663,7 +663,7 @@ internal partial class Module1
         *(int*)a = 0;
         if ((b & 1u) != 0)
         {
-            delete((void*)a);
+            delete(a);
         }
         return a;
     }
@@ -797,7 +797,7 @@ internal partial class Module1
     {
         // Compares only the node pointers, so two iterators from different containers can compare
         // as equal.
-        return (byte)((*(int*)a != *(int*)_Right) ? 1 : 0) != 0;
+        return *(int*)a != *(int*)_Right;
     }
 
     internal unsafe static ci* ClearIterator(ci* a)
@@ -825,7 +825,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool NotEqualIterator(ci* a, ci* _Right)
     {
-        return (byte)((*(int*)a != *(int*)_Right) ? 1 : 0) != 0;
+        return *(int*)a != *(int*)_Right;
     }
 
     internal unsafe static cn* ConvertToCn(ai* a, cn* b)
