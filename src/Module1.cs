@@ -644,8 +644,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static AbilityScript.Impl* CreateImplHandle(AbilityScript.Impl* a)
     {
-        IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
-        *(int*)a = (int)intPtr.ToPointer();
+        *(int*)a = (int)((IntPtr)GCHandle.Alloc(null)).ToPointer();
         return a;
     }
 
@@ -657,9 +656,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void* DestroyImpl(AbilityScript.Impl* a, uint b)
     {
-        IntPtr value = new IntPtr(*(int*)a);
-        GCHandle gCHandle = (GCHandle)value;
-        gCHandle.Free();
+        ((GCHandle)new IntPtr(*(int*)a)).Free();
         *(int*)a = 0;
         if ((b & 1u) != 0)
         {
@@ -675,9 +672,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void ReleaseImplHandle(AbilityScript.Impl* a)
     {
-        IntPtr value = new IntPtr(*(int*)a);
-        GCHandle gCHandle = (GCHandle)value;
-        gCHandle.Free();
+        ((GCHandle)new IntPtr(*(int*)a)).Free();
         *(int*)a = 0;
     }
 
@@ -718,8 +713,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal unsafe static cj* CreateHandle(cj* a)
     {
-        IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
-        *(int*)a = (int)intPtr.ToPointer();
+        *(int*)a = (int)((IntPtr)GCHandle.Alloc(null)).ToPointer();
         return a;
     }
 
@@ -730,9 +724,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal unsafe static void FreeHandle(cj* a)
     {
-        IntPtr value = new IntPtr(*(int*)a);
-        GCHandle gCHandle = (GCHandle)value;
-        gCHandle.Free();
+        ((GCHandle)new IntPtr(*(int*)a)).Free();
         *(int*)a = 0;
     }
 
@@ -744,8 +736,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal unsafe static cj* SetHandleTarget(cj* a, IAbilityScript t)
     {
-        IntPtr value = new IntPtr(*(int*)a);
-        GCHandle gCHandle = (GCHandle)value;
+        GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)a);
         gCHandle.Target = t;
         return a;
     }
@@ -756,9 +747,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static IAbilityScript GetHandleTarget(cj* a)
     {
-        IntPtr value = new IntPtr(*(int*)a);
-        GCHandle gCHandle = (GCHandle)value;
-        return (IAbilityScript)gCHandle.Target;
+        return (IAbilityScript)((GCHandle)new IntPtr(*(int*)a)).Target;
     }
 
     /// <summary>
@@ -766,9 +755,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static IAbilityScript PeekHandleTarget(cj* a)
     {
-        IntPtr value = new IntPtr(*(int*)a);
-        GCHandle gCHandle = (GCHandle)value;
-        return (IAbilityScript)gCHandle.Target;
+        return (IAbilityScript)((GCHandle)new IntPtr(*(int*)a)).Target;
     }
 
     internal unsafe static ai.const_iterator* ResetConstIterator(ai.const_iterator* a)
