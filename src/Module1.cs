@@ -449,14 +449,14 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Runs auf on the object, then deletes the memory only when bit 0 of b is set. With b equal to
-    /// 0 it only cleans up, for objects the caller stores elsewhere. It returns the same pointer
-    /// either way, even after the memory is deleted.
+    /// Runs auf on the object, then deletes the memory only when bit 0 of flags is set. With flags
+    /// equal to 0 it only cleans up, for objects the caller stores elsewhere. It returns the same
+    /// pointer either way, even after the memory is deleted.
     /// </summary>
-    internal unsafe static void* DestroyAbilityScript(AbilityScript* a, uint b)
+    internal unsafe static void* DestroyAbilityScript(AbilityScript* a, uint flags)
     {
         auf(a);
-        if ((b & 1u) != 0)
+        if ((flags & 1u) != 0)
         {
             delete(a);
         }
@@ -483,13 +483,13 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same flag rule as DestroyAbilityScript, with djp doing the cleanup: bit 0 of b decides
+    /// Same flag rule as DestroyAbilityScript, with djp doing the cleanup: bit 0 of flags decides
     /// whether the memory is freed too.
     /// </summary>
-    internal unsafe static void* DestroyGoalEvent(TalviNex.Goals.TGoalEvent* a, uint b)
+    internal unsafe static void* DestroyGoalEvent(TalviNex.Goals.TGoalEvent* a, uint flags)
     {
         djp(a);
-        if ((b & 1u) != 0)
+        if ((flags & 1u) != 0)
         {
             delete(a);
         }
@@ -627,10 +627,10 @@ internal partial class Module1
     /// <summary>
     /// Same flag rule, with azh doing the cleanup before the optional delete.
     /// </summary>
-    internal unsafe static void* DestroyBuildingAbilityScript(BuildingAbilityScript* a, uint b)
+    internal unsafe static void* DestroyBuildingAbilityScript(BuildingAbilityScript* a, uint flags)
     {
         azh(a);
-        if ((b & 1u) != 0)
+        if ((flags & 1u) != 0)
         {
             delete(a);
         }
@@ -654,11 +654,11 @@ internal partial class Module1
     /// because converting zero or a handle that was already freed to GCHandle throws rather than
     /// doing nothing.
     /// </summary>
-    internal unsafe static void* DestroyImpl(AbilityScript.Impl* a, uint b)
+    internal unsafe static void* DestroyImpl(AbilityScript.Impl* a, uint flags)
     {
         ((GCHandle)new IntPtr(*(int*)a)).Free();
         *(int*)a = 0;
-        if ((b & 1u) != 0)
+        if ((flags & 1u) != 0)
         {
             delete(a);
         }
@@ -684,26 +684,26 @@ internal partial class Module1
         return InterlockedIncrement((int*)((nint)a + 4));
     }
 
-    internal unsafe static ai.const_iterator* BeginConstIterator(ai* a, ai.const_iterator* b)
+    internal unsafe static ai.const_iterator* BeginConstIterator(ai* a, ai.const_iterator* result)
     {
-        *(int*)b = *(int*)((nint)a + 4);
-        return b;
+        *(int*)result = *(int*)((nint)a + 4);
+        return result;
     }
 
     /// <summary>
     /// The begin pointer is at offset 4 and the end pointer at offset 8. Going from
     /// GetBeginIterator up to GetEndIterator covers (end - begin) / 28 records.
     /// </summary>
-    internal unsafe static ci* GetBeginIterator(ch* a, ci* b)
+    internal unsafe static ci* GetBeginIterator(ch* a, ci* result)
     {
-        *(int*)b = *(int*)((nint)a + 4);
-        return b;
+        *(int*)result = *(int*)((nint)a + 4);
+        return result;
     }
 
-    internal unsafe static ci* GetEndIterator(ch* a, ci* b)
+    internal unsafe static ci* GetEndIterator(ch* a, ci* result)
     {
-        *(int*)b = *(int*)((nint)a + 8);
-        return b;
+        *(int*)result = *(int*)((nint)a + 8);
+        return result;
     }
 
     /// <summary>
