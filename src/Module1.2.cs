@@ -114,7 +114,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateNode(dd* self, cw._Node* _Ptr, uint __unnamed001)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     internal static unsafe void NoOpDestroyLink(de* self, cw._Node** _Ptr)
@@ -143,7 +143,7 @@ internal partial class Module1
                 // The value is destroyed before its storage is freed. Swapping the two steps would
                 // run the value cleanup on freed memory.
                 aya(_Rootnode);
-                delete((void*)_Rootnode);
+                delete(_Rootnode);
                 _Rootnode = node;
             } while (*(sbyte*)((nint)node + 21) == 0);
         }
@@ -230,7 +230,7 @@ internal partial class Module1
         // the value is destroyed.
         if ((flags & 1u) != 0u)
         {
-            delete((void*)node);
+            delete(node);
         }
         return node;
     }
@@ -359,7 +359,7 @@ internal partial class Module1
         // dereferenced after that.
         if ((flags & 1u) != 0u)
         {
-            delete((void*)self);
+            delete(self);
         }
         return self;
     }
@@ -687,7 +687,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateSetNode(fz* self, fq._Node* _Ptr, uint __unnamed001)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     internal static unsafe uint GetFmMaxSize(fm* self)
@@ -698,7 +698,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateActiveAbilityData(ga* self, TActiveAbilityData* _Ptr, uint __unnamed001)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     internal static unsafe fi* AdvanceActiveAbilityIterator(fi* self, int _Off)
@@ -754,7 +754,7 @@ internal partial class Module1
     {
         TActiveAbilityData* ptr = _Dest;
         TActiveAbilityData* ptr2 = _First;
-        if ((nint)_First != (nint)_Last)
+        if (_First != _Last)
         {
             // num is the fixed byte gap from destination to source, so ptr + num + 4 reads the
             // same int as ptr2 + 4. Copying runs front to back, so with overlapping ranges the
@@ -767,7 +767,7 @@ internal partial class Module1
                 *(byte*)((nint)ptr + 8) = *(byte*)((nint)ptr2 + 8);
                 ptr = (TActiveAbilityData*)((nint)ptr + 12);
                 ptr2 = (TActiveAbilityData*)((nint)ptr2 + 12);
-            } while ((nint)ptr2 != (nint)_Last);
+            } while (ptr2 != _Last);
         }
         return ptr;
     }
@@ -779,7 +779,7 @@ internal partial class Module1
     internal static unsafe void FillRangeWithValue(TActiveAbilityData* _First, TActiveAbilityData* _Last, TActiveAbilityData* _Val)
     {
         TActiveAbilityData* ptr = _First;
-        if ((nint)_First != (nint)_Last)
+        if (_First != _Last)
         {
             // The addresses of the value's int and byte fields are computed once. Each element
             // takes the DataID through dsk and the other two fields directly.
@@ -791,7 +791,7 @@ internal partial class Module1
                 *(int*)((nint)ptr + 4) = *(int*)ptr2;
                 *(byte*)((nint)ptr + 8) = *(byte*)ptr3;
                 ptr = (TActiveAbilityData*)((nint)ptr + 12);
-            } while ((nint)ptr != (nint)_Last);
+            } while (ptr != _Last);
         }
     }
 
@@ -808,7 +808,7 @@ internal partial class Module1
 
     internal static unsafe TActiveAbilityData* CopyRangeToDest(TActiveAbilityData* _First, TActiveAbilityData* _Last, TActiveAbilityData* _Dest, random_access_iterator_tag __unnamed003, _Nonscalar_ptr_iterator_tag __unnamed004, _Range_checked_iterator_tag __unnamed005)
     {
-        if ((nint)_First != (nint)_Last)
+        if (_First != _Last)
         {
             do
             {
@@ -817,7 +817,7 @@ internal partial class Module1
                 *(byte*)((nint)_Dest + 8) = *(byte*)((nint)_First + 8);
                 _Dest = (TActiveAbilityData*)((nint)_Dest + 12);
                 _First = (TActiveAbilityData*)((nint)_First + 12);
-            } while ((nint)_First != (nint)_Last);
+            } while (_First != _Last);
         }
         return _Dest;
     }
@@ -828,7 +828,7 @@ internal partial class Module1
 
     internal static unsafe void FillRangeInPlace(TActiveAbilityData* _First, TActiveAbilityData* _Last, TActiveAbilityData* _Val)
     {
-        if ((nint)_First != (nint)_Last)
+        if (_First != _Last)
         {
             TActiveAbilityData* ptr = (TActiveAbilityData*)((nint)_Val + 4);
             TActiveAbilityData* ptr2 = (TActiveAbilityData*)((nint)_Val + 8);
@@ -838,7 +838,7 @@ internal partial class Module1
                 *(int*)((nint)_First + 4) = *(int*)ptr;
                 *(byte*)((nint)_First + 8) = *(byte*)ptr2;
                 _First = (TActiveAbilityData*)((nint)_First + 12);
-            } while ((nint)_First != (nint)_Last);
+            } while (_First != _Last);
         }
     }
 
@@ -852,7 +852,7 @@ internal partial class Module1
     {
         TActiveAbilityData* ptr = _Dest;
         TActiveAbilityData* ptr2 = _Last;
-        if ((nint)_First != (nint)_Last)
+        if (_First != _Last)
         {
             // num is the gap from destination end to source end; both cursors step back together,
             // so ptr + num + 4 stays on the current source element. Copying runs back to front and
@@ -865,7 +865,7 @@ internal partial class Module1
                 dsk((DataID*)ptr, (DataID*)ptr2);
                 *(int*)((nint)ptr + 4) = *(int*)((nint)ptr + num + 4);
                 *(byte*)((nint)ptr + 8) = *(byte*)((nint)ptr2 + 8);
-            } while ((nint)ptr2 != (nint)_First);
+            } while (ptr2 != _First);
         }
         return ptr;
     }
@@ -884,7 +884,7 @@ internal partial class Module1
 
     internal static unsafe TActiveAbilityData* CopyRangeBackward(TActiveAbilityData* _First, TActiveAbilityData* _Last, TActiveAbilityData* _Dest, random_access_iterator_tag __unnamed003, _Nonscalar_ptr_iterator_tag __unnamed004, _Range_checked_iterator_tag __unnamed005)
     {
-        if ((nint)_First != (nint)_Last)
+        if (_First != _Last)
         {
             do
             {
@@ -895,7 +895,7 @@ internal partial class Module1
                 dsk((DataID*)_Dest, (DataID*)_Last);
                 *(int*)((nint)_Dest + 4) = *(int*)((nint)_Last + 4);
                 *(byte*)((nint)_Dest + 8) = *(byte*)((nint)_Last + 8);
-            } while ((nint)_Last != (nint)_First);
+            } while (_Last != _First);
         }
         return _Dest;
     }
@@ -908,7 +908,7 @@ internal partial class Module1
     {
         if ((flags & 1u) != 0u)
         {
-            delete((void*)self);
+            delete(self);
         }
         return self;
     }
