@@ -272,16 +272,14 @@ internal partial class Module1
     {
         // The stored pointer addresses the characters, and the string header starts 16 bytes
         // before them. The result points 16 bytes into the header that ayl returns.
-        StringImpl.Data* pData = ayl((StringImpl.Data*)(*(int*)inRhs - 16));
-        *(int*)self = (int)((nint)pData + 16);
+        *(int*)self = (int)((nint)ayl((StringImpl.Data*)(*(int*)inRhs - 16)) + 16);
         return self;
     }
 
     [SpecialName]
     internal static unsafe StringRef* AssignStringWChars(StringRef* self, StringRef* inSrc)
     {
-        StringImpl.Data* pData = (StringImpl.Data*)(*(int*)inSrc - 16);
-        *(int*)self = (int)((nint)ayl(pData) + 16);
+        *(int*)self = (int)((nint)ayl((StringImpl.Data*)(*(int*)inSrc - 16)) + 16);
         return self;
     }
 
@@ -342,18 +340,15 @@ internal partial class Module1
         // The handle starts with a null target and is stored in the first pointer slot. It must be
         // freed with FreeBuildingAbilityHandle or ReleaseBuildingAbilityHandle, or the handle
         // leaks.
-        IntPtr pointer = (IntPtr)GCHandle.Alloc(null);
-        *(void**)self = pointer.ToPointer();
+        *(void**)self = ((IntPtr)GCHandle.Alloc(null)).ToPointer();
         return self;
     }
 
     internal static unsafe void* FreeBuildingAbilityHandle(BuildingAbilityScript.Impl* self, uint flags)
     {
-        IntPtr pointer = new IntPtr(*(void**)self);
         // Converting a null IntPtr to GCHandle throws InvalidOperationException. Because the slot
         // is cleared below, a second release of the same object throws rather than freeing twice.
-        GCHandle gCHandle = (GCHandle)pointer;
-        gCHandle.Free();
+        ((GCHandle)new IntPtr(*(void**)self)).Free();
         *(void**)self = null;
         // Bit 0 of flags also frees the object's own memory. The returned pointer must not be
         // dereferenced after that.
@@ -366,9 +361,7 @@ internal partial class Module1
 
     internal static unsafe void ReleaseBuildingAbilityHandle(BuildingAbilityScript.Impl* self)
     {
-        IntPtr pointer = new IntPtr(*(void**)self);
-        GCHandle gCHandle = (GCHandle)pointer;
-        gCHandle.Free();
+        ((GCHandle)new IntPtr(*(void**)self)).Free();
         *(void**)self = null;
     }
 
@@ -395,9 +388,7 @@ internal partial class Module1
             int offset = 0;
             do
             {
-                TAbilityScriptData* ptr = (TAbilityScriptData*)(offset + *(int*)((nint)inAbilityScripts + 4));
-                AbilityScriptData abilityScriptData = CreateAbilityScriptData(ptr);
-                array[(int)(index++)] = abilityScriptData;
+                array[(int)(index++)] = CreateAbilityScriptData((TAbilityScriptData*)(offset + *(int*)((nint)inAbilityScripts + 4)));
                 offset += 28;
             } while (index < GetAbilityScriptCount(inAbilityScripts));
         }
@@ -412,15 +403,13 @@ internal partial class Module1
         // Per 28-byte entry, the word at 24 goes to auj, the block at 8 becomes a
         // dictionary, the byte at 20 becomes the bool, and the word at 4 becomes the
         // unsigned field.
-        AbilityScriptData abilityScriptData = new AbilityScriptData(auj(*(int*)((nint)ptr + 24)), CreateDictionary((ax*)((nint)ptr + 8)), *(byte*)((nint)ptr + 20) != 0, (uint)(*(int*)((nint)ptr + 4)));
-        return abilityScriptData;
+        return new AbilityScriptData(auj(*(int*)((nint)ptr + 24)), CreateDictionary((ax*)((nint)ptr + 8)), *(byte*)((nint)ptr + 20) != 0, (uint)(*(int*)((nint)ptr + 4)));
     }
 
     internal static unsafe TActiveAbilityData* CreateActiveAbilityData(TActiveAbilityData* self)
     {
         // Only the first int of the DataID returned by dsj is copied.
-        DataID* ptr = dsj();
-        *(int*)self = *(int*)ptr;
+        *(int*)self = *(int*)dsj();
         return self;
     }
 
@@ -462,25 +451,21 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static unsafe fn* AllocateGcHandle(fn* self)
     {
-        IntPtr pointer = (IntPtr)GCHandle.Alloc(null);
-        *(void**)self = pointer.ToPointer();
+        *(void**)self = ((IntPtr)GCHandle.Alloc(null)).ToPointer();
         return self;
     }
 
     [DebuggerStepThrough]
     internal static unsafe void FreeGcHandle(fn* self)
     {
-        IntPtr pointer = new IntPtr(*(void**)self);
-        GCHandle gCHandle = (GCHandle)pointer;
-        gCHandle.Free();
+        ((GCHandle)new IntPtr(*(void**)self)).Free();
         *(void**)self = null;
     }
 
     [DebuggerStepThrough]
     internal static unsafe fn* SetGcHandleTarget(fn* self, IBuildingAbilityScript script)
     {
-        IntPtr pointer = new IntPtr(*(void**)self);
-        GCHandle gCHandle = (GCHandle)pointer;
+        GCHandle gCHandle = (GCHandle)new IntPtr(*(void**)self);
         // This replaces the target of the existing handle; no new handle is allocated.
         gCHandle.Target = script;
         return self;
@@ -488,18 +473,14 @@ internal partial class Module1
 
     internal static unsafe IBuildingAbilityScript GetBuildingAbilityScriptTarget(fn* self)
     {
-        IntPtr pointer = new IntPtr(*(void**)self);
-        GCHandle gCHandle = (GCHandle)pointer;
         // A null target returns null. A target that is not an IBuildingAbilityScript throws
         // InvalidCastException.
-        return (IBuildingAbilityScript)gCHandle.Target;
+        return (IBuildingAbilityScript)((GCHandle)new IntPtr(*(void**)self)).Target;
     }
 
     internal static unsafe IBuildingAbilityScript GetGcHandleTarget(fn* self)
     {
-        IntPtr pointer = new IntPtr(*(void**)self);
-        GCHandle gCHandle = (GCHandle)pointer;
-        return (IBuildingAbilityScript)gCHandle.Target;
+        return (IBuildingAbilityScript)((GCHandle)new IntPtr(*(void**)self)).Target;
     }
 
     internal static unsafe sbyte* GetSetNodeNilFlag(fq._Node* _Pnode)
@@ -802,8 +783,7 @@ internal partial class Module1
 
     internal static unsafe _Nonscalar_ptr_iterator_tag GetPointerIteratorTag(TActiveAbilityData** first, TActiveAbilityData** last)
     {
-        _Nonscalar_ptr_iterator_tag result = default(_Nonscalar_ptr_iterator_tag);
-        return result;
+        return default(_Nonscalar_ptr_iterator_tag);
     }
 
     internal static unsafe TActiveAbilityData* CopyRangeToDest(TActiveAbilityData* _First, TActiveAbilityData* _Last, TActiveAbilityData* _Dest, random_access_iterator_tag __unnamed003, _Nonscalar_ptr_iterator_tag __unnamed004, _Range_checked_iterator_tag __unnamed005)
@@ -844,8 +824,7 @@ internal partial class Module1
 
     internal static unsafe _Undefined_move_tag GetMoveCategory(TActiveAbilityData** first)
     {
-        _Undefined_move_tag result = default(_Undefined_move_tag);
-        return result;
+        return default(_Undefined_move_tag);
     }
 
     internal static unsafe TActiveAbilityData* MoveRangeBackward(TActiveAbilityData* _First, TActiveAbilityData* _Last, TActiveAbilityData* _Dest, random_access_iterator_tag _First_dest_cat, _Undefined_move_tag __unnamed004, _Range_checked_iterator_tag __unnamed005)
@@ -915,8 +894,7 @@ internal partial class Module1
 
     internal static unsafe DataID* CreateDataId(DataID* self)
     {
-        DataID* ptr = dsj();
-        *(int*)self = *(int*)ptr;
+        *(int*)self = *(int*)dsj();
         return self;
     }
 
