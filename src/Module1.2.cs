@@ -398,12 +398,12 @@ internal partial class Module1
     /// <summary>
     /// One entry, as SetupAbilityArray and CS_BuildingAbilityManager.GetAbilityData both convert it.
     /// </summary>
-    internal static unsafe AbilityScriptData CreateAbilityScriptData(TAbilityScriptData* ptr)
+    internal static unsafe AbilityScriptData CreateAbilityScriptData(TAbilityScriptData* entry)
     {
         // Per 28-byte entry, the word at 24 goes to auj, the block at 8 becomes a
         // dictionary, the byte at 20 becomes the bool, and the word at 4 becomes the
         // unsigned field.
-        return new AbilityScriptData(auj(*(int*)((nint)ptr + 24)), CreateDictionary((ax*)((nint)ptr + 8)), *(byte*)((nint)ptr + 20) != 0, (uint)(*(int*)((nint)ptr + 4)));
+        return new AbilityScriptData(auj(*(int*)((nint)entry + 24)), CreateDictionary((ax*)((nint)entry + 8)), *(byte*)((nint)entry + 20) != 0, (uint)(*(int*)((nint)entry + 4)));
     }
 
     internal static unsafe TActiveAbilityData* CreateActiveAbilityData(TActiveAbilityData* self)
@@ -733,24 +733,24 @@ internal partial class Module1
 
     internal static unsafe TActiveAbilityData* CopyRangeForward(TActiveAbilityData* _First, TActiveAbilityData* _Last, TActiveAbilityData* _Dest)
     {
-        TActiveAbilityData* ptr = _Dest;
-        TActiveAbilityData* ptr2 = _First;
+        TActiveAbilityData* dest = _Dest;
+        TActiveAbilityData* source = _First;
         if (_First != _Last)
         {
-            // num is the fixed byte gap from destination to source, so ptr + num + 4 reads the
-            // same int as ptr2 + 4. Copying runs front to back, so with overlapping ranges the
-            // destination must not start after the source.
-            int num = (int)((nint)_First - (nint)_Dest);
+            // gap is the fixed byte distance from destination to source, so dest + gap + 4 reads
+            // the same int as source + 4. Copying runs front to back, so with overlapping ranges
+            // the destination must not start after the source.
+            int gap = (int)((nint)_First - (nint)_Dest);
             do
             {
-                dsk((DataID*)ptr, (DataID*)ptr2);
-                *(int*)((nint)ptr + 4) = *(int*)((nint)ptr + num + 4);
-                *(byte*)((nint)ptr + 8) = *(byte*)((nint)ptr2 + 8);
-                ptr = (TActiveAbilityData*)((nint)ptr + 12);
-                ptr2 = (TActiveAbilityData*)((nint)ptr2 + 12);
-            } while (ptr2 != _Last);
+                dsk((DataID*)dest, (DataID*)source);
+                *(int*)((nint)dest + 4) = *(int*)((nint)dest + gap + 4);
+                *(byte*)((nint)dest + 8) = *(byte*)((nint)source + 8);
+                dest = (TActiveAbilityData*)((nint)dest + 12);
+                source = (TActiveAbilityData*)((nint)source + 12);
+            } while (source != _Last);
         }
-        return ptr;
+        return dest;
     }
 
     internal static unsafe void DestroyRange(TActiveAbilityData* _First, TActiveAbilityData* _Last, ga* _Al)
@@ -759,20 +759,20 @@ internal partial class Module1
 
     internal static unsafe void FillRangeWithValue(TActiveAbilityData* _First, TActiveAbilityData* _Last, TActiveAbilityData* _Val)
     {
-        TActiveAbilityData* ptr = _First;
+        TActiveAbilityData* dest = _First;
         if (_First != _Last)
         {
             // The addresses of the value's int and byte fields are computed once. Each element
             // takes the DataID through dsk and the other two fields directly.
-            TActiveAbilityData* ptr2 = (TActiveAbilityData*)((nint)_Val + 4);
-            TActiveAbilityData* ptr3 = (TActiveAbilityData*)((nint)_Val + 8);
+            TActiveAbilityData* intField = (TActiveAbilityData*)((nint)_Val + 4);
+            TActiveAbilityData* byteField = (TActiveAbilityData*)((nint)_Val + 8);
             do
             {
-                dsk((DataID*)ptr, (DataID*)_Val);
-                *(int*)((nint)ptr + 4) = *(int*)ptr2;
-                *(byte*)((nint)ptr + 8) = *(byte*)ptr3;
-                ptr = (TActiveAbilityData*)((nint)ptr + 12);
-            } while (ptr != _Last);
+                dsk((DataID*)dest, (DataID*)_Val);
+                *(int*)((nint)dest + 4) = *(int*)intField;
+                *(byte*)((nint)dest + 8) = *(byte*)byteField;
+                dest = (TActiveAbilityData*)((nint)dest + 12);
+            } while (dest != _Last);
         }
     }
 
@@ -810,13 +810,13 @@ internal partial class Module1
     {
         if (_First != _Last)
         {
-            TActiveAbilityData* ptr = (TActiveAbilityData*)((nint)_Val + 4);
-            TActiveAbilityData* ptr2 = (TActiveAbilityData*)((nint)_Val + 8);
+            TActiveAbilityData* intField = (TActiveAbilityData*)((nint)_Val + 4);
+            TActiveAbilityData* byteField = (TActiveAbilityData*)((nint)_Val + 8);
             do
             {
                 dsk((DataID*)_First, (DataID*)_Val);
-                *(int*)((nint)_First + 4) = *(int*)ptr;
-                *(byte*)((nint)_First + 8) = *(byte*)ptr2;
+                *(int*)((nint)_First + 4) = *(int*)intField;
+                *(byte*)((nint)_First + 8) = *(byte*)byteField;
                 _First = (TActiveAbilityData*)((nint)_First + 12);
             } while (_First != _Last);
         }
@@ -829,24 +829,24 @@ internal partial class Module1
 
     internal static unsafe TActiveAbilityData* MoveRangeBackward(TActiveAbilityData* _First, TActiveAbilityData* _Last, TActiveAbilityData* _Dest, random_access_iterator_tag _First_dest_cat, _Undefined_move_tag __unnamed004, _Range_checked_iterator_tag __unnamed005)
     {
-        TActiveAbilityData* ptr = _Dest;
-        TActiveAbilityData* ptr2 = _Last;
+        TActiveAbilityData* dest = _Dest;
+        TActiveAbilityData* source = _Last;
         if (_First != _Last)
         {
-            // num is the gap from destination end to source end; both cursors step back together,
-            // so ptr + num + 4 stays on the current source element. Copying runs back to front and
-            // returns the start of the written range.
-            int num = (int)((nint)_Last - (nint)_Dest);
+            // gap is the distance from destination end to source end; both cursors step back
+            // together, so dest + gap + 4 stays on the current source element. Copying runs back
+            // to front and returns the start of the written range.
+            int gap = (int)((nint)_Last - (nint)_Dest);
             do
             {
-                ptr2 = (TActiveAbilityData*)((nint)ptr2 - 12);
-                ptr = (TActiveAbilityData*)((nint)ptr - 12);
-                dsk((DataID*)ptr, (DataID*)ptr2);
-                *(int*)((nint)ptr + 4) = *(int*)((nint)ptr + num + 4);
-                *(byte*)((nint)ptr + 8) = *(byte*)((nint)ptr2 + 8);
-            } while (ptr2 != _First);
+                source = (TActiveAbilityData*)((nint)source - 12);
+                dest = (TActiveAbilityData*)((nint)dest - 12);
+                dsk((DataID*)dest, (DataID*)source);
+                *(int*)((nint)dest + 4) = *(int*)((nint)dest + gap + 4);
+                *(byte*)((nint)dest + 8) = *(byte*)((nint)source + 8);
+            } while (source != _First);
         }
-        return ptr;
+        return dest;
     }
 
     internal static unsafe TActiveAbilityData* CopyActiveAbilityData(TActiveAbilityData* self, TActiveAbilityData* other)
