@@ -400,10 +400,10 @@ internal partial class Module1
     /// </summary>
     internal static unsafe AbilityScriptData CreateAbilityScriptData(TAbilityScriptData* entry)
     {
-        // Per 28-byte entry, the word at 24 goes to auj, the block at 8 becomes a
-        // dictionary, the byte at 20 becomes the bool, and the word at 4 becomes the
+        // Per 28-byte entry, the word at 24 goes to GetManagedAbilityScript, the block at 8
+        // becomes a dictionary, the byte at 20 becomes the bool, and the word at 4 becomes the
         // unsigned field.
-        return new AbilityScriptData(auj(*(int*)((nint)entry + 24)), CreateDictionary((ax*)((nint)entry + 8)), *(byte*)((nint)entry + 20) != 0, (uint)(*(int*)((nint)entry + 4)));
+        return new AbilityScriptData(GetManagedAbilityScript(*(int*)((nint)entry + 24)), CreateDictionary((ax*)((nint)entry + 8)), *(byte*)((nint)entry + 20) != 0, (uint)(*(int*)((nint)entry + 4)));
     }
 
     internal static unsafe TActiveAbilityData* CreateActiveAbilityData(TActiveAbilityData* self)
@@ -935,7 +935,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe UnitBuildingVectorHandle* InitGgEmpty(UnitBuildingVectorHandle* self)
+    internal static unsafe UnitBuildingVectorHandle* InitUnitBuildingVectorEmpty(UnitBuildingVectorHandle* self)
     {
         *(int*)((nint)self + 4) = 0;
         *(int*)((nint)self + 8) = 0;
@@ -943,7 +943,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void ClearGg(UnitBuildingVectorHandle* self)
+    internal static unsafe void ClearUnitBuildingVector(UnitBuildingVectorHandle* self)
     {
         uint begin = (uint)(*(int*)((nint)self + 4));
         // After freeing, all pointers are zeroed, so a second call finds begin null and frees
@@ -957,7 +957,7 @@ internal partial class Module1
         *(int*)((nint)self + 12) = 0;
     }
 
-    internal static unsafe uint GetGgCapacity(UnitBuildingVectorHandle* self)
+    internal static unsafe uint GetUnitBuildingVectorCapacity(UnitBuildingVectorHandle* self)
     {
         uint begin = (uint)(*(int*)((nint)self + 4));
         int count;
@@ -974,13 +974,13 @@ internal partial class Module1
         return (uint)count;
     }
 
-    internal static unsafe gc* GetGgEndPointer(UnitBuildingVectorHandle* self, gc* result)
+    internal static unsafe gc* GetUnitBuildingVectorEndPointer(UnitBuildingVectorHandle* self, gc* result)
     {
         *(int*)result = *(int*)((nint)self + 8);
         return result;
     }
 
-    internal static unsafe uint GetGgSize(UnitBuildingVectorHandle* self)
+    internal static unsafe uint GetUnitBuildingVectorSize(UnitBuildingVectorHandle* self)
     {
         uint begin = (uint)(*(int*)((nint)self + 4));
         int count;
@@ -1002,7 +1002,7 @@ internal partial class Module1
     /// or never-filled handle. A zero capacity leaves it empty and returns false.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ReserveGg(UnitBuildingVectorHandle* self, uint _Capacity)
+    internal static unsafe bool ReserveUnitBuildingVector(UnitBuildingVectorHandle* self, uint _Capacity)
     {
         *(int*)((nint)self + 4) = 0;
         *(int*)((nint)self + 8) = 0;
@@ -1023,7 +1023,7 @@ internal partial class Module1
         return true;
     }
 
-    internal static unsafe void ReleaseGg(UnitBuildingVectorHandle* self)
+    internal static unsafe void ReleaseUnitBuildingVector(UnitBuildingVectorHandle* self)
     {
         uint begin = (uint)(*(int*)((nint)self + 4));
         if (begin != 0u)
@@ -1038,7 +1038,7 @@ internal partial class Module1
     /// <summary>
     /// The AbilityScript's first word is its Impl, whose first word is the handle to the script.
     /// </summary>
-    internal static unsafe IAbilityScript auj(int inScript)
+    internal static unsafe IAbilityScript GetManagedAbilityScript(int inScript)
     {
         return GetHandleTarget(*(cj**)inScript);
     }
