@@ -773,7 +773,7 @@ internal partial class Module1
         return (ck*)(*(int*)a + 12);
     }
 
-    internal unsafe static ai.const_iterator* InitConstIterator(ai.const_iterator* a)
+    internal unsafe static ai.const_iterator* IncrementConstIterator(ai.const_iterator* a)
     {
         awi(a);
         return a;
