@@ -80,7 +80,7 @@ internal partial class Module1
         return (ck*)((nint)_Pnode + 12);
     }
 
-    internal static unsafe ai.iterator* GetContainerBeginIterator(ai* self, ai.iterator* result)
+    internal static unsafe ai.iterator* GetContainerEndIterator(ai* self, ai.iterator* result)
     {
         *(int*)result = *(int*)((nint)self + 4);
         return result;
@@ -101,7 +101,7 @@ internal partial class Module1
         return (cw._Node**)(*(int*)((nint)self + 4) + 8);
     }
 
-    internal static unsafe cw._Node** GetContainerHeadLeft(ai* self)
+    internal static unsafe cw._Node** GetContainerRoot(ai* self)
     {
         // Returns the head node's slot at offset 4, the same slot GetNodeParentLink yields.
         return (cw._Node**)(*(int*)((nint)self + 4) + 4);
@@ -548,7 +548,7 @@ internal partial class Module1
         return *(fq._Node**)self;
     }
 
-    internal static unsafe uint GetFmCount(fm* self)
+    internal static unsafe uint GetFmCapacity(fm* self)
     {
         uint begin = (uint)(*(int*)((nint)self + 4));
         int count;
