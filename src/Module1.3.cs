@@ -523,25 +523,25 @@ internal partial class Module1 {
 	}
 	unsafe internal static uint GetStringVectorMaxSize(std.VectorLayout* vector) {
 		// Same limit as the bound in BuyStringVector.
-		return ((uint)(1073741823));
+		return 1073741823u;
 	}
 	unsafe internal static std.PointerIterator* InitPointerIterator(std.PointerIterator* iterator, TalviNex.Common.StringW* _Ptr) {
 		*(int*)iterator = (int)_Ptr;
 		return iterator;
 	}
 	unsafe internal static uint GetAllocatorMaxSize(std.VectorHelper* allocator) {
-		return ((uint)(1073741823));
+		return 1073741823u;
 	}
 	unsafe internal static bool PointerIteratorNotEqual(std.PointerIterator* iterator, std.PointerIterator* _Right) {
 		// Compares the stored addresses only.
-		return ((*(int*)iterator == *(int*)_Right ? (byte)1 : (byte)0) == 0 ? (byte)1 : (byte)0) != 0;
+		return *(int*)iterator != *(int*)_Right;
 	}
 	unsafe internal static std.PointerConstIterator* InitPointerConstIterator(std.PointerConstIterator* iterator, TalviNex.Common.StringW* _Ptr) {
 		*(int*)iterator = (int)_Ptr;
 		return iterator;
 	}
 	unsafe internal static bool PointerIteratorEqual(std.PointerIterator* iterator, std.PointerIterator* _Right) {
-		return (*(int*)iterator == *(int*)_Right ? (byte)1 : (byte)0) != 0;
+		return *(int*)iterator == *(int*)_Right;
 	}
 	unsafe internal static TalviNex.Common.StringW* CopyStrings(TalviNex.Common.StringW* _First, TalviNex.Common.StringW* _Last, TalviNex.Common.StringW* _Dest) {
 		TalviNex.Common.StringW* result = _Dest;
@@ -690,7 +690,7 @@ internal partial class Module1 {
 		}
 		// A shared buffer always goes to brp, even if its capacity already suffices. Only an
 		// unshared buffer goes to brq.
-		if (((*(int*)((int)data_ptr + 12) > 1) ? (byte)1 : (byte)0) != 0) {
+		if (*(int*)((int)data_ptr + 12) > 1) {
 			brp(text, inLength);
 		} else {
 			int currentMax = *(int*)((int)data_ptr + 8);
@@ -714,7 +714,7 @@ internal partial class Module1 {
 		}
 	}
 	unsafe internal static bool IsStringShared(TalviNex.Common.StringImpl.Data* data) {
-		return ((*(int*)((int)data + 12) > 1) ? (byte)1 : (byte)0) != 0;
+		return *(int*)((int)data + 12) > 1;
 	}
 	/// <summary>
 	/// A char is 2 bytes, hence the shift: 10 characters move 20 bytes. memmove allows the two
