@@ -307,17 +307,14 @@ internal partial class Module1 {
 	/// int casts rely on 32-bit pointers. Each Init needs exactly one matching Free.
 	/// </summary>
 	unsafe internal static TalviNex.SC5.GoalScript.Impl* InitGoalScriptImpl(TalviNex.SC5.GoalScript.Impl* self) {
-		System.IntPtr handle = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(null));
-		*(int*)self = (int)handle.ToPointer();
+		*(int*)self = (int)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(null)).ToPointer();
 		return self;
 	}
 	unsafe internal static void* DeleteGoalScriptImpl(TalviNex.SC5.GoalScript.Impl* self, uint flags) {
 		{
 			// The handle is freed before the optional delete, and the slot is zeroed so it no
 			// longer holds the freed value.
-			System.IntPtr handlePtr = new System.IntPtr(*(int*)self);
-			System.Runtime.InteropServices.GCHandle gcHandle = System.Runtime.InteropServices.GCHandle.FromIntPtr(handlePtr);
-			gcHandle.Free();
+			System.Runtime.InteropServices.GCHandle.FromIntPtr(new System.IntPtr(*(int*)self)).Free();
 			*(int*)self = 0;
 		}
 		{
@@ -333,9 +330,7 @@ internal partial class Module1 {
 	/// </summary>
 	unsafe internal static void DestroyGoalScriptImpl(TalviNex.SC5.GoalScript.Impl* self) {
 		{
-			System.IntPtr handlePtr = new System.IntPtr(*(int*)self);
-			System.Runtime.InteropServices.GCHandle gcHandle = System.Runtime.InteropServices.GCHandle.FromIntPtr(handlePtr);
-			gcHandle.Free();
+			System.Runtime.InteropServices.GCHandle.FromIntPtr(new System.IntPtr(*(int*)self)).Free();
 			*(int*)self = 0;
 		}
 	}
@@ -362,8 +357,7 @@ internal partial class Module1 {
 		{
 			uint first = (uint)(*(int*)((int)vector + 4));
 			if (first != 0) {
-				std._Nonscalar_ptr_iterator_tag tag = new std._Nonscalar_ptr_iterator_tag();
-				bqm((TalviNex.Common.StringW*)first, (TalviNex.Common.StringW*)(*(int*)((int)vector + 8)), (std.VectorHelper*)(vector), tag);
+				bqm((TalviNex.Common.StringW*)first, (TalviNex.Common.StringW*)(*(int*)((int)vector + 8)), (std.VectorHelper*)(vector), new std._Nonscalar_ptr_iterator_tag());
 				Module1.delete((void*)(*(int*)((int)vector + 4)));
 			}
 		}
@@ -377,43 +371,35 @@ internal partial class Module1 {
 	}
 	[System.Diagnostics.DebuggerStepThrough()]
 	unsafe internal static GcHandleRef* InitGcHandleRef(GcHandleRef* self) {
-		System.IntPtr handle = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(null));
-		*(int*)self = (int)handle.ToPointer();
+		*(int*)self = (int)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(null)).ToPointer();
 		return self;
 	}
 	[System.Diagnostics.DebuggerStepThrough()]
 	unsafe internal static void DestroyGcHandleRef(GcHandleRef* self) {
 		{
-			System.IntPtr handlePtr = new System.IntPtr(*(int*)self);
-			System.Runtime.InteropServices.GCHandle gcHandle = System.Runtime.InteropServices.GCHandle.FromIntPtr(handlePtr);
-			gcHandle.Free();
+			System.Runtime.InteropServices.GCHandle.FromIntPtr(new System.IntPtr(*(int*)self)).Free();
 			*(int*)self = 0;
 		}
 	}
 	[System.Diagnostics.DebuggerStepThrough()]
 	unsafe internal static GcHandleRef* AssignGcHandleRef(GcHandleRef* self, TalviNex.SC5M.IGoalScript t) {
 		{
-			System.IntPtr handlePtr = new System.IntPtr(*(int*)self);
-			System.Runtime.InteropServices.GCHandle gcHandle = System.Runtime.InteropServices.GCHandle.FromIntPtr(handlePtr);
+			System.Runtime.InteropServices.GCHandle gcHandle = System.Runtime.InteropServices.GCHandle.FromIntPtr(new System.IntPtr(*(int*)self));
 			gcHandle.Target = t;
 		}
 		return self;
 	}
 	unsafe internal static TalviNex.SC5M.IGoalScript GetGcHandleTarget(GcHandleRef* self) {
 		{
-			System.IntPtr handlePtr = new System.IntPtr(*(int*)self);
-			System.Runtime.InteropServices.GCHandle gcHandle = System.Runtime.InteropServices.GCHandle.FromIntPtr(handlePtr);
 			// A null target yields null. A target that is not an IGoalScript throws
 			// InvalidCastException.
-			return ((TalviNex.SC5M.IGoalScript)(gcHandle.Target));
+			return ((TalviNex.SC5M.IGoalScript)(System.Runtime.InteropServices.GCHandle.FromIntPtr(new System.IntPtr(*(int*)self)).Target));
 		}
 	}
 	unsafe internal static TalviNex.SC5M.IGoalScript ToGoalScript(GcHandleRef* self) {
 		{
-			System.IntPtr handlePtr = new System.IntPtr(*(int*)self);
-			System.Runtime.InteropServices.GCHandle gcHandle = System.Runtime.InteropServices.GCHandle.FromIntPtr(handlePtr);
 			// Same lookup as GetGcHandleTarget.
-			return ((TalviNex.SC5M.IGoalScript)(gcHandle.Target));
+			return ((TalviNex.SC5M.IGoalScript)(System.Runtime.InteropServices.GCHandle.FromIntPtr(new System.IntPtr(*(int*)self)).Target));
 		}
 	}
 	unsafe internal static uint GetStringVectorCapacity(std.VectorLayout* vector) {
@@ -428,8 +414,7 @@ internal partial class Module1 {
 				count = ((*(int*)((int)vector + 12) - (int)first_data_ptr) >> 2);
 			}
 		}
-		uint capacity = ((uint)(count));
-		return capacity;
+		return (uint)count;
 	}
 	unsafe internal static std.PointerIterator* StringVectorBegin(std.VectorLayout* vector, std.PointerIterator* result) {
 		*(int*)result = *(int*)((int)vector + 4);
@@ -452,8 +437,7 @@ internal partial class Module1 {
 				count = ((*(int*)((int)vector + 8) - (int)first_data_ptr) >> 2);
 			}
 		}
-		uint size = ((uint)(count));
-		return size;
+		return (uint)count;
 	}
 	/// <summary>
 	/// Words +4, +8 and +12 are first, last and end of storage. They are cleared first, so a zero
@@ -481,8 +465,7 @@ internal partial class Module1 {
 		return true;
 	}
 	unsafe internal static void DestroyStringVectorRange(std.VectorLayout* vector, TalviNex.Common.StringW* _First, TalviNex.Common.StringW* _Last) {
-		std._Nonscalar_ptr_iterator_tag tag = new std._Nonscalar_ptr_iterator_tag();
-		bqm(_First, _Last, (std.VectorHelper*)(vector), tag);
+		bqm(_First, _Last, (std.VectorHelper*)(vector), new std._Nonscalar_ptr_iterator_tag());
 	}
 	/// <summary>
 	/// Same teardown as DestroyStringVector.
@@ -491,8 +474,7 @@ internal partial class Module1 {
 		{
 			uint first = (uint)(*(int*)((int)vector + 4));
 			if (first != 0) {
-				std._Nonscalar_ptr_iterator_tag tag = new std._Nonscalar_ptr_iterator_tag();
-				bqm((TalviNex.Common.StringW*)first, (TalviNex.Common.StringW*)(*(int*)((int)vector + 8)), (std.VectorHelper*)(vector), tag);
+				bqm((TalviNex.Common.StringW*)first, (TalviNex.Common.StringW*)(*(int*)((int)vector + 8)), (std.VectorHelper*)(vector), new std._Nonscalar_ptr_iterator_tag());
 				Module1.delete((void*)(*(int*)((int)vector + 4)));
 			}
 		}
@@ -564,15 +546,13 @@ internal partial class Module1 {
 		return result;
 	}
 	unsafe internal static void DestroyStrings(TalviNex.Common.StringW* _First, TalviNex.Common.StringW* _Last, std.VectorHelper* _Al) {
-		std._Nonscalar_ptr_iterator_tag tag = new std._Nonscalar_ptr_iterator_tag();
-		bqm(_First, _Last, _Al, tag);
+		bqm(_First, _Last, _Al, new std._Nonscalar_ptr_iterator_tag());
 	}
 	unsafe internal static std.random_access_iterator_tag* IteratorCategory(std.random_access_iterator_tag* self, TalviNex.Common.StringW** first, TalviNex.Common.StringW** second) {
 		return self;
 	}
 	unsafe internal static std._Nonscalar_ptr_iterator_tag PointerCategory(TalviNex.Common.StringW** first, TalviNex.Common.StringW** second) {
-		std._Nonscalar_ptr_iterator_tag tag = new std._Nonscalar_ptr_iterator_tag();
-		return tag;
+		return new std._Nonscalar_ptr_iterator_tag();
 	}
 	/// <summary>
 	/// Same copy as CopyStrings; the tag arguments are not read.
@@ -593,8 +573,7 @@ internal partial class Module1 {
 		return _Dest;
 	}
 	unsafe internal static std._Nonscalar_ptr_iterator_tag IteratorPointerCategory(std.PointerIterator* iterator, TalviNex.Common.StringW** pointer) {
-		std._Nonscalar_ptr_iterator_tag tag = new std._Nonscalar_ptr_iterator_tag();
-		return tag;
+		return new std._Nonscalar_ptr_iterator_tag();
 	}
 	unsafe internal static void AllocatorConstructString(std.VectorHelper* allocator, TalviNex.Common.StringW* _Ptr, TalviNex.Common.StringW* _Val) {
 		{
@@ -610,8 +589,7 @@ internal partial class Module1 {
 				// The destination shares _Val's data block through ayl instead of copying
 				// characters. The stored pointer is 16 bytes past the header, where the characters
 				// start.
-				TalviNex.Common.StringImpl.Data* data_ptr = ayl((TalviNex.Common.StringImpl.Data*)(*(int*)_Val - 16));
-				*(int*)_Ptr = ((int)data_ptr + 0x10);
+				*(int*)_Ptr = ((int)ayl((TalviNex.Common.StringImpl.Data*)(*(int*)_Val - 16)) + 0x10);
 				constructed = true;
 			} finally {
 				// Reached only when ayl throws. The destination is then handed to the two-argument
@@ -644,8 +622,7 @@ internal partial class Module1 {
 					constructed = true;
 					return;
 				}
-				TalviNex.Common.StringImpl.Data* data_ptr = ayl((TalviNex.Common.StringImpl.Data*)(*(int*)_Val - 16));
-				*(int*)_Ptr = ((int)data_ptr + 0x10);
+				*(int*)_Ptr = ((int)ayl((TalviNex.Common.StringImpl.Data*)(*(int*)_Val - 16)) + 0x10);
 				constructed = true;
 			} finally {
 				if (!constructed) {
