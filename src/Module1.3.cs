@@ -8,10 +8,10 @@ internal partial class Module1 {
 	/// +16.
 	/// </summary>
 	unsafe internal static void SetGoalScriptFlag(TalviNex.SC5.GoalScript* self, bool inVal) {
-		*(bool*)((int)self + 9) = inVal;
+		self->postSubgoal = inVal;
 	}
 	unsafe internal static void SetGoalScriptValue(TalviNex.SC5.GoalScript* self, uint inVal) {
-		*(int*)((int)self + 12) = (int)inVal;
+		self->mPrePostCallDelay = inVal;
 	}
 	/// <summary>
 	/// Copies the fields at +4 through +20 and leaves the first word of self unchanged. The goal
@@ -19,9 +19,9 @@ internal partial class Module1 {
 	/// </summary>
 	unsafe internal static TalviNex.SC5.GoalScript* AssignGoalScript(TalviNex.SC5.GoalScript* self, TalviNex.SC5.GoalScript* other) {
 		*(int*)((int)self + 4) = *(int*)((int)other + 4);
-		*(byte*)((int)self + 8) = *(byte*)((int)other + 8);
-		*(byte*)((int)self + 9) = *(byte*)((int)other + 9);
-		*(int*)((int)self + 12) = *(int*)((int)other + 12);
+		self->preSubgoal = other->preSubgoal;
+		self->postSubgoal = other->postSubgoal;
+		self->mPrePostCallDelay = other->mPrePostCallDelay;
 		*(int*)((int)self + 16) = *(int*)((int)other + 16);
 		*(int*)((int)self + 20) = *(int*)((int)other + 20);
 		return self;
@@ -254,7 +254,7 @@ internal partial class Module1 {
 		djp((TalviNex.Goals.TGoalEvent*)self);
 	}
 	unsafe internal static TalviNex.Goals.TGoalEventBounce* AssignBounceEvent(TalviNex.Goals.TGoalEventBounce* self, TalviNex.Goals.TGoalEventBounce* other) {
-		*(int*)((int)self + 4) = *(int*)((int)other + 4);
+		self->mBuilding = other->mBuilding;
 		return self;
 	}
 	unsafe internal static void* DeleteBounceEvent(TalviNex.Goals.TGoalEventBounce* self, uint flags) {
@@ -267,7 +267,7 @@ internal partial class Module1 {
 		return self;
 	}
 	unsafe internal static TalviNex.Goals.TGoalEventApprehendTarget* AssignApprehendTargetEvent(TalviNex.Goals.TGoalEventApprehendTarget* self, TalviNex.Goals.TGoalEventApprehendTarget* other) {
-		*(byte*)((int)self + 4) = *(byte*)((int)other + 4);
+		self->mBringHere = other->mBringHere;
 		// The vector at +8 is copied through bpi, not word by word.
 		bpi((std.VectorLayout*)(((int)self + 8)), (std.VectorLayout*)(((int)other + 8)));
 		return self;
@@ -285,9 +285,9 @@ internal partial class Module1 {
 		djp((TalviNex.Goals.TGoalEvent*)self);
 	}
 	unsafe internal static TalviNex.Goals.TGoalEventBuildingEntryCheck* AssignBuildingEntryCheckEvent(TalviNex.Goals.TGoalEventBuildingEntryCheck* self, TalviNex.Goals.TGoalEventBuildingEntryCheck* other) {
-		*(int*)((int)self + 4) = *(int*)((int)other + 4);
-		*(int*)((int)self + 8) = *(int*)((int)other + 8);
-		*(byte*)((int)self + 12) = *(byte*)((int)other + 12);
+		self->mSim = other->mSim;
+		self->mBuilding = other->mBuilding;
+		self->mAllowedInside = other->mAllowedInside;
 		return self;
 	}
 	unsafe internal static void* DeleteBuildingEntryCheckEvent(TalviNex.Goals.TGoalEventBuildingEntryCheck* self, uint flags) {
