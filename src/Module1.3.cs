@@ -1,8 +1,8 @@
 internal partial class Module1 {
 	// The services registered through the Register functions below; null until then.
-	unsafe internal static TalviNex.SC5.IAdvancedBuildingSystem* aef;
-	unsafe internal static TalviNex.SC5.IBirthSystem* aeg;
-	unsafe internal static TalviNex.SC5.IBuildingAbilityManager* aem;
+	unsafe internal static TalviNex.SC5.IAdvancedBuildingSystem* IAdvancedBuildingSystemRef;
+	unsafe internal static TalviNex.SC5.IBirthSystem* IBirthSystemRef;
+	unsafe internal static TalviNex.SC5.IBuildingAbilityManager* IBuildingAbilityManagerRef;
 	/// <summary>
 	/// Writes the byte at +9. The value set by SetGoalScriptValue is at +12, and the goal is at
 	/// +16.
@@ -712,36 +712,36 @@ internal partial class Module1 {
 	unsafe internal static void RegisterAdvancedBuildingSystem(TalviNex.SC5.IAdvancedBuildingSystem* inNew) {
 		// Overwrites any earlier registration without releasing it. Registering null makes later
 		// lookups throw again.
-		Module1.aef = inNew;
+		Module1.IAdvancedBuildingSystemRef = inNew;
 	}
 	unsafe internal static TalviNex.SC5.IAdvancedBuildingSystem* GetAdvancedBuildingSystem() {
 		// Throws NullReferenceException with a message instead of returning null, so callers never
 		// receive an unregistered service.
-		if (Module1.aef == null) {
+		if (Module1.IAdvancedBuildingSystemRef == null) {
 			throw new System.NullReferenceException("Object has not been registered");
 		}
-		return Module1.aef;
+		return Module1.IAdvancedBuildingSystemRef;
 	}
 	unsafe internal static void RegisterBirthSystem(TalviNex.SC5.IBirthSystem* inNew) {
-		Module1.aeg = inNew;
+		Module1.IBirthSystemRef = inNew;
 	}
 	unsafe internal static TalviNex.SC5.IBirthSystem* GetBirthSystem() {
-		if (Module1.aeg == null) {
+		if (Module1.IBirthSystemRef == null) {
 			throw new System.NullReferenceException("Object has not been registered");
 		}
-		return Module1.aeg;
+		return Module1.IBirthSystemRef;
 	}
 	unsafe internal static TalviNex.SC5.IBuildingAbilityManager* AssignBuildingAbilityManager(TalviNex.SC5.IBuildingAbilityManager* self, TalviNex.SC5.IBuildingAbilityManager* other) {
 		return self;
 	}
 	unsafe internal static void RegisterBuildingAbilityManager(TalviNex.SC5.IBuildingAbilityManager* inNew) {
-		Module1.aem = inNew;
+		Module1.IBuildingAbilityManagerRef = inNew;
 	}
 	unsafe internal static TalviNex.SC5.IBuildingAbilityManager* GetBuildingAbilityManager() {
-		if (Module1.aem == null) {
+		if (Module1.IBuildingAbilityManagerRef == null) {
 			throw new System.NullReferenceException("Building Ability Manager has not been registered");
 		}
-		return Module1.aem;
+		return Module1.IBuildingAbilityManagerRef;
 	}
 	unsafe internal static TalviNex.SC5.TCompositeAbilityData* InitCompositeAbilityData(TalviNex.SC5.TCompositeAbilityData* self) {
 		*(int*)self = *(int*)dsj();
