@@ -235,7 +235,7 @@ unsafe partial class Module1
     {
         // _Off counts elements, and each step is 4 bytes. An offset of -2 moves the iterator back
         // 8 bytes.
-        result->_0 = (int)(result->_0 + _Off * 4);
+        result->_0 = result->_0 + _Off * 4;
         return result;
     }
 
@@ -252,7 +252,7 @@ unsafe partial class Module1
 
     internal unsafe static std.me* AdvanceMe(std.me* result, int _Off)
     {
-        result->_0 = (int)(result->_0 + (_Off * 4));
+        result->_0 = result->_0 + _Off * 4;
         return result;
     }
 
