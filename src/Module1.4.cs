@@ -1,5 +1,4 @@
 using System;
-using System.Reflection.Emit;
 using System.Runtime.InteropServices;
 
 unsafe partial class Module1
