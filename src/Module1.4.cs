@@ -1005,10 +1005,9 @@ unsafe partial class Module1
         _v1 = (TalviNex.SC5M.IUnitContainerImpl*)(*(uint*)(pthis));
         if(_v1 != null)
         {
-            GCHandle TargetHandle = (GCHandle)new IntPtr(*(int*)_v1);
 	        // The handle is freed before the impl memory is deleted, because deleting first would
 	        // lose the only copy of the handle value.
-	        TargetHandle.Free();
+	        ((GCHandle)new IntPtr(*(int*)_v1)).Free();
 
             *(uint*)(_v1) = 0;
 	        Module1.delete(_v1);
@@ -1020,8 +1019,7 @@ unsafe partial class Module1
         // The first word must still hold a live handle here. It is zeroed after Free so the slot
         // no longer carries a released handle. Flag bit 0 decides whether the impl storage is
         // deleted as well; the address is returned either way.
-        GCHandle TargetHandle = (GCHandle)new IntPtr(*(int*)pthis);
-	    TargetHandle.Free();
+        ((GCHandle)new IntPtr(*(int*)pthis)).Free();
 
         *(uint*)(pthis) = 0;
         if ((flags & 1) != 0)
@@ -1035,8 +1033,7 @@ unsafe partial class Module1
     {
         // Releases only the handle; the impl's own memory stays allocated. The first word must
         // hold a live handle on entry and is zero afterwards.
-        GCHandle TargetHandle = (GCHandle)new IntPtr(*(int*)pthis);
-	    TargetHandle.Free();
+        ((GCHandle)new IntPtr(*(int*)pthis)).Free();
 
         *(uint*)(pthis) = 0;
     }
@@ -1148,8 +1145,7 @@ unsafe partial class Module1
     {
         // The impl's one word becomes a GCHandle to the wrapper, which keeps the wrapper alive
         // until ReleaseUnitContainer frees the handle.
-        IntPtr handle = (IntPtr)GCHandle.Alloc(inUnit);
-        *(int*)pthis = (int)handle.ToPointer();
+        *(int*)pthis = (int)((IntPtr)GCHandle.Alloc(inUnit)).ToPointer();
         return pthis;
     }
 
