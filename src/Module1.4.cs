@@ -5,25 +5,25 @@ unsafe partial class Module1
 {
     // The game's services, as registered through the Set functions below; null until then.
     internal unsafe static TalviNex.SC5M.IMeteorManager* IMeteorManagerRef;
-    internal unsafe static TalviNex.SC5.ICameraControl* ICameraControl;
+    internal unsafe static TalviNex.SC5.ICameraControl* ICameraControlRef;
     internal unsafe static TalviNex.SC5.IDisasterManager* IDisasterManagerRef;
     internal unsafe static TalviNex.SC5.IDisplayTime* IDisplayTimeRef;
     internal unsafe static TalviNex.SC5.IFireSystem* IFireSystemRef;
     internal unsafe static TalviNex.SC5.IFlightPathSystem* IFlightPathSystemRef;
-    internal unsafe static TalviNex.SC5.IGameEventManager* IGameEventManager;
-    internal unsafe static TalviNex.SC5.IGameplayMetricTracker* IGameplayMetricTracker;
-    internal unsafe static TalviNex.SC5.IGameplayModeManager* IGameplayModeManager;
-    internal unsafe static TalviNex.SC5.IGlobalModifierManager* IGlobalModifierManager;
-    internal unsafe static TalviNex.SC5.INewsTicker* INewsTicker;
+    internal unsafe static TalviNex.SC5.IGameEventManager* IGameEventManagerRef;
+    internal unsafe static TalviNex.SC5.IGameplayMetricTracker* IGameplayMetricTrackerRef;
+    internal unsafe static TalviNex.SC5.IGameplayModeManager* IGameplayModeManagerRef;
+    internal unsafe static TalviNex.SC5.IGlobalModifierManager* IGlobalModifierManagerRef;
+    internal unsafe static TalviNex.SC5.INewsTicker* INewsTickerRef;
     internal unsafe static TalviNex.SC5.IPlacementIndicator* IPlacementIndicatorRef;
     internal unsafe static TalviNex.SC5.IPlayer* IPlayerRef;
     internal unsafe static TalviNex.SC5.IPolicyManager* IPolicyManagerRef;
     internal unsafe static TalviNex.SC5.IPollutionManager* IPollutionManagerRef;
     internal unsafe static TalviNex.SC5.IResourcePoolManager* IResourcePoolManagerRef;
-    internal unsafe static TalviNex.SC5.IRoadManager* IRoadManager;
+    internal unsafe static TalviNex.SC5.IRoadManager* IRoadManagerRef;
     internal unsafe static TalviNex.SC5.ISimStateFlagNameTable* ISimStateFlagNameTableRef;
-    internal unsafe static TalviNex.SC5.ITransitTerminalManager* ITransitTerminalManager;
-    internal unsafe static TalviNex.SC5.IUIManager* IUIManager;
+    internal unsafe static TalviNex.SC5.ITransitTerminalManager* ITransitTerminalManagerRef;
+    internal unsafe static TalviNex.SC5.IUIManager* IUIManagerRef;
 
     internal unsafe static std.NativeUnitPaintableVector* ZeroInitJj(std.NativeUnitPaintableVector* pthis)
     {
@@ -384,18 +384,18 @@ unsafe partial class Module1
     /// </summary>
     internal unsafe static void SetCameraControl(TalviNex.SC5.ICameraControl* inNew)
     {
-        ICameraControl = inNew;
+        ICameraControlRef = inNew;
     }
 
     internal unsafe static TalviNex.SC5.ICameraControl* GetCameraControl()
     {
         // Registered services are handed out only when set. An unregistered one raises
         // NullReferenceException with a message naming the service, not a crash on first use.
-        if (ICameraControl == null)
+        if (ICameraControlRef == null)
         {
             throw new NullReferenceException("Camera Control has not been registered");
         }
-        return ICameraControl;
+        return ICameraControlRef;
     }
 
     internal unsafe static void SetDisasterManager(TalviNex.SC5.IDisasterManager* inNew)
@@ -464,60 +464,60 @@ unsafe partial class Module1
 
     internal unsafe static void SetGameEventManager(TalviNex.SC5.IGameEventManager* inNew)
     {
-        IGameEventManager = inNew;
+        IGameEventManagerRef = inNew;
     }
 
     internal unsafe static TalviNex.SC5.IGameEventManager* GetGameEventManager()
     {
-        if (IGameEventManager == null)
+        if (IGameEventManagerRef == null)
         {
             throw new NullReferenceException("Game Event Manager has not been registered");
         }
-        return IGameEventManager;
+        return IGameEventManagerRef;
     }
 
     internal unsafe static void SetGameplayMetricTracker(TalviNex.SC5.IGameplayMetricTracker* inNew)
     {
-        IGameplayMetricTracker = inNew;
+        IGameplayMetricTrackerRef = inNew;
     }
 
     internal unsafe static TalviNex.SC5.IGameplayMetricTracker* GetGameplayMetricTracker()
     {
-        if (IGameplayMetricTracker == null)
+        if (IGameplayMetricTrackerRef == null)
         {
             throw new NullReferenceException("Object has not been registered");
         }
-        return IGameplayMetricTracker;
+        return IGameplayMetricTrackerRef;
     }
 
     internal unsafe static void SetGameplayModeManager(TalviNex.SC5.IGameplayModeManager* inNew)
     {
-        IGameplayModeManager = inNew;
+        IGameplayModeManagerRef = inNew;
     }
 
     internal unsafe static TalviNex.SC5.IGameplayModeManager* GetGameplayModeManager()
     {
-        if (IGameplayModeManager == null)
+        if (IGameplayModeManagerRef == null)
         {
             throw new NullReferenceException("Gameplay Manager has not been registered");
         }
-        return IGameplayModeManager;
+        return IGameplayModeManagerRef;
     }
 
     internal unsafe static TalviNex.SC5.IGlobalModifierManager* IdentityGlobalModifierManager(TalviNex.SC5.IGlobalModifierManager* pthis, TalviNex.SC5.IGlobalModifierManager* other) { return pthis; }
 
     internal unsafe static void SetGlobalModifierManager(TalviNex.SC5.IGlobalModifierManager* inNew)
     {
-        IGlobalModifierManager = inNew;
+        IGlobalModifierManagerRef = inNew;
     }
 
     internal unsafe static TalviNex.SC5.IGlobalModifierManager* GetGlobalModifierManager()
     {
-        if (IGlobalModifierManager == null)
+        if (IGlobalModifierManagerRef == null)
         {
             throw new NullReferenceException("Global Modifier Manager has not been registered");
         }
-        return IGlobalModifierManager;
+        return IGlobalModifierManagerRef;
     }
 
     internal unsafe static void ReleaseGoalEventAppendGoal(TalviNex.Goals.IGoalEventAppendGoal* pthis)
@@ -643,16 +643,16 @@ unsafe partial class Module1
 
     internal unsafe static void SetNewsTicker(TalviNex.SC5.INewsTicker* inNew)
     {
-        INewsTicker = inNew;
+        INewsTickerRef = inNew;
     }
 
     internal unsafe static TalviNex.SC5.INewsTicker* GetNewsTicker()
     {
-        if (INewsTicker == null)
+        if (INewsTickerRef == null)
         {
             throw new NullReferenceException("INewsTicker has not been registered");
         }
-        return INewsTicker;
+        return INewsTickerRef;
     }
 
     internal unsafe static TalviNex.SC5.IPlacementIndicator* IdentityPlacementIndicator(TalviNex.SC5.IPlacementIndicator* pthis, TalviNex.SC5.IPlacementIndicator* other) { return pthis; }
@@ -801,16 +801,16 @@ unsafe partial class Module1
 
     internal unsafe static void SetRoadManager(TalviNex.SC5.IRoadManager* inNew)
     {
-        IRoadManager = inNew;
+        IRoadManagerRef = inNew;
     }
 
     internal unsafe static TalviNex.SC5.IRoadManager* GetRoadManager()
     {
-        if (IRoadManager == null)
+        if (IRoadManagerRef == null)
         {
             throw new NullReferenceException("Object has not been registered");
         }
-        return IRoadManager;
+        return IRoadManagerRef;
     }
 
     internal unsafe static TalviNex.SC5.ISimStateFlagNameTable* IdentityNameTable(TalviNex.SC5.ISimStateFlagNameTable* pthis, TalviNex.SC5.ISimStateFlagNameTable* other) { return pthis; }
@@ -851,32 +851,32 @@ unsafe partial class Module1
 
     internal unsafe static void SetTransitTerminalManager(TalviNex.SC5.ITransitTerminalManager* inNew)
     {
-        ITransitTerminalManager = inNew;
+        ITransitTerminalManagerRef = inNew;
     }
 
     internal unsafe static TalviNex.SC5.ITransitTerminalManager* GetTransitTerminalManager()
     {
-        if (ITransitTerminalManager == null)
+        if (ITransitTerminalManagerRef == null)
         {
             throw new NullReferenceException("Transit Terminal Manager has not been registered");
         }
-        return ITransitTerminalManager;
+        return ITransitTerminalManagerRef;
     }
 
     internal unsafe static TalviNex.SC5.IUIManager* IdentityUIManager(TalviNex.SC5.IUIManager* pthis, TalviNex.SC5.IUIManager* other) { return pthis; }
 
     internal unsafe static void SetUIManager(TalviNex.SC5.IUIManager* inNew)
     {
-        IUIManager = inNew;
+        IUIManagerRef = inNew;
     }
 
     internal unsafe static TalviNex.SC5.IUIManager* GetUIManager()
     {
-        if (IUIManager == null)
+        if (IUIManagerRef == null)
         {
             throw new NullReferenceException("UI Manager has not been registered");
         }
-        return IUIManager;
+        return IUIManagerRef;
     }
 
     internal unsafe static TalviNex.SC5.UIEventHandlerScript* AssignEventHandlerScript(TalviNex.SC5.UIEventHandlerScript* pthis, TalviNex.SC5.UIEventHandlerScript* other)
