@@ -25,7 +25,7 @@ unsafe partial class Module1
     internal unsafe static TalviNex.SC5.ITransitTerminalManager* ITransitTerminalManagerRef;
     internal unsafe static TalviNex.SC5.IUIManager* IUIManagerRef;
 
-    internal unsafe static std.NativeUnitPaintableVector* ZeroInitJj(std.NativeUnitPaintableVector* pthis)
+    internal unsafe static std.NativeUnitPaintableVector* ZeroInitPaintableVector(std.NativeUnitPaintableVector* pthis)
     {
         // The all-zero triple is the empty state that VectorSize, VectorCapacity and the release
         // helpers handle.
@@ -35,7 +35,7 @@ unsafe partial class Module1
         return pthis;
     }
 
-    internal unsafe static std.NativeAmbientList* ZeroInitJk(std.NativeAmbientList* pthis)
+    internal unsafe static std.NativeAmbientList* ZeroInitAmbientList(std.NativeAmbientList* pthis)
     {
         pthis->_0 = 0;
         pthis->_1 = 0;
@@ -43,7 +43,7 @@ unsafe partial class Module1
         return pthis;
     }
 
-    internal unsafe static std.NativeAircraftList* ZeroInitJl(std.NativeAircraftList* pthis)
+    internal unsafe static std.NativeAircraftList* ZeroInitAircraftList(std.NativeAircraftList* pthis)
     {
         pthis->_0 = 0;
         pthis->_1 = 0;
@@ -238,18 +238,18 @@ unsafe partial class Module1
         return result;
     }
 
-    internal unsafe static std.me* MakeMeIterator(std.me* result, TalviNex.TSimStateFlagID* _Ptr)
+    internal unsafe static std.me* MakeConstIterator(std.me* result, TalviNex.TSimStateFlagID* _Ptr)
     {
         result->_0 = (int)_Ptr;
         return result;
     }
 
-    internal unsafe static int MeDifference(std.me* pthis, std.me* _Right)
+    internal unsafe static int ConstIteratorDifference(std.me* pthis, std.me* _Right)
     {
         return pthis->_0 - _Right->_0 >> 2;
     }
 
-    internal unsafe static std.me* AdvanceMe(std.me* result, int _Off)
+    internal unsafe static std.me* AdvanceConstIterator(std.me* result, int _Off)
     {
         result->_0 = result->_0 + _Off * 4;
         return result;
@@ -565,7 +565,7 @@ unsafe partial class Module1
         _atexit_m(&cvh);
     }
 
-    internal unsafe static boost.SharedHandle* ZeroInitHu(boost.SharedHandle* pthis)
+    internal unsafe static boost.SharedHandle* ZeroInitSharedHandle(boost.SharedHandle* pthis)
     {
         // Both words are cleared, so the handle starts with no object and no count block.
         pthis->_0 = 0;
@@ -581,7 +581,7 @@ unsafe partial class Module1
         _atexit_m(&cvt);
     }
 
-    internal unsafe static boost.ml* ZeroInitMl(boost.ml* pthis)
+    internal unsafe static boost.ml* ZeroInitMessagingPointer(boost.ml* pthis)
     {
         // Both pointers are nulled, so GetMessagingPointer returns null until something is
         // assigned.
@@ -943,7 +943,7 @@ unsafe partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool IteratorEquals(std.na.const_iterator* pthis, std.na.const_iterator* _Right)
+    internal unsafe static bool IteratorNotEquals(std.na.const_iterator* pthis, std.na.const_iterator* _Right)
     {
         // Returns true when the two iterators hold different nodes.
         return *(int*)pthis != *(int*)_Right;
