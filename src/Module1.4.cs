@@ -105,19 +105,19 @@ unsafe partial class Module1
     internal unsafe static uint VectorCapacity(std.ma* pthis)
     {
         uint _First = (uint)pthis->_0;
-        int num;
+        int count;
         if (_First == 0)
         {
-            num = 0;
+            count = 0;
         }
         else
         {
             // Capacity in elements, not bytes. Subtraction binds tighter than >>, so this is (_2 -
             // _0) >> 2 over 4-byte slots. With _0 = 0x1000 and _2 = 0x1010 that is 16 bytes, so 4
             // elements.
-            num = pthis->_2 - (int)_First >> 2;
+            count = pthis->_2 - (int)_First >> 2;
         }
-        return (uint)num;
+        return (uint)count;
     }
 
     internal unsafe static std.lz* GetLastIterator(std.ma* pthis, std.lz* result)
@@ -131,18 +131,18 @@ unsafe partial class Module1
     internal unsafe static uint VectorSize(std.ma* pthis)
     {
         uint _First = (uint)pthis->_0;
-        int num;
+        int count;
         if (_First == 0)
         {
-            num = 0;
+            count = 0;
         }
         else
         {
             // Same arithmetic as VectorCapacity but against _1, the end of the used part. A null
             // _0 gives 0 whatever _1 and _2 hold.
-            num = pthis->_1 - (int)_First >> 2;
+            count = pthis->_1 - (int)_First >> 2;
         }
-        return (uint)num;
+        return (uint)count;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -601,12 +601,12 @@ unsafe partial class Module1
     {
         // The object pointer and its count block are swapped as a pair, so each handle keeps the
         // count that belongs to its pointer.
-        TalviNex.SC5.IMessaging* tmpA_0 = pthis->_0;
+        TalviNex.SC5.IMessaging* tmpObject = pthis->_0;
         pthis->_0 = other->_0;
-        other->_0 = tmpA_0;
-        boost.detail.sp_counted_base* tmpA_1 = other->_1;
+        other->_0 = tmpObject;
+        boost.detail.sp_counted_base* tmpCount = other->_1;
         other->_1 = pthis->_1;
-        pthis->_1 = tmpA_1;
+        pthis->_1 = tmpCount;
     }
 
     internal unsafe static void SwapMessagingPointers(TalviNex.SC5.IMessaging** _Left, TalviNex.SC5.IMessaging** _Right)
@@ -998,19 +998,19 @@ unsafe partial class Module1
 
     internal unsafe static void ReleaseUnitContainer(IUnitContainer *pthis)
     {
-        TalviNex.SC5M.IUnitContainerImpl *_v1;
+        TalviNex.SC5M.IUnitContainerImpl *impl;
         // The container's first word points to the impl, and the impl's first word is a GCHandle
         // to the managed unit. A zero container pointer means nothing was wrapped, so nothing is
         // freed.
-        _v1 = (TalviNex.SC5M.IUnitContainerImpl*)(*(uint*)(pthis));
-        if(_v1 != null)
+        impl = (TalviNex.SC5M.IUnitContainerImpl*)(*(uint*)(pthis));
+        if(impl != null)
         {
 	        // The handle is freed before the impl memory is deleted, because deleting first would
 	        // lose the only copy of the handle value.
-	        ((GCHandle)new IntPtr(*(int*)_v1)).Free();
+	        ((GCHandle)new IntPtr(*(int*)impl)).Free();
 
-            *(uint*)(_v1) = 0;
-	        Module1.delete(_v1);
+            *(uint*)(impl) = 0;
+	        Module1.delete(impl);
         }
     }
 
