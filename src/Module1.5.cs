@@ -87,7 +87,7 @@ internal partial class Module1
       std.NativeTypeEight* _Al
     )
     {
-        uint _Count = (uint)(int)(_Last - _First);
+        uint _Count = (uint)(_Last - _First);
         int _Size = (int)_Count * 4;
         IUnitSim** _End = (IUnitSim**)((byte*)_Dest + _Size);
         if (_Count > 0u)
@@ -184,7 +184,7 @@ internal partial class Module1
       std._Range_checked_iterator_tag __unnamed005
     )
     {
-        uint _Count = (uint)(int)(_Last - _First);
+        uint _Count = (uint)(_Last - _First);
         int _Size = (int)_Count * 4;
         IUnitSim** _End = (IUnitSim**)((byte*)_Dest + _Size);
         if (_Count > 0u)
@@ -244,7 +244,7 @@ internal partial class Module1
       std.NativeTypeEight* _Al
     )
     {
-        uint _Count = (uint)(int)(_Last - _First);
+        uint _Count = (uint)(_Last - _First);
         int _Size = (int)_Count * 4;
         IUnitSim** _End = (IUnitSim**)((byte*)_Dest + _Size);
         if (_Count > 0u)
@@ -295,7 +295,7 @@ internal partial class Module1
       std._Range_checked_iterator_tag __unnamed005
     )
     {
-        uint _Count = (uint)(int)(_Last - _First);
+        uint _Count = (uint)(_Last - _First);
         int _Size = (int)_Count * 4;
         IUnitSim** _End = (IUnitSim**)((byte*)_Dest + _Size);
         if (_Count > 0u)
@@ -846,7 +846,7 @@ internal partial class Module1
         // assembly handle.
         GCHandle _Compiler = GCHandle.FromIntPtr(new IntPtr(((void**)a)[1]));
         Assembly _Assembly = ((TalviNex.Script.Compiler)_Compiler.Target).Compile(outFiles);
-        string _Name = Marshal.PtrToStringUni((IntPtr)(void*)objectName);
+        string _Name = Marshal.PtrToStringUni((IntPtr)objectName);
         // Assembly.CreateInstance returns null when no type has that name. A missing class is
         // therefore not an exception, and callers see it as a failed cast.
         return _Assembly.CreateInstance(_Name);
@@ -859,7 +859,7 @@ internal partial class Module1
       char* objectName
     )
     {
-        string _Name = Marshal.PtrToStringUni((IntPtr)(void*)objectName);
+        string _Name = Marshal.PtrToStringUni((IntPtr)objectName);
         // This reads the assembly handle in the Impl's first slot. It checks the assembly already
         // held there and compiles nothing.
         GCHandle _V = GCHandle.FromIntPtr(new IntPtr(*(void**)a));
@@ -872,7 +872,7 @@ internal partial class Module1
       char* objectName
     )
     {
-        string _Name = Marshal.PtrToStringUni((IntPtr)(void*)objectName);
+        string _Name = Marshal.PtrToStringUni((IntPtr)objectName);
         // This creates the instance from the assembly already held in the Impl's first slot,
         // without compiling.
         GCHandle _V = GCHandle.FromIntPtr(new IntPtr(*(void**)a));
@@ -1036,7 +1036,7 @@ internal partial class Module1
     )
     {
         TalviNex.SC5.ScriptCompiler.Impl* _Impl = *(TalviNex.SC5.ScriptCompiler.Impl**)a;
-        string _Name = Marshal.PtrToStringUni((IntPtr)(void*)objectName);
+        string _Name = Marshal.PtrToStringUni((IntPtr)objectName);
         GCHandle _V = GCHandle.FromIntPtr(new IntPtr(*(void**)_Impl));
         return ((Assembly)_V.Target).GetType(_Name) != null;
     }
@@ -1468,7 +1468,7 @@ internal partial class Module1
     )
     {
         // A script made from the assembly already compiled has no file names to keep.
-        aui((string[])null, inScript, outScript);
+        aui(null, inScript, outScript);
     }
 
     internal static unsafe 
