@@ -124,8 +124,7 @@ internal partial class Module1
       IUnitSim*** a
     )
     {
-        std._Undefined_move_tag _Tag = default(std._Undefined_move_tag);
-        return _Tag;
+        return default(std._Undefined_move_tag);
     }
     
     internal static unsafe 
@@ -646,8 +645,7 @@ internal partial class Module1
       TalviNex.Common.DataID** _Val_2
     )
     {
-        std._Nonscalar_ptr_iterator_tag _Tmp = default(std._Nonscalar_ptr_iterator_tag);
-        return _Tmp;
+        return default(std._Nonscalar_ptr_iterator_tag);
     }
     
     internal static unsafe 
@@ -727,8 +725,7 @@ internal partial class Module1
     {
         // GCHandle.Alloc(null) makes a normal handle with no target yet. It keeps any later target
         // alive until FreeObjectHandle releases it.
-        IntPtr _Handle = GCHandle.ToIntPtr(GCHandle.Alloc(null));
-        *(void**)a = _Handle.ToPointer();
+        *(void**)a = GCHandle.ToIntPtr(GCHandle.Alloc(null)).ToPointer();
         return a;
     }
     
@@ -738,10 +735,9 @@ internal partial class Module1
       ObjectHandle* a
     )
     {
-        GCHandle _V = GCHandle.FromIntPtr(new IntPtr(*(void**)a));
         // The slot is nulled after Free, so a second free or lookup fails in GCHandle.FromIntPtr
         // instead of reaching a released handle.
-        _V.Free();
+        GCHandle.FromIntPtr(new IntPtr(*(void**)a)).Free();
         *(void**)a = null;
     }
     
@@ -762,9 +758,8 @@ internal partial class Module1
       ObjectHandle* a
     )
     {
-        GCHandle _V = GCHandle.FromIntPtr(new IntPtr(*(void**)a));
         // An empty target yields null. A target of any other type throws InvalidCastException.
-        return (string[])_V.Target;
+        return (string[])GCHandle.FromIntPtr(new IntPtr(*(void**)a)).Target;
     }
     
     [DebuggerStepThroughAttribute()]
@@ -774,8 +769,7 @@ internal partial class Module1
     )
     {
         // The script handle starts empty and keeps its target alive until FreeScriptHandle.
-        IntPtr _Handle = GCHandle.ToIntPtr(GCHandle.Alloc(null));
-        *(void**)a = _Handle.ToPointer();
+        *(void**)a = GCHandle.ToIntPtr(GCHandle.Alloc(null)).ToPointer();
         return a;
     }
     
@@ -785,8 +779,7 @@ internal partial class Module1
       ScriptObjectHandle* a
     )
     {
-        GCHandle _V = GCHandle.FromIntPtr(new IntPtr(*(void**)a));
-        _V.Free();
+        GCHandle.FromIntPtr(new IntPtr(*(void**)a)).Free();
         *(void**)a = null;
     }
     
@@ -807,8 +800,7 @@ internal partial class Module1
       ScriptObjectHandle* a
     )
     {
-        GCHandle _V = GCHandle.FromIntPtr(new IntPtr(*(void**)a));
-        return (TalviNex.SC5M.IScript)_V.Target;
+        return (TalviNex.SC5M.IScript)GCHandle.FromIntPtr(new IntPtr(*(void**)a)).Target;
     }
     
     internal static unsafe 
@@ -817,8 +809,7 @@ internal partial class Module1
     )
     {
         // This performs the same lookup as GetScriptHandleTarget.
-        GCHandle _V = GCHandle.FromIntPtr(new IntPtr(*(void**)a));
-        return (TalviNex.SC5M.IScript)_V.Target;
+        return (TalviNex.SC5M.IScript)GCHandle.FromIntPtr(new IntPtr(*(void**)a)).Target;
     }
     
     internal static unsafe 
@@ -862,8 +853,7 @@ internal partial class Module1
         string _Name = Marshal.PtrToStringUni((IntPtr)objectName);
         // This reads the assembly handle in the Impl's first slot. It checks the assembly already
         // held there and compiles nothing.
-        GCHandle _V = GCHandle.FromIntPtr(new IntPtr(*(void**)a));
-        return ((Assembly)_V.Target).GetType(_Name) != null;
+        return ((Assembly)GCHandle.FromIntPtr(new IntPtr(*(void**)a)).Target).GetType(_Name) != null;
     }
     
     internal static unsafe 
@@ -875,8 +865,7 @@ internal partial class Module1
         string _Name = Marshal.PtrToStringUni((IntPtr)objectName);
         // This creates the instance from the assembly already held in the Impl's first slot,
         // without compiling.
-        GCHandle _V = GCHandle.FromIntPtr(new IntPtr(*(void**)a));
-        return ((Assembly)_V.Target).CreateInstance(_Name);
+        return ((Assembly)GCHandle.FromIntPtr(new IntPtr(*(void**)a)).Target).CreateInstance(_Name);
     }
     
     internal static unsafe 
@@ -985,8 +974,7 @@ internal partial class Module1
         // The object from dhx() begins with its Impl pointer, and the compiler handle sits 4 bytes
         // into that Impl, the same offset Compile uses.
         CompilerHandle* _Handle = (CompilerHandle*)((byte*)*(void**)dhx() + 4);
-        GCHandle x = GCHandle.FromIntPtr(new IntPtr(*(void**)_Handle));
-        return (TalviNex.Script.Compiler)x.Target;
+        return (TalviNex.Script.Compiler)GCHandle.FromIntPtr(new IntPtr(*(void**)_Handle)).Target;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -1037,8 +1025,7 @@ internal partial class Module1
     {
         TalviNex.SC5.ScriptCompiler.Impl* _Impl = *(TalviNex.SC5.ScriptCompiler.Impl**)a;
         string _Name = Marshal.PtrToStringUni((IntPtr)objectName);
-        GCHandle _V = GCHandle.FromIntPtr(new IntPtr(*(void**)_Impl));
-        return ((Assembly)_V.Target).GetType(_Name) != null;
+        return ((Assembly)GCHandle.FromIntPtr(new IntPtr(*(void**)_Impl)).Target).GetType(_Name) != null;
     }
     
     [return: MarshalAs(UnmanagedType.U1)]
@@ -1153,8 +1140,7 @@ internal partial class Module1
     )
     {
         // The assembly handle starts empty and keeps its target alive until FreeAssemblyHandle.
-        IntPtr _Handle = GCHandle.ToIntPtr(GCHandle.Alloc(null));
-        *(void**)a = _Handle.ToPointer();
+        *(void**)a = GCHandle.ToIntPtr(GCHandle.Alloc(null)).ToPointer();
         return a;
     }
     
@@ -1164,8 +1150,7 @@ internal partial class Module1
       AssemblyHandle* a
     )
     {
-        GCHandle _V = GCHandle.FromIntPtr(new IntPtr(*(void**)a));
-        _V.Free();
+        GCHandle.FromIntPtr(new IntPtr(*(void**)a)).Free();
         *(void**)a = null;
     }
     
@@ -1186,8 +1171,7 @@ internal partial class Module1
       AssemblyHandle* a
     )
     {
-        GCHandle _V = GCHandle.FromIntPtr(new IntPtr(*(void**)a));
-        return (Assembly)_V.Target;
+        return (Assembly)GCHandle.FromIntPtr(new IntPtr(*(void**)a)).Target;
     }
     
     [DebuggerStepThroughAttribute()]
@@ -1197,8 +1181,7 @@ internal partial class Module1
     )
     {
         // The compiler handle starts empty and keeps its target alive until FreeCompilerHandle.
-        IntPtr _Handle = GCHandle.ToIntPtr(GCHandle.Alloc(null));
-        *(void**)a = _Handle.ToPointer();
+        *(void**)a = GCHandle.ToIntPtr(GCHandle.Alloc(null)).ToPointer();
         return a;
     }
     
@@ -1208,8 +1191,7 @@ internal partial class Module1
       CompilerHandle* a
     )
     {
-        GCHandle _V = GCHandle.FromIntPtr(new IntPtr(*(void**)a));
-        _V.Free();
+        GCHandle.FromIntPtr(new IntPtr(*(void**)a)).Free();
         *(void**)a = null;
     }
     
@@ -1230,8 +1212,7 @@ internal partial class Module1
       CompilerHandle* a
     )
     {
-        GCHandle _V = GCHandle.FromIntPtr(new IntPtr(*(void**)a));
-        return (TalviNex.Script.Compiler)_V.Target;
+        return (TalviNex.Script.Compiler)GCHandle.FromIntPtr(new IntPtr(*(void**)a)).Target;
     }
     
     internal static unsafe 
@@ -1240,8 +1221,7 @@ internal partial class Module1
     )
     {
         // This performs the same lookup as GetCompilerHandleTarget. Compile uses this form.
-        GCHandle _V = GCHandle.FromIntPtr(new IntPtr(*(void**)a));
-        return (TalviNex.Script.Compiler)_V.Target;
+        return (TalviNex.Script.Compiler)GCHandle.FromIntPtr(new IntPtr(*(void**)a)).Target;
     }
     
     internal static unsafe 
@@ -1513,8 +1493,7 @@ internal partial class Module1
     {
         // This kind and the three below have no handle helpers, so the Impl's one word is a
         // GCHandle to the script made here.
-        void* _Impl = NewHandleImpl(inScript);
-        *outScript = (TalviNex.SC5.DisasterScript*)NewScriptObject(4u, _Impl);
+        *outScript = (TalviNex.SC5.DisasterScript*)NewScriptObject(4u, NewHandleImpl(inScript));
     }
 
     /// <summary>
@@ -1535,8 +1514,7 @@ internal partial class Module1
             TalviNex.SC5M.IDisasterWeightScript script2 = CreateScriptObject(a, objectName) as TalviNex.SC5M.IDisasterWeightScript;
             if (script2 != null)
             {
-                void* _Impl = NewHandleImpl(script2);
-                *script = (TalviNex.SC5.DisasterWeightScript*)NewScriptObject(4u, _Impl);
+                *script = (TalviNex.SC5.DisasterWeightScript*)NewScriptObject(4u, NewHandleImpl(script2));
             }
         }
         catch (System.Exception x)
@@ -1560,9 +1538,8 @@ internal partial class Module1
             TalviNex.SC5M.IUIEventHandlerScript script2 = CreateScriptObject(a, objectName) as TalviNex.SC5M.IUIEventHandlerScript;
             if (script2 != null)
             {
-                void* _Impl = NewHandleImpl(script2);
                 // 12 bytes: the Impl pointer, _0 and _1.
-                *script = (TalviNex.SC5.UIEventHandlerScript*)NewScriptObject(12u, _Impl);
+                *script = (TalviNex.SC5.UIEventHandlerScript*)NewScriptObject(12u, NewHandleImpl(script2));
             }
         }
         catch (System.Exception x)
@@ -1586,8 +1563,7 @@ internal partial class Module1
             TalviNex.SC5M.IGameplayGoalScript script2 = CreateScriptObject(a, objectName) as TalviNex.SC5M.IGameplayGoalScript;
             if (script2 != null)
             {
-                void* _Impl = NewHandleImpl(script2);
-                *script = (TalviNex.SC5.GameplayGoalScript*)NewScriptObject(4u, _Impl);
+                *script = (TalviNex.SC5.GameplayGoalScript*)NewScriptObject(4u, NewHandleImpl(script2));
             }
         }
         catch (System.Exception x)
