@@ -989,13 +989,13 @@ internal partial class Module1
         // back as false. Callers get no details.
         try
         {
-            string[] s = new string[count];
+            string[] files = new string[count];
             int _X = 0;
             // A count of 0 passes an empty list to the compiler. A negative count throws when the
             // array is created and is reported as false.
             while (_X < count)
             {
-                s[_X] = Marshal.PtrToStringUni(new IntPtr(sourceFiles[_X]));
+                files[_X] = Marshal.PtrToStringUni(new IntPtr(sourceFiles[_X]));
                 _X = _X + 1;
             }
             TalviNex.SC5.ScriptCompiler.Impl* _Impl = *(TalviNex.SC5.ScriptCompiler.Impl**)a;
@@ -1005,7 +1005,7 @@ internal partial class Module1
             TalviNex.Script.Compiler _Compiler = CompilerFromHandle((CompilerHandle*)((byte*)_Impl + 4));
             // The assembly goes to the Impl's first slot, where HasObject and CreateScript(name)
             // read it; a failed compile leaves null there. Success is judged by a non-null one.
-            Assembly _Assembly = _Compiler.Compile(s);
+            Assembly _Assembly = _Compiler.Compile(files);
             SetAssemblyHandleTarget((AssemblyHandle*)_Impl, _Assembly);
             return _Assembly != null;
         }
@@ -1253,10 +1253,10 @@ internal partial class Module1
         {
             // The as-cast gives null both for a missing class and for a class that does not
             // implement IScript. Either way the result is false, with no exception.
-            TalviNex.SC5M.IScript s = CreateScriptObject(a, sourceFiles, count, objectName, ref outFiles) as TalviNex.SC5M.IScript;
-            if (s != null)
+            TalviNex.SC5M.IScript scriptObject = CreateScriptObject(a, sourceFiles, count, objectName, ref outFiles) as TalviNex.SC5M.IScript;
+            if (scriptObject != null)
             {
-                aui(outFiles, s, script);
+                aui(outFiles, scriptObject, script);
             }
         }
         catch (System.Exception x)
@@ -1278,10 +1278,10 @@ internal partial class Module1
         *script = null;
         try
         {
-            TalviNex.SC5M.IScript script2 = CreateScriptObject(a, objectName) as TalviNex.SC5M.IScript;
-            if (script2 != null)
+            TalviNex.SC5M.IScript scriptObject = CreateScriptObject(a, objectName) as TalviNex.SC5M.IScript;
+            if (scriptObject != null)
             {
-                aui(script2, script);
+                aui(scriptObject, script);
             }
         }
         catch (System.Exception x)
@@ -1303,10 +1303,10 @@ internal partial class Module1
         try
         {
             // An object that does not implement IGoalScript is dropped and reported as false.
-            TalviNex.SC5M.IGoalScript script2 = CreateScriptObject(a, objectName) as TalviNex.SC5M.IGoalScript;
-            if (script2 != null)
+            TalviNex.SC5M.IGoalScript scriptObject = CreateScriptObject(a, objectName) as TalviNex.SC5M.IGoalScript;
+            if (scriptObject != null)
             {
-                aui(script2, script);
+                aui(scriptObject, script);
             }
         }
         catch (System.Exception x)
@@ -1327,10 +1327,10 @@ internal partial class Module1
         *script = null;
         try
         {
-            TalviNex.SC5M.IAbilityScript script2 = CreateScriptObject(a, objectName) as TalviNex.SC5M.IAbilityScript;
-            if (script2 != null)
+            TalviNex.SC5M.IAbilityScript scriptObject = CreateScriptObject(a, objectName) as TalviNex.SC5M.IAbilityScript;
+            if (scriptObject != null)
             {
-                aui(script2, script);
+                aui(scriptObject, script);
             }
         }
         catch (System.Exception x)
@@ -1351,10 +1351,10 @@ internal partial class Module1
         *script = null;
         try
         {
-            TalviNex.SC5M.IBuildingAbilityScript script2 = CreateScriptObject(a, objectName) as TalviNex.SC5M.IBuildingAbilityScript;
-            if (script2 != null)
+            TalviNex.SC5M.IBuildingAbilityScript scriptObject = CreateScriptObject(a, objectName) as TalviNex.SC5M.IBuildingAbilityScript;
+            if (scriptObject != null)
             {
-                aui(script2, script);
+                aui(scriptObject, script);
             }
         }
         catch (System.Exception x)
@@ -1375,10 +1375,10 @@ internal partial class Module1
         *script = null;
         try
         {
-            TalviNex.SC5M.IDisasterScript script2 = CreateScriptObject(a, objectName) as TalviNex.SC5M.IDisasterScript;
-            if (script2 != null)
+            TalviNex.SC5M.IDisasterScript scriptObject = CreateScriptObject(a, objectName) as TalviNex.SC5M.IDisasterScript;
+            if (scriptObject != null)
             {
-                aui(script2, script);
+                aui(scriptObject, script);
             }
         }
         catch (System.Exception x)
@@ -1511,10 +1511,10 @@ internal partial class Module1
         *script = null;
         try
         {
-            TalviNex.SC5M.IDisasterWeightScript script2 = CreateScriptObject(a, objectName) as TalviNex.SC5M.IDisasterWeightScript;
-            if (script2 != null)
+            TalviNex.SC5M.IDisasterWeightScript scriptObject = CreateScriptObject(a, objectName) as TalviNex.SC5M.IDisasterWeightScript;
+            if (scriptObject != null)
             {
-                *script = (TalviNex.SC5.DisasterWeightScript*)NewScriptObject(4u, NewHandleImpl(script2));
+                *script = (TalviNex.SC5.DisasterWeightScript*)NewScriptObject(4u, NewHandleImpl(scriptObject));
             }
         }
         catch (System.Exception x)
@@ -1535,11 +1535,11 @@ internal partial class Module1
         *script = null;
         try
         {
-            TalviNex.SC5M.IUIEventHandlerScript script2 = CreateScriptObject(a, objectName) as TalviNex.SC5M.IUIEventHandlerScript;
-            if (script2 != null)
+            TalviNex.SC5M.IUIEventHandlerScript scriptObject = CreateScriptObject(a, objectName) as TalviNex.SC5M.IUIEventHandlerScript;
+            if (scriptObject != null)
             {
                 // 12 bytes: the Impl pointer, _0 and _1.
-                *script = (TalviNex.SC5.UIEventHandlerScript*)NewScriptObject(12u, NewHandleImpl(script2));
+                *script = (TalviNex.SC5.UIEventHandlerScript*)NewScriptObject(12u, NewHandleImpl(scriptObject));
             }
         }
         catch (System.Exception x)
@@ -1560,10 +1560,10 @@ internal partial class Module1
         *script = null;
         try
         {
-            TalviNex.SC5M.IGameplayGoalScript script2 = CreateScriptObject(a, objectName) as TalviNex.SC5M.IGameplayGoalScript;
-            if (script2 != null)
+            TalviNex.SC5M.IGameplayGoalScript scriptObject = CreateScriptObject(a, objectName) as TalviNex.SC5M.IGameplayGoalScript;
+            if (scriptObject != null)
             {
-                *script = (TalviNex.SC5.GameplayGoalScript*)NewScriptObject(4u, NewHandleImpl(script2));
+                *script = (TalviNex.SC5.GameplayGoalScript*)NewScriptObject(4u, NewHandleImpl(scriptObject));
             }
         }
         catch (System.Exception x)
