@@ -59,9 +59,9 @@ internal static unsafe class Abilities
         Entry(entries + 28, second, 1001u, false, 20, "hours=8", 21, "cost=5");
         sKnown = (TAbilityScriptData*)entries;
 
-        Module1.GetBuildingAbilityScriptTarget(*(fn**)building).SetupStatic(Module1.SetupAbilityArray((std.AbilityList*)list));
-        Print(CS_BuildingAbilityManager.GetAbilityData(new e.IDataID_helper(1), "level=2", 2002u));
-        Print(CS_BuildingAbilityManager.GetAbilityData(new e.IDataID_helper(99), "level=2", 2002u));
+        Module1.GetBuildingAbilityScriptTarget(*(BuildingAbilityScriptGcHandleRef**)building).SetupStatic(Module1.SetupAbilityArray((std.AbilityList*)list));
+        Print(CS_BuildingAbilityManager.GetAbilityData(new IdHelpers.IDataID_helper(1), "level=2", 2002u));
+        Print(CS_BuildingAbilityManager.GetAbilityData(new IdHelpers.IDataID_helper(99), "level=2", 2002u));
     }
 
     // An entry: the source unit at 4, the params std::map at 8 (its head at 12, its size at 16),
@@ -105,6 +105,6 @@ internal static unsafe class Abilities
     private static void Print(AbilityDataBase inData)
     {
         AbilityScriptData data = inData as AbilityScriptData;
-        Console.WriteLine(data == null ? "  null" : "  " + data.mAbilityScript.GetType().Name + ", always on " + data.mAlwaysOn + ", source " + data.mSourceUnit + ", params " + string.Join(", ", data.mParamsDict.Select(p => ((e.IDataID_helper)p.Key).mID + ": " + p.Value)));
+        Console.WriteLine(data == null ? "  null" : "  " + data.mAbilityScript.GetType().Name + ", always on " + data.mAlwaysOn + ", source " + data.mSourceUnit + ", params " + string.Join(", ", data.mParamsDict.Select(p => ((IdHelpers.IDataID_helper)p.Key).mID + ": " + p.Value)));
     }
 }

@@ -13,80 +13,80 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     unsafe public static extern DataID* CreateDataId(DataID* p0, char* p1);
 
-    internal static unsafe cx* InitFromAllocatorArg(cx* self, ak* _Parg, cn* _Al)
+    internal static unsafe cx* InitFromAllocatorArg(cx* self, DataIdLess* _Parg, AbilityParamAllocator* _Al)
     {
         return self;
     }
 
     [SpecialName]
-    internal static unsafe cn* CopyAllocatorAssign(cn* self, cn* other)
+    internal static unsafe AbilityParamAllocator* CopyAllocatorAssign(AbilityParamAllocator* self, AbilityParamAllocator* other)
     {
         return self;
     }
 
-    internal static unsafe ai.const_iterator* SetConstIteratorNode(ai.const_iterator* self, cw._Node* _Pnode)
+    internal static unsafe AbilityParamsTree.const_iterator* SetConstIteratorNode(AbilityParamsTree.const_iterator* self, AbilityParamsTreeNodeBase._Node* _Pnode)
     {
-        *(cw._Node**)self = _Pnode;
+        *(AbilityParamsTreeNodeBase._Node**)self = _Pnode;
         return self;
     }
 
-    internal static unsafe ck* GetConstIteratorValuePointer(ai.const_iterator* self)
+    internal static unsafe AbilityParam* GetConstIteratorValuePointer(AbilityParamsTree.const_iterator* self)
     {
         // Iterators and containers here hold 32-bit addresses read through int, so every offset in
         // this file assumes a 32-bit process. The node value starts 12 bytes into the node.
-        return (ck*)(*(int*)self + 12);
+        return (AbilityParam*)(*(int*)self + 12);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ConstIteratorEquals(ai.const_iterator* self, ai.const_iterator* _Right)
+    internal static unsafe bool ConstIteratorEquals(AbilityParamsTree.const_iterator* self, AbilityParamsTree.const_iterator* _Right)
     {
         return *(int*)self == *(int*)_Right;
     }
 
-    internal static unsafe ci* SetAbilityScriptPointer(ci* self, TAbilityScriptData* _Ptr)
+    internal static unsafe AbilityScriptDataIterator* SetAbilityScriptPointer(AbilityScriptDataIterator* self, TAbilityScriptData* _Ptr)
     {
         *(TAbilityScriptData**)self = _Ptr;
         return self;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool AbilityScriptPointerEquals(ci* self, ci* _Right)
+    internal static unsafe bool AbilityScriptPointerEquals(AbilityScriptDataIterator* self, AbilityScriptDataIterator* _Right)
     {
         return *(int*)self == *(int*)_Right;
     }
 
-    internal static unsafe sbyte* GetNodeFlagAddress(cw._Node* _Pnode)
+    internal static unsafe sbyte* GetNodeFlagAddress(AbilityParamsTreeNodeBase._Node* _Pnode)
     {
         return (sbyte*)((nint)_Pnode + 21);
     }
 
-    internal static unsafe cw._Node** GetNodeLeftLink(cw._Node* _Pnode)
+    internal static unsafe AbilityParamsTreeNodeBase._Node** GetNodeLeftLink(AbilityParamsTreeNodeBase._Node* _Pnode)
     {
-        return (cw._Node**)_Pnode;
+        return (AbilityParamsTreeNodeBase._Node**)_Pnode;
     }
 
-    internal static unsafe cw._Node** GetNodeParentLink(cw._Node* _Pnode)
+    internal static unsafe AbilityParamsTreeNodeBase._Node** GetNodeParentLink(AbilityParamsTreeNodeBase._Node* _Pnode)
     {
-        return (cw._Node**)((nint)_Pnode + 4);
+        return (AbilityParamsTreeNodeBase._Node**)((nint)_Pnode + 4);
     }
 
-    internal static unsafe cw._Node** GetNodeRightLink(cw._Node* _Pnode)
+    internal static unsafe AbilityParamsTreeNodeBase._Node** GetNodeRightLink(AbilityParamsTreeNodeBase._Node* _Pnode)
     {
-        return (cw._Node**)((nint)_Pnode + 8);
+        return (AbilityParamsTreeNodeBase._Node**)((nint)_Pnode + 8);
     }
 
-    internal static unsafe ck* GetNodeValueAddress(cw._Node* _Pnode)
+    internal static unsafe AbilityParam* GetNodeValueAddress(AbilityParamsTreeNodeBase._Node* _Pnode)
     {
-        return (ck*)((nint)_Pnode + 12);
+        return (AbilityParam*)((nint)_Pnode + 12);
     }
 
-    internal static unsafe ai.iterator* GetContainerEndIterator(ai* self, ai.iterator* result)
+    internal static unsafe AbilityParamsTree.iterator* GetContainerEndIterator(AbilityParamsTree* self, AbilityParamsTree.iterator* result)
     {
         *(int*)result = *(int*)((nint)self + 4);
         return result;
     }
 
-    internal static unsafe uint GetContainerSize(ai* self)
+    internal static unsafe uint GetContainerSize(AbilityParamsTree* self)
     {
         // The element count is kept at offset 8 of the container.
         return (uint)(*(int*)((nint)self + 8));
@@ -96,39 +96,39 @@ internal partial class Module1
     /// Returns the address of the head node's slot at offset 8, the slot GetNodeRightLink yields
     /// for any node.
     /// </summary>
-    internal static unsafe cw._Node** GetContainerHeadRight(ai* self)
+    internal static unsafe AbilityParamsTreeNodeBase._Node** GetContainerHeadRight(AbilityParamsTree* self)
     {
-        return (cw._Node**)(*(int*)((nint)self + 4) + 8);
+        return (AbilityParamsTreeNodeBase._Node**)(*(int*)((nint)self + 4) + 8);
     }
 
-    internal static unsafe cw._Node** GetContainerRoot(ai* self)
+    internal static unsafe AbilityParamsTreeNodeBase._Node** GetContainerRoot(AbilityParamsTree* self)
     {
         // Returns the head node's slot at offset 4, the same slot GetNodeParentLink yields.
-        return (cw._Node**)(*(int*)((nint)self + 4) + 4);
+        return (AbilityParamsTreeNodeBase._Node**)(*(int*)((nint)self + 4) + 4);
     }
 
-    internal static unsafe dc* InitDcFromAllocatorArg(dc* self, ak* _Parg, cn* _Al)
+    internal static unsafe dc* InitFromAllocatorArg(dc* self, DataIdLess* _Parg, AbilityParamAllocator* _Al)
     {
         return self;
     }
 
-    internal static unsafe void DeallocateNode(dd* self, cw._Node* _Ptr, uint __unnamed001)
+    internal static unsafe void DeallocateNode(AbilityParamsNodeAllocator* self, AbilityParamsTreeNodeBase._Node* _Ptr, uint __unnamed001)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe void NoOpDestroyLink(de* self, cw._Node** _Ptr)
+    internal static unsafe void NoOpDestroyLink(AbilityParamsNodePtrAllocator* self, AbilityParamsTreeNodeBase._Node** _Ptr)
     {
     }
 
-    internal static unsafe sbyte* GetNodeColorAddress(cw._Node* _Pnode)
+    internal static unsafe sbyte* GetNodeColorAddress(AbilityParamsTreeNodeBase._Node* _Pnode)
     {
         return (sbyte*)((nint)_Pnode + 20);
     }
 
-    internal static unsafe void DestroyTree(ai* self, cw._Node* _Rootnode)
+    internal static unsafe void DestroyTree(AbilityParamsTree* self, AbilityParamsTreeNodeBase._Node* _Rootnode)
     {
-        cw._Node* node = _Rootnode;
+        AbilityParamsTreeNodeBase._Node* node = _Rootnode;
         // A non-zero byte at offset 21 marks the nil or head node, which ends each descent. Each
         // pass frees the right subtree recursively, then walks down the left link, so recursion
         // depth follows right links only.
@@ -136,10 +136,10 @@ internal partial class Module1
         {
             do
             {
-                DestroyTree(self, *(cw._Node**)((nint)node + 8));
+                DestroyTree(self, *(AbilityParamsTreeNodeBase._Node**)((nint)node + 8));
                 // The left link must be read before the node is destroyed and deleted, because its
                 // memory is gone after the delete.
-                node = *(cw._Node**)node;
+                node = *(AbilityParamsTreeNodeBase._Node**)node;
                 // The value is destroyed before its storage is freed. Swapping the two steps would
                 // run the value cleanup on freed memory.
                 aya(_Rootnode);
@@ -149,12 +149,12 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe cw* InitCwFromAllocatorArg(cw* self, ak* _Parg, cn* _Al)
+    internal static unsafe AbilityParamsTreeNodeBase* InitFromAllocatorArg(AbilityParamsTreeNodeBase* self, DataIdLess* _Parg, AbilityParamAllocator* _Al)
     {
         return self;
     }
 
-    internal static unsafe void AssignNodeLink(de* self, cw._Node** _Ptr, cw._Node** _Val)
+    internal static unsafe void AssignNodeLink(AbilityParamsNodePtrAllocator* self, AbilityParamsTreeNodeBase._Node** _Ptr, AbilityParamsTreeNodeBase._Node** _Val)
     {
         if (_Ptr != null)
         {
@@ -162,39 +162,39 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe ai.iterator* SetIteratorNode(ai.iterator* self, cw._Node* _Pnode)
+    internal static unsafe AbilityParamsTree.iterator* SetIteratorNode(AbilityParamsTree.iterator* self, AbilityParamsTreeNodeBase._Node* _Pnode)
     {
-        *(cw._Node**)self = _Pnode;
+        *(AbilityParamsTreeNodeBase._Node**)self = _Pnode;
         return self;
     }
 
-    internal static unsafe dh* InitDhFromArg(dh* self, ak _Parg)
+    internal static unsafe AbilityParamsTraits* InitAbilityParamsTraits(AbilityParamsTraits* self, DataIdLess _Parg)
     {
         return self;
     }
 
-    internal static unsafe void DestroyNodeValue(dd* self, cw._Node* _Ptr)
+    internal static unsafe void DestroyNodeValue(AbilityParamsNodeAllocator* self, AbilityParamsTreeNodeBase._Node* _Ptr)
     {
         aya(_Ptr);
     }
 
-    internal static unsafe cw._Node* GetConstIteratorNode(ai.const_iterator* self)
+    internal static unsafe AbilityParamsTreeNodeBase._Node* GetConstIteratorNode(AbilityParamsTree.const_iterator* self)
     {
-        return *(cw._Node**)self;
+        return *(AbilityParamsTreeNodeBase._Node**)self;
     }
 
-    internal static unsafe ai.iterator* IncrementIterator(ai.iterator* self)
+    internal static unsafe AbilityParamsTree.iterator* IncrementIterator(AbilityParamsTree.iterator* self)
     {
-        awi((ai.const_iterator*)self);
+        awi((AbilityParamsTree.const_iterator*)self);
         return self;
     }
 
-    internal static unsafe de* CopyAllocatorRef(de* self, cn* other)
+    internal static unsafe AbilityParamsNodePtrAllocator* CopyAllocatorRef(AbilityParamsNodePtrAllocator* self, AbilityParamAllocator* other)
     {
         return self;
     }
 
-    internal static unsafe void NoOpDestroyLinkPtr(cw._Node** _Ptr)
+    internal static unsafe void NoOpDestroyLinkPtr(AbilityParamsTreeNodeBase._Node** _Ptr)
     {
     }
 
@@ -205,12 +205,12 @@ internal partial class Module1
         *_Right = _Tmp;
     }
 
-    internal static unsafe dd* ReturnAllocatorRef(dd* self, cn* other)
+    internal static unsafe AbilityParamsNodeAllocator* ReturnAllocatorRef(AbilityParamsNodeAllocator* self, AbilityParamAllocator* other)
     {
         return self;
     }
 
-    internal static unsafe void AssignLinkValue(cw._Node** _Ptr, cw._Node** _Val)
+    internal static unsafe void AssignLinkValue(AbilityParamsTreeNodeBase._Node** _Ptr, AbilityParamsTreeNodeBase._Node** _Val)
     {
         if (_Ptr != null)
         {
@@ -218,12 +218,12 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void DestroyNodeOnly(cw._Node* _Ptr)
+    internal static unsafe void DestroyNodeOnly(AbilityParamsTreeNodeBase._Node* _Ptr)
     {
         aya(_Ptr);
     }
 
-    internal static unsafe void* DestroyAndFreeNode(cw._Node* node, uint flags)
+    internal static unsafe void* DestroyAndFreeNode(AbilityParamsTreeNodeBase._Node* node, uint flags)
     {
         aya(node);
         // Bit 0 of flags frees the node's memory after its value is destroyed. Without it, only
@@ -237,7 +237,7 @@ internal partial class Module1
 
     internal static unsafe sbyte* GetRuntimeErrorMessage(runtime_error* self)
     {
-        return dsf((ab*)((nint)self + 12));
+        return dsf((StdString*)((nint)self + 12));
     }
 
     internal static unsafe void NoOpDestroyDataId(DataID* self)
@@ -316,7 +316,7 @@ internal partial class Module1
 
     internal static unsafe sbyte* GetLogicErrorMessage(logic_error* self)
     {
-        return dsf((ab*)((nint)self + 12));
+        return dsf((StdString*)((nint)self + 12));
     }
 
     internal static unsafe IAdvancedBuildingSystem* AssignAdvancedBuildingSystem(IAdvancedBuildingSystem* self, IAdvancedBuildingSystem* other)
@@ -403,7 +403,7 @@ internal partial class Module1
         // Per 28-byte entry, the word at 24 goes to GetManagedAbilityScript, the block at 8
         // becomes a dictionary, the byte at 20 becomes the bool, and the word at 4 becomes the
         // unsigned field.
-        return new AbilityScriptData(GetManagedAbilityScript(*(int*)((nint)entry + 24)), CreateDictionary((ax*)((nint)entry + 8)), *(byte*)((nint)entry + 20) != 0, (uint)(*(int*)((nint)entry + 4)));
+        return new AbilityScriptData(GetManagedAbilityScript(*(int*)((nint)entry + 24)), CreateDictionary((AbilityParamsMap*)((nint)entry + 8)), *(byte*)((nint)entry + 20) != 0, (uint)(*(int*)((nint)entry + 4)));
     }
 
     internal static unsafe TActiveAbilityData* CreateActiveAbilityData(TActiveAbilityData* self)
@@ -417,15 +417,15 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe e.TSimStateFlagID_helper* SetSimStateFlagIdHelper(e.TSimStateFlagID_helper* self, TalviNex.TSimStateFlagID* inFlag)
+    internal static unsafe IdHelpers.TSimStateFlagID_helper* SetSimStateFlagIdHelper(IdHelpers.TSimStateFlagID_helper* self, TalviNex.TSimStateFlagID* inFlag)
     {
         *(int*)self = *(int*)inFlag;
         return self;
     }
 
-    internal static unsafe ISimStateFlagID CreateSimStateFlagId(e.TSimStateFlagID_helper* self)
+    internal static unsafe ISimStateFlagID CreateSimStateFlagId(IdHelpers.TSimStateFlagID_helper* self)
     {
-        return new e.ISimStateFlagID_helper(*(int*)self);
+        return new IdHelpers.ISimStateFlagID_helper(*(int*)self);
     }
 
     internal static unsafe uint GetAbilityScriptCount(AbilityList* self)
@@ -449,21 +449,21 @@ internal partial class Module1
     }
 
     [DebuggerStepThrough]
-    internal static unsafe fn* AllocateGcHandle(fn* self)
+    internal static unsafe BuildingAbilityScriptGcHandleRef* AllocateGcHandle(BuildingAbilityScriptGcHandleRef* self)
     {
         *(void**)self = ((IntPtr)GCHandle.Alloc(null)).ToPointer();
         return self;
     }
 
     [DebuggerStepThrough]
-    internal static unsafe void FreeGcHandle(fn* self)
+    internal static unsafe void FreeGcHandle(BuildingAbilityScriptGcHandleRef* self)
     {
         ((GCHandle)new IntPtr(*(void**)self)).Free();
         *(void**)self = null;
     }
 
     [DebuggerStepThrough]
-    internal static unsafe fn* SetGcHandleTarget(fn* self, IBuildingAbilityScript script)
+    internal static unsafe BuildingAbilityScriptGcHandleRef* SetGcHandleTarget(BuildingAbilityScriptGcHandleRef* self, IBuildingAbilityScript script)
     {
         GCHandle gCHandle = (GCHandle)new IntPtr(*(void**)self);
         // This replaces the target of the existing handle; no new handle is allocated.
@@ -471,45 +471,45 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe IBuildingAbilityScript GetBuildingAbilityScriptTarget(fn* self)
+    internal static unsafe IBuildingAbilityScript GetBuildingAbilityScriptTarget(BuildingAbilityScriptGcHandleRef* self)
     {
         // A null target returns null. A target that is not an IBuildingAbilityScript throws
         // InvalidCastException.
         return (IBuildingAbilityScript)((GCHandle)new IntPtr(*(void**)self)).Target;
     }
 
-    internal static unsafe IBuildingAbilityScript GetGcHandleTarget(fn* self)
+    internal static unsafe IBuildingAbilityScript GetGcHandleTarget(BuildingAbilityScriptGcHandleRef* self)
     {
         return (IBuildingAbilityScript)((GCHandle)new IntPtr(*(void**)self)).Target;
     }
 
-    internal static unsafe sbyte* GetSetNodeNilFlag(fq._Node* _Pnode)
+    internal static unsafe sbyte* GetSetNodeNilFlag(UnitBuildingSetNodeBase._Node* _Pnode)
     {
         // Set nodes keep their nil flag at 17 because their value is a single 4-byte pointer,
         // unlike the offset 21 used by the other tree.
         return (sbyte*)((nint)_Pnode + 17);
     }
 
-    internal static unsafe IUnitBuilding** GetSetNodeKey(fq._Node* _Pnode)
+    internal static unsafe IUnitBuilding** GetSetNodeKey(UnitBuildingSetNodeBase._Node* _Pnode)
     {
         return (IUnitBuilding**)((nint)_Pnode + 12);
     }
 
-    internal static unsafe fq._Node** GetSetNodeLeftLink(fq._Node* _Pnode)
+    internal static unsafe UnitBuildingSetNodeBase._Node** GetSetNodeLeftLink(UnitBuildingSetNodeBase._Node* _Pnode)
     {
-        return (fq._Node**)_Pnode;
+        return (UnitBuildingSetNodeBase._Node**)_Pnode;
     }
 
-    internal static unsafe fq._Node** GetSetNodeRightLink(fq._Node* _Pnode)
+    internal static unsafe UnitBuildingSetNodeBase._Node** GetSetNodeRightLink(UnitBuildingSetNodeBase._Node* _Pnode)
     {
-        return (fq._Node**)((nint)_Pnode + 8);
+        return (UnitBuildingSetNodeBase._Node**)((nint)_Pnode + 8);
     }
 
-    internal static unsafe fq._Node** GetSetRoot(fo* self)
+    internal static unsafe UnitBuildingSetNodeBase._Node** GetSetRoot(UnitBuildingSet* self)
     {
         // The slot at offset 4 of the head node is the parent-link slot, as in
         // GetSetNodeParentLink.
-        return (fq._Node**)(*(int*)((nint)self + 4) + 4);
+        return (UnitBuildingSetNodeBase._Node**)(*(int*)((nint)self + 4) + 4);
     }
 
     internal static unsafe IUnitBuilding** GetSetKeyFromValue(IUnitBuilding** _Val)
@@ -518,37 +518,37 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool UnitBuildingLess(fs* self, IUnitBuilding** _Left, IUnitBuilding** _Right)
+    internal static unsafe bool UnitBuildingLess(UnitBuildingPtrLess* self, IUnitBuilding** _Left, IUnitBuilding** _Right)
     {
         // Buildings are ordered by the unsigned address of their interface pointer, so set order
         // follows memory layout, not any building property.
         return (uint)(*(int*)_Left) < (uint)(*(int*)_Right);
     }
 
-    internal static unsafe fo.iterator* SetSetIteratorNode(fo.iterator* self, fq._Node* _Pnode)
+    internal static unsafe UnitBuildingSet.iterator* SetSetIteratorNode(UnitBuildingSet.iterator* self, UnitBuildingSetNodeBase._Node* _Pnode)
     {
-        *(fq._Node**)self = _Pnode;
+        *(UnitBuildingSetNodeBase._Node**)self = _Pnode;
         return self;
     }
 
-    internal static unsafe fo.iterator* IncrementSetIterator(fo.iterator* self)
+    internal static unsafe UnitBuildingSet.iterator* IncrementSetIterator(UnitBuildingSet.iterator* self)
     {
-        bck((fo.const_iterator*)self);
+        bck((UnitBuildingSet.const_iterator*)self);
         return self;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool SetConstIteratorEquals(fo.const_iterator* self, fo.const_iterator* _Right)
+    internal static unsafe bool SetConstIteratorEquals(UnitBuildingSet.const_iterator* self, UnitBuildingSet.const_iterator* _Right)
     {
         return *(int*)self == *(int*)_Right;
     }
 
-    internal static unsafe fq._Node* GetSetConstIteratorNode(fo.const_iterator* self)
+    internal static unsafe UnitBuildingSetNodeBase._Node* GetSetConstIteratorNode(UnitBuildingSet.const_iterator* self)
     {
-        return *(fq._Node**)self;
+        return *(UnitBuildingSetNodeBase._Node**)self;
     }
 
-    internal static unsafe uint GetFmCapacity(fm* self)
+    internal static unsafe uint GetActiveAbilityVectorCapacity(ActiveAbilityVector* self)
     {
         uint begin = (uint)(*(int*)((nint)self + 4));
         int count;
@@ -565,19 +565,19 @@ internal partial class Module1
         return (uint)count;
     }
 
-    internal static unsafe fi* GetFmBeginIterator(fm* self, fi* result)
+    internal static unsafe ActiveAbilityIterator* GetActiveAbilityVectorBegin(ActiveAbilityVector* self, ActiveAbilityIterator* result)
     {
         *(int*)result = *(int*)((nint)self + 4);
         return result;
     }
 
-    internal static unsafe fi* GetFmEndIterator(fm* self, fi* result)
+    internal static unsafe ActiveAbilityIterator* GetActiveAbilityVectorEnd(ActiveAbilityVector* self, ActiveAbilityIterator* result)
     {
         *(int*)result = *(int*)((nint)self + 8);
         return result;
     }
 
-    internal static unsafe uint GetFmSize(fm* self)
+    internal static unsafe uint GetActiveAbilityVectorSize(ActiveAbilityVector* self)
     {
         uint begin = (uint)(*(int*)((nint)self + 4));
         int count;
@@ -594,61 +594,61 @@ internal partial class Module1
         return (uint)count;
     }
 
-    internal static unsafe sbyte* GetSetNodeColor(fq._Node* _Pnode)
+    internal static unsafe sbyte* GetSetNodeColor(UnitBuildingSetNodeBase._Node* _Pnode)
     {
         return (sbyte*)((nint)_Pnode + 16);
     }
 
-    internal static unsafe fq._Node** GetSetNodeParentLink(fq._Node* _Pnode)
+    internal static unsafe UnitBuildingSetNodeBase._Node** GetSetNodeParentLink(UnitBuildingSetNodeBase._Node* _Pnode)
     {
-        return (fq._Node**)((nint)_Pnode + 4);
+        return (UnitBuildingSetNodeBase._Node**)((nint)_Pnode + 4);
     }
 
-    internal static unsafe IUnitBuilding** GetSetNodeValue(fq._Node* _Pnode)
+    internal static unsafe IUnitBuilding** GetSetNodeValue(UnitBuildingSetNodeBase._Node* _Pnode)
     {
         return (IUnitBuilding**)((nint)_Pnode + 12);
     }
 
-    internal static unsafe uint GetSetMaxSize(fo* self)
+    internal static unsafe uint GetSetMaxSize(UnitBuildingSet* self)
     {
         // 1073741823 is 4294967295 / 4, the most 4-byte pointers a 32-bit address range can hold.
         return 1073741823u;
     }
 
-    internal static unsafe fq._Node** GetSetHeadLeft(fo* self)
+    internal static unsafe UnitBuildingSetNodeBase._Node** GetSetHeadLeft(UnitBuildingSet* self)
     {
         // The head node pointer is returned as is, so the result is its offset-0 left-link slot.
-        return (fq._Node**)(*(int*)((nint)self + 4));
+        return (UnitBuildingSetNodeBase._Node**)(*(int*)((nint)self + 4));
     }
 
-    internal static unsafe fq._Node** GetSetHeadRight(fo* self)
+    internal static unsafe UnitBuildingSetNodeBase._Node** GetSetHeadRight(UnitBuildingSet* self)
     {
-        return (fq._Node**)(*(int*)((nint)self + 4) + 8);
+        return (UnitBuildingSetNodeBase._Node**)(*(int*)((nint)self + 4) + 8);
     }
 
-    internal static unsafe fo.const_iterator* SetSetConstIteratorNode(fo.const_iterator* self, fq._Node* _Pnode)
+    internal static unsafe UnitBuildingSet.const_iterator* SetSetConstIteratorNode(UnitBuildingSet.const_iterator* self, UnitBuildingSetNodeBase._Node* _Pnode)
     {
-        *(fq._Node**)self = _Pnode;
+        *(UnitBuildingSetNodeBase._Node**)self = _Pnode;
         return self;
     }
 
-    internal static unsafe fo.const_iterator* IncrementSetConstIterator(fo.const_iterator* self)
+    internal static unsafe UnitBuildingSet.const_iterator* IncrementSetConstIterator(UnitBuildingSet.const_iterator* self)
     {
         bck(self);
         return self;
     }
 
-    internal static unsafe void NoOpAssignRange(fm* self, TActiveAbilityData* _First, TActiveAbilityData* _Last)
+    internal static unsafe void NoOpAssignRange(ActiveAbilityVector* self, TActiveAbilityData* _First, TActiveAbilityData* _Last)
     {
     }
 
-    internal static unsafe fi* SetActiveAbilityIterator(fi* self, TActiveAbilityData* _Ptr)
+    internal static unsafe ActiveAbilityIterator* SetActiveAbilityIterator(ActiveAbilityIterator* self, TActiveAbilityData* _Ptr)
     {
         *(TActiveAbilityData**)self = _Ptr;
         return self;
     }
 
-    internal static unsafe int GetActiveAbilityIteratorDistance(fi* self, ft* _Right)
+    internal static unsafe int GetActiveAbilityIteratorDistance(ActiveAbilityIterator* self, ActiveAbilityConstIterator* _Right)
     {
         // The byte difference is divided by the 12-byte element size, so the result is negative
         // when self lies before _Right.
@@ -656,51 +656,51 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ActiveAbilityIteratorNotEquals(ft* self, ft* _Right)
+    internal static unsafe bool ActiveAbilityIteratorNotEquals(ActiveAbilityConstIterator* self, ActiveAbilityConstIterator* _Right)
     {
         return *(int*)self != *(int*)_Right;
     }
 
-    internal static unsafe uint GetUnitBuildingAllocatorMaxSize(fu* self)
+    internal static unsafe uint GetUnitBuildingAllocatorMaxSize(UnitBuildingAllocator* self)
     {
         return 1073741823u;
     }
 
-    internal static unsafe void DeallocateSetNode(fz* self, fq._Node* _Ptr, uint __unnamed001)
+    internal static unsafe void DeallocateSetNode(UnitBuildingSetNodeAllocator* self, UnitBuildingSetNodeBase._Node* _Ptr, uint __unnamed001)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe uint GetFmMaxSize(fm* self)
+    internal static unsafe uint GetActiveAbilityVectorMaxSize(ActiveAbilityVector* self)
     {
         // 357913941 is 4294967295 / 12, the most 12-byte elements a 32-bit address range can hold.
         return 357913941u;
     }
 
-    internal static unsafe void DeallocateActiveAbilityData(ga* self, TActiveAbilityData* _Ptr, uint __unnamed001)
+    internal static unsafe void DeallocateActiveAbilityData(ActiveAbilityAllocator* self, TActiveAbilityData* _Ptr, uint __unnamed001)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe fi* AdvanceActiveAbilityIterator(fi* self, int _Off)
+    internal static unsafe ActiveAbilityIterator* AdvanceActiveAbilityIterator(ActiveAbilityIterator* self, int _Off)
     {
         *(int*)self = *(int*)self + _Off * 12;
         return self;
     }
 
-    internal static unsafe ft* SetActiveAbilityConstIterator(ft* self, TActiveAbilityData* _Ptr)
+    internal static unsafe ActiveAbilityConstIterator* SetActiveAbilityConstIterator(ActiveAbilityConstIterator* self, TActiveAbilityData* _Ptr)
     {
         *(TActiveAbilityData**)self = _Ptr;
         return self;
     }
 
-    internal static unsafe int GetActiveAbilityConstIteratorDistance(ft* self, ft* _Right)
+    internal static unsafe int GetActiveAbilityConstIteratorDistance(ActiveAbilityConstIterator* self, ActiveAbilityConstIterator* _Right)
     {
         return (*(int*)self - *(int*)_Right) / 12;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ActiveAbilityIteratorEquals(ft* self, ft* _Right)
+    internal static unsafe bool ActiveAbilityIteratorEquals(ActiveAbilityConstIterator* self, ActiveAbilityConstIterator* _Right)
     {
         return *(int*)self == *(int*)_Right;
     }
@@ -709,23 +709,23 @@ internal partial class Module1
     /// Node layout: left at 0, parent at 4, right at 8, key at 12, color at 16, nil flag at 17. The
     /// flag is cleared so the node counts as a real element.
     /// </summary>
-    internal static unsafe fq._Node* InitSetNode(fq._Node* self, fq._Node* _Larg, fq._Node* _Parg, fq._Node* _Rarg, IUnitBuilding** _Val, sbyte _Carg)
+    internal static unsafe UnitBuildingSetNodeBase._Node* InitSetNode(UnitBuildingSetNodeBase._Node* self, UnitBuildingSetNodeBase._Node* _Larg, UnitBuildingSetNodeBase._Node* _Parg, UnitBuildingSetNodeBase._Node* _Rarg, IUnitBuilding** _Val, sbyte _Carg)
     {
-        *(fq._Node**)self = _Larg;
-        *(fq._Node**)((nint)self + 4) = _Parg;
-        *(fq._Node**)((nint)self + 8) = _Rarg;
+        *(UnitBuildingSetNodeBase._Node**)self = _Larg;
+        *(UnitBuildingSetNodeBase._Node**)((nint)self + 4) = _Parg;
+        *(UnitBuildingSetNodeBase._Node**)((nint)self + 8) = _Rarg;
         *(IUnitBuilding**)((nint)self + 12) = *_Val;
         *(sbyte*)((nint)self + 16) = _Carg;
         *(sbyte*)((nint)self + 17) = 0;
         return self;
     }
 
-    internal static unsafe uint GetActiveAbilityAllocatorMaxSize(ga* self)
+    internal static unsafe uint GetActiveAbilityAllocatorMaxSize(ActiveAbilityAllocator* self)
     {
         return 357913941u;
     }
 
-    internal static unsafe ft* AdvanceActiveAbilityConstIterator(ft* self, int _Off)
+    internal static unsafe ActiveAbilityConstIterator* AdvanceActiveAbilityConstIterator(ActiveAbilityConstIterator* self, int _Off)
     {
         *(int*)self = *(int*)self + _Off * 12;
         return self;
@@ -753,7 +753,7 @@ internal partial class Module1
         return dest;
     }
 
-    internal static unsafe void DestroyRange(TActiveAbilityData* _First, TActiveAbilityData* _Last, ga* _Al)
+    internal static unsafe void DestroyRange(TActiveAbilityData* _First, TActiveAbilityData* _Last, ActiveAbilityAllocator* _Al)
     {
     }
 
@@ -802,7 +802,7 @@ internal partial class Module1
         return _Dest;
     }
 
-    internal static unsafe void DestroyRangeWithTag(TActiveAbilityData* _First, TActiveAbilityData* _Last, ga* _Al, _Nonscalar_ptr_iterator_tag __unnamed003)
+    internal static unsafe void DestroyRangeWithTag(TActiveAbilityData* _First, TActiveAbilityData* _Last, ActiveAbilityAllocator* _Al, _Nonscalar_ptr_iterator_tag __unnamed003)
     {
     }
 
@@ -857,7 +857,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void DestroyActiveAbilityElement(ga* self, TActiveAbilityData* _Ptr)
+    internal static unsafe void DestroyActiveAbilityElement(ActiveAbilityAllocator* self, TActiveAbilityData* _Ptr)
     {
     }
 
@@ -974,7 +974,7 @@ internal partial class Module1
         return (uint)count;
     }
 
-    internal static unsafe gc* GetUnitBuildingVectorEndPointer(UnitBuildingVectorHandle* self, gc* result)
+    internal static unsafe UnitBuildingIterator* GetUnitBuildingVectorEndPointer(UnitBuildingVectorHandle* self, UnitBuildingIterator* result)
     {
         *(int*)result = *(int*)((nint)self + 8);
         return result;
@@ -1016,7 +1016,7 @@ internal partial class Module1
         {
             bev();
         }
-        IUnitBuilding** buffer = bex((fu*)self, _Capacity);
+        IUnitBuilding** buffer = bex((UnitBuildingAllocator*)self, _Capacity);
         *(int*)((nint)self + 4) = (int)buffer;
         *(int*)((nint)self + 8) = (int)buffer;
         *(int*)((nint)self + 12) = (int)((int)_Capacity * 4 + (nint)buffer);
@@ -1040,7 +1040,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe IAbilityScript GetManagedAbilityScript(int inScript)
     {
-        return GetHandleTarget(*(cj**)inScript);
+        return GetHandleTarget(*(AbilityScriptGcHandleRef**)inScript);
     }
 
     /// <summary>
@@ -1048,18 +1048,18 @@ internal partial class Module1
     /// the head itself. Each value is the DataID's int, then the engine string's characters, whose
     /// length sits 12 bytes before them (at 4 in the 16-byte header).
     /// </summary>
-    internal static unsafe System.Collections.Generic.Dictionary<IDataID, string> CreateDictionary(ax* inParams)
+    internal static unsafe System.Collections.Generic.Dictionary<IDataID, string> CreateDictionary(AbilityParamsMap* inParams)
     {
         System.Collections.Generic.Dictionary<IDataID, string> dictionary = new System.Collections.Generic.Dictionary<IDataID, string>();
-        cw._Node* node = *GetHeadNode((ai*)inParams);
-        cw._Node* head;
-        BeginConstIterator((ai*)inParams, (ai.const_iterator*)&head);
-        while (NotEqualConstIterator((ai.const_iterator*)&node, (ai.const_iterator*)&head))
+        AbilityParamsTreeNodeBase._Node* node = *GetHeadNode((AbilityParamsTree*)inParams);
+        AbilityParamsTreeNodeBase._Node* head;
+        BeginConstIterator((AbilityParamsTree*)inParams, (AbilityParamsTree.const_iterator*)&head);
+        while (NotEqualConstIterator((AbilityParamsTree.const_iterator*)&node, (AbilityParamsTree.const_iterator*)&head))
         {
-            ck* value = GetNodeValueAddress(node);
+            AbilityParam* value = GetNodeValueAddress(node);
             char* chars = *(char**)((nint)value + 4);
-            dictionary.Add(new e.IDataID_helper(*(int*)value), new string(chars, 0, *(int*)((nint)chars - 12)));
-            awi((ai.const_iterator*)&node);
+            dictionary.Add(new IdHelpers.IDataID_helper(*(int*)value), new string(chars, 0, *(int*)((nint)chars - 12)));
+            awi((AbilityParamsTree.const_iterator*)&node);
         }
         return dictionary;
     }

@@ -51,7 +51,7 @@ unsafe partial class Module1
         return pthis;
     }
 
-    internal unsafe static std.ma* ZeroInitVector(std.ma* pthis)
+    internal unsafe static std.SimStateFlagIdVector* ZeroInitVector(std.SimStateFlagIdVector* pthis)
     {
         pthis->_0 = 0;
         pthis->_1 = 0;
@@ -59,7 +59,7 @@ unsafe partial class Module1
         return pthis;
     }
 
-    internal unsafe static void ReleaseVector(std.ma* pthis)
+    internal unsafe static void ReleaseVector(std.SimStateFlagIdVector* pthis)
     {
         // _0 is the first element, _1 is one past the last used element and _2 is one past the
         // storage, all kept as 32-bit ints. An all-zero triple is the empty state every helper
@@ -76,33 +76,33 @@ unsafe partial class Module1
         pthis->_2 = 0;
     }
 
-    internal unsafe static std.NativeTypeThree* IdentityKh(std.NativeTypeThree* pthis) { return pthis; }
+    internal unsafe static std.NativeTypeThree* IdentityNativeTypeThree(std.NativeTypeThree* pthis) { return pthis; }
 
-    internal unsafe static std.NativeTypeFour* IdentityKj(std.NativeTypeFour* pthis) { return pthis; }
+    internal unsafe static std.NativeTypeFour* IdentityNativeTypeFour(std.NativeTypeFour* pthis) { return pthis; }
 
-    internal unsafe static std.NativeTypeFive* IdentityKl(std.NativeTypeFive* pthis) { return pthis; }
+    internal unsafe static std.NativeTypeFive* IdentityNativeTypeFive(std.NativeTypeFive* pthis) { return pthis; }
 
-    internal unsafe static std.NativeTypeSix* IdentityKn(std.NativeTypeSix* pthis) { return pthis; }
+    internal unsafe static std.NativeTypeSix* IdentityNativeTypeSix(std.NativeTypeSix* pthis) { return pthis; }
 
-    internal unsafe static std.NativeTypeSeven* IdentityKp(std.NativeTypeSeven* pthis) { return pthis; }
+    internal unsafe static std.NativeTypeSeven* IdentityNativeTypeSeven(std.NativeTypeSeven* pthis) { return pthis; }
 
-    internal unsafe static std.NativeTypeEight* IdentityKr(std.NativeTypeEight* pthis) { return pthis; }
+    internal unsafe static std.UnitSimAllocator* InitUnitSimAllocator(std.UnitSimAllocator* pthis) { return pthis; }
 
-    internal unsafe static std.NativeTypeNine* IdentityKt(std.NativeTypeNine* pthis) { return pthis; }
+    internal unsafe static std.NativeTypeNine* IdentityNativeTypeNine(std.NativeTypeNine* pthis) { return pthis; }
 
-    internal unsafe static std.NativeTypeTen* IdentityKv(std.NativeTypeTen* pthis) { return pthis; }
+    internal unsafe static std.NativeTypeTen* IdentityNativeTypeTen(std.NativeTypeTen* pthis) { return pthis; }
 
-    internal unsafe static std.NativeTypeEleven* IdentityKx(std.NativeTypeEleven* pthis) { return pthis; }
+    internal unsafe static std.NativeTypeEleven* IdentityNativeTypeEleven(std.NativeTypeEleven* pthis) { return pthis; }
 
-    internal unsafe static std.NativeTypeTwelve* IdentityKz(std.NativeTypeTwelve* pthis) { return pthis; }
+    internal unsafe static std.NativeTypeTwelve* IdentityNativeTypeTwelve(std.NativeTypeTwelve* pthis) { return pthis; }
 
-    internal unsafe static std.NativeTypeThirteen* IdentityLb(std.NativeTypeThirteen* pthis) { return pthis; }
+    internal unsafe static std.NativeTypeThirteen* IdentityNativeTypeThirteen(std.NativeTypeThirteen* pthis) { return pthis; }
 
-    internal unsafe static std.NativeTypeFourteen* IdentityLd(std.NativeTypeFourteen* pthis) { return pthis; }
+    internal unsafe static std.NativeTypeFourteen* IdentityNativeTypeFourteen(std.NativeTypeFourteen* pthis) { return pthis; }
 
-    internal unsafe static std.NativeTypeFifteen* IdentityLf(std.NativeTypeFifteen* pthis) { return pthis; }
+    internal unsafe static std.NativeTypeFifteen* IdentityNativeTypeFifteen(std.NativeTypeFifteen* pthis) { return pthis; }
 
-    internal unsafe static uint VectorCapacity(std.ma* pthis)
+    internal unsafe static uint VectorCapacity(std.SimStateFlagIdVector* pthis)
     {
         uint _First = (uint)pthis->_0;
         int count;
@@ -120,7 +120,7 @@ unsafe partial class Module1
         return (uint)count;
     }
 
-    internal unsafe static std.lz* GetLastIterator(std.ma* pthis, std.lz* result)
+    internal unsafe static std.SimStateFlagIdIterator* GetLastIterator(std.SimStateFlagIdVector* pthis, std.SimStateFlagIdIterator* result)
     {
         // Holds _1, one past the last used element, so it equals GetFirstIterator's result when
         // the vector is empty.
@@ -128,7 +128,7 @@ unsafe partial class Module1
         return result;
     }
 
-    internal unsafe static uint VectorSize(std.ma* pthis)
+    internal unsafe static uint VectorSize(std.SimStateFlagIdVector* pthis)
     {
         uint _First = (uint)pthis->_0;
         int count;
@@ -146,7 +146,7 @@ unsafe partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool AllocateVector(std.ma* pthis, uint _Capacity)
+    internal unsafe static bool AllocateVector(std.SimStateFlagIdVector* pthis, uint _Capacity)
     {
         // The fields are cleared before the zero check, so a zero capacity leaves an empty vector
         // and returns false without allocating.
@@ -163,7 +163,7 @@ unsafe partial class Module1
         {
             csn();
         }
-        TalviNex.TSimStateFlagID* _Vec = csp((std.NativeTypeSixteen*)pthis, _Capacity);
+        TalviNex.TSimStateFlagID* _Vec = csp((std.SimStateFlagIdAllocator*)pthis, _Capacity);
         pthis->_0 = (int)_Vec;
         pthis->_1 = (int)_Vec;
         // The end of storage is _Vec + _Capacity elements, while _1 stays at _Vec, so the vector
@@ -172,7 +172,7 @@ unsafe partial class Module1
         return true;
     }
 
-    internal unsafe static void FreeVector(std.ma* pthis)
+    internal unsafe static void FreeVector(std.SimStateFlagIdVector* pthis)
     {
         // Same contract as ReleaseVector: it frees the buffer if present, then leaves the empty
         // all-zero state, so it may be called repeatedly.
@@ -186,13 +186,13 @@ unsafe partial class Module1
         pthis->_2 = 0;
     }
 
-    internal unsafe static std.md* IdentityMd(std.md* pthis, std.NativeTypeSixteen* _Al) { return pthis; }
+    internal unsafe static std.SimStateFlagIdVectorBase* InitSimStateFlagIdVectorBase(std.SimStateFlagIdVectorBase* pthis, std.SimStateFlagIdAllocator* _Al) { return pthis; }
 
-    internal unsafe static std.NativeTypeSixteen* GetAllocator(std.NativeTypeSixteen* pthis) { return pthis; }
+    internal unsafe static std.SimStateFlagIdAllocator* GetAllocator(std.SimStateFlagIdAllocator* pthis) { return pthis; }
 
-    internal unsafe static std.NativeTypeSixteen* CopyAllocator(std.NativeTypeSixteen* pthis, std.NativeTypeSixteen* other) { return pthis; }
+    internal unsafe static std.SimStateFlagIdAllocator* CopyAllocator(std.SimStateFlagIdAllocator* pthis, std.SimStateFlagIdAllocator* other) { return pthis; }
 
-    internal unsafe static std.lz* GetFirstIterator(std.ma* pthis, std.lz* result)
+    internal unsafe static std.SimStateFlagIdIterator* GetFirstIterator(std.SimStateFlagIdVector* pthis, std.SimStateFlagIdIterator* result)
     {
         result->_0 = pthis->_0;
         return result;
@@ -201,25 +201,25 @@ unsafe partial class Module1
     /// <summary>
     /// Same bound as the overflow check in AllocateVector, so the sizes agree.
     /// </summary>
-    internal unsafe static uint MaxVectorSize(std.ma* pthis) { return 0x3FFFFFFF; }
+    internal unsafe static uint MaxVectorSize(std.SimStateFlagIdVector* pthis) { return 0x3FFFFFFF; }
 
-    internal unsafe static void ClearRange(std.ma* pthis, TalviNex.TSimStateFlagID* _First, TalviNex.TSimStateFlagID* _Last)
+    internal unsafe static void ClearRange(std.SimStateFlagIdVector* pthis, TalviNex.TSimStateFlagID* _First, TalviNex.TSimStateFlagID* _Last)
     {
     }
 
-    internal unsafe static void DeallocateBlock(std.NativeTypeSixteen* pthis, TalviNex.TSimStateFlagID* _Ptr, uint count)
+    internal unsafe static void DeallocateBlock(std.SimStateFlagIdAllocator* pthis, TalviNex.TSimStateFlagID* _Ptr, uint count)
     {
         // The count argument is not used, and the whole block is deleted as one allocation.
         delete(_Ptr);
     }
 
-    internal unsafe static std.lz* MakeIterator(std.lz* result, TalviNex.TSimStateFlagID* _Ptr)
+    internal unsafe static std.SimStateFlagIdIterator* MakeIterator(std.SimStateFlagIdIterator* result, TalviNex.TSimStateFlagID* _Ptr)
     {
         result->_0 = (int)_Ptr;
         return result;
     }
 
-    internal unsafe static int IteratorDifference(std.lz* pthis, std.me* _Right)
+    internal unsafe static int IteratorDifference(std.SimStateFlagIdIterator* pthis, std.SimStateFlagIdConstIterator* _Right)
     {
         // Result is in elements. Iterators at 0x1010 and 0x1000 differ by 16 bytes, so 4.
         return pthis->_0 - _Right->_0 >> 2;
@@ -228,9 +228,9 @@ unsafe partial class Module1
     /// <summary>
     /// Matches MaxVectorSize. Beyond this count the byte size would not fit in 32 bits.
     /// </summary>
-    internal unsafe static uint MaxAllocatorSize(std.NativeTypeSixteen* pthis) { return 1073741823; }
+    internal unsafe static uint MaxAllocatorSize(std.SimStateFlagIdAllocator* pthis) { return 1073741823; }
 
-    internal unsafe static std.lz* AdvanceIterator(std.lz* result, int _Off)
+    internal unsafe static std.SimStateFlagIdIterator* AdvanceIterator(std.SimStateFlagIdIterator* result, int _Off)
     {
         // _Off counts elements, and each step is 4 bytes. An offset of -2 moves the iterator back
         // 8 bytes.
@@ -238,24 +238,24 @@ unsafe partial class Module1
         return result;
     }
 
-    internal unsafe static std.me* MakeConstIterator(std.me* result, TalviNex.TSimStateFlagID* _Ptr)
+    internal unsafe static std.SimStateFlagIdConstIterator* MakeConstIterator(std.SimStateFlagIdConstIterator* result, TalviNex.TSimStateFlagID* _Ptr)
     {
         result->_0 = (int)_Ptr;
         return result;
     }
 
-    internal unsafe static int ConstIteratorDifference(std.me* pthis, std.me* _Right)
+    internal unsafe static int ConstIteratorDifference(std.SimStateFlagIdConstIterator* pthis, std.SimStateFlagIdConstIterator* _Right)
     {
         return pthis->_0 - _Right->_0 >> 2;
     }
 
-    internal unsafe static std.me* AdvanceConstIterator(std.me* result, int _Off)
+    internal unsafe static std.SimStateFlagIdConstIterator* AdvanceConstIterator(std.SimStateFlagIdConstIterator* result, int _Off)
     {
         result->_0 = result->_0 + _Off * 4;
         return result;
     }
 
-    internal unsafe static void DestroyRange(TalviNex.TSimStateFlagID* _First, TalviNex.TSimStateFlagID* _Last, std.NativeTypeSixteen* _Al) { }
+    internal unsafe static void DestroyRange(TalviNex.TSimStateFlagID* _First, TalviNex.TSimStateFlagID* _Last, std.SimStateFlagIdAllocator* _Al) { }
 
     internal unsafe static void FillRangeFromValue(TalviNex.TSimStateFlagID* _First, TalviNex.TSimStateFlagID* _Last, TalviNex.TSimStateFlagID* _Val)
     {
@@ -284,7 +284,7 @@ unsafe partial class Module1
         return new std._Nonscalar_ptr_iterator_tag();
     }
 
-    internal unsafe static void DestroyRangeTagged(TalviNex.TSimStateFlagID* _First, TalviNex.TSimStateFlagID* _Last, std.NativeTypeSixteen* _Al, std._Nonscalar_ptr_iterator_tag tag) { }
+    internal unsafe static void DestroyRangeTagged(TalviNex.TSimStateFlagID* _First, TalviNex.TSimStateFlagID* _Last, std.SimStateFlagIdAllocator* _Al, std._Nonscalar_ptr_iterator_tag tag) { }
 
     internal unsafe static void FillRange(TalviNex.TSimStateFlagID* _First, TalviNex.TSimStateFlagID* _Last, TalviNex.TSimStateFlagID* _Val)
     {
@@ -311,7 +311,7 @@ unsafe partial class Module1
         return _UNext;
     }
 
-    internal unsafe static void ConstructAt(std.NativeTypeSixteen* pthis, TalviNex.TSimStateFlagID* _Ptr, TalviNex.TSimStateFlagID* _Val)
+    internal unsafe static void ConstructAt(std.SimStateFlagIdAllocator* pthis, TalviNex.TSimStateFlagID* _Ptr, TalviNex.TSimStateFlagID* _Val)
     {
         TalviNex.TSimStateFlagID* _UPtr;
         void* tmp_Ptr = _Ptr;
@@ -337,7 +337,7 @@ unsafe partial class Module1
         }
     }
 
-    internal unsafe static void DestroyAt(std.NativeTypeSixteen* pthis, TalviNex.TSimStateFlagID* _Ptr) { }
+    internal unsafe static void DestroyAt(std.SimStateFlagIdAllocator* pthis, TalviNex.TSimStateFlagID* _Ptr) { }
 
     internal unsafe static TalviNex.TSimStateFlagID* CopyBackwardTagged(TalviNex.TSimStateFlagID* _First, TalviNex.TSimStateFlagID* _Last, TalviNex.TSimStateFlagID* _Dest, std.random_access_iterator_tag iteratorTag, std._Nonscalar_ptr_iterator_tag ptrTag, std._Range_checked_iterator_tag checkedTag)
     {
@@ -581,7 +581,7 @@ unsafe partial class Module1
         _atexit_m(&cvt);
     }
 
-    internal unsafe static boost.ml* ZeroInitMessagingPointer(boost.ml* pthis)
+    internal unsafe static boost.MessagingSharedPtr* ZeroInitMessagingSharedPtr(boost.MessagingSharedPtr* pthis)
     {
         // Both pointers are nulled, so GetMessagingPointer returns null until something is
         // assigned.
@@ -590,14 +590,14 @@ unsafe partial class Module1
         return pthis;
     }
 
-    internal unsafe static TalviNex.SC5.IMessaging* GetMessagingPointer(boost.ml* pthis) { return pthis->_0; }
+    internal unsafe static TalviNex.SC5.IMessaging* GetMessagingPointer(boost.MessagingSharedPtr* pthis) { return pthis->_0; }
 
-    internal unsafe static void NoOpMlPointers(boost.ml*** pointers)
+    internal unsafe static void NoOpMessagingSharedPtrs(boost.MessagingSharedPtr*** pointers)
     {
 
     }
 
-    internal unsafe static void SwapBoostPointers(boost.ml* pthis, boost.ml* other)
+    internal unsafe static void SwapBoostPointers(boost.MessagingSharedPtr* pthis, boost.MessagingSharedPtr* other)
     {
         // The object pointer and its count block are swapped as a pair, so each handle keeps the
         // count that belongs to its pointer.
@@ -620,7 +620,7 @@ unsafe partial class Module1
     /// <summary>
     /// Always reports no match by returning null, whatever type is asked for.
     /// </summary>
-    internal unsafe static void* NullTypeInfo(boost.detail.mm* pthis, type_info* info)
+    internal unsafe static void* NullTypeInfo(boost.detail.sp_counted_impl_p* pthis, type_info* info)
     {
         return null;
     }
@@ -696,29 +696,29 @@ unsafe partial class Module1
         return pthis;
     }
 
-    internal unsafe static TalviNex.Common.mq* AssignFloatPair(TalviNex.Common.mq* pthis, TalviNex.Common.mq* rhs)
+    internal unsafe static TalviNex.Common.FloatPair* AssignFloatPair(TalviNex.Common.FloatPair* pthis, TalviNex.Common.FloatPair* rhs)
     {
         pthis->_0 = rhs->_0;
         pthis->_1 = rhs->_1;
         return pthis;
     }
 
-    internal unsafe static void NoOpFloatPair(TalviNex.Common.mq* pthis)
+    internal unsafe static void NoOpFloatPair(TalviNex.Common.FloatPair* pthis)
     {
     }
 
-    internal unsafe static TalviNex.Common.mr* AssignIntPair(TalviNex.Common.mr* pthis, TalviNex.Common.mr* rhs)
+    internal unsafe static TalviNex.Common.IntPair* AssignIntPair(TalviNex.Common.IntPair* pthis, TalviNex.Common.IntPair* rhs)
     {
         pthis->_0 = rhs->_0;
         pthis->_1 = rhs->_1;
         return pthis;
     }
 
-    internal unsafe static void NoOpIntPair(TalviNex.Common.mr* pthis)
+    internal unsafe static void NoOpIntPair(TalviNex.Common.IntPair* pthis)
     {
     }
 
-    internal unsafe static TalviNex.Common.ms* MakeIntRect(TalviNex.Common.ms* pthis, int inX, int inY, int inWidth, int inHeight)
+    internal unsafe static TalviNex.Common.IntRect* MakeIntRect(TalviNex.Common.IntRect* pthis, int inX, int inY, int inWidth, int inHeight)
     {
         // Same field order as MakeRect: x, y, width, height, stored unchecked.
         pthis->_0 = inX;
@@ -821,7 +821,7 @@ unsafe partial class Module1
         return pthis;
     }
 
-    internal unsafe static f.TSimStateFlagID_helper* MakeFlagIdHelper(f.TSimStateFlagID_helper* pthis, int inVal)
+    internal unsafe static FlagIdHelpers.TSimStateFlagID_helper* MakeFlagIdHelper(FlagIdHelpers.TSimStateFlagID_helper* pthis, int inVal)
     {
         *(int*)pthis = inVal;
         return pthis;
@@ -915,26 +915,26 @@ unsafe partial class Module1
     {
     }
 
-    internal unsafe static std.na.const_iterator* BeginIterator(std.na* pthis, std.na.const_iterator* result)
+    internal unsafe static std.DataIdSet.const_iterator* BeginIterator(std.DataIdSet* pthis, std.DataIdSet.const_iterator* result)
     {
         *(int*)result = *(int*)((byte*)pthis + 4);
         return result;
     }
 
-    internal unsafe static std.na.const_iterator* ClearIterator(std.na.const_iterator* pthis)
+    internal unsafe static std.DataIdSet.const_iterator* ClearIterator(std.DataIdSet.const_iterator* pthis)
     {
         *(int*)pthis = 0;
         return pthis;
     }
 
-    internal unsafe static TalviNex.Common.DataID* IteratorDataId(std.na.const_iterator* pthis)
+    internal unsafe static TalviNex.Common.DataID* IteratorDataId(std.DataIdSet.const_iterator* pthis)
     {
         // Node layout as used here: left link at 0, right link at 4, parent link at 8 and the
         // DataID at 12. The iterator's word is the node address.
         return (TalviNex.Common.DataID*)(*(int*)pthis + 12);
     }
 
-    internal unsafe static std.na.const_iterator* IncrementIterator(std.na.const_iterator* pthis)
+    internal unsafe static std.DataIdSet.const_iterator* IncrementIterator(std.DataIdSet.const_iterator* pthis)
     {
         // Advancing is delegated to czi, which updates the iterator in place. The same pointer is
         // returned for chaining.
@@ -943,57 +943,57 @@ unsafe partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool IteratorNotEquals(std.na.const_iterator* pthis, std.na.const_iterator* _Right)
+    internal unsafe static bool IteratorNotEquals(std.DataIdSet.const_iterator* pthis, std.DataIdSet.const_iterator* _Right)
     {
         // Returns true when the two iterators hold different nodes.
         return *(int*)pthis != *(int*)_Right;
     }
 
-    internal unsafe static TalviNex.Common.DataID* NodeDataId(std.nb._Node* _Pnode)
+    internal unsafe static TalviNex.Common.DataID* NodeDataId(std.DataIdSetNodeBase._Node* _Pnode)
     {
         return (TalviNex.Common.DataID*)((byte*)_Pnode + 12);
     }
 
-    internal unsafe static std.nb._Node** GetHeadPointer(std.na* pthis)
+    internal unsafe static std.DataIdSetNodeBase._Node** GetHeadPointer(std.DataIdSet* pthis)
     {
         // Reads the same offset-4 word as BeginIterator, returned as a node pointer rather than
         // wrapped in an iterator.
-        return *(std.nb._Node***)((byte*)pthis + 4);
+        return *(std.DataIdSetNodeBase._Node***)((byte*)pthis + 4);
     }
 
-    internal unsafe static std.na.const_iterator* SetIteratorNode(std.na.const_iterator* pthis, std.nb._Node* _Pnode)
+    internal unsafe static std.DataIdSet.const_iterator* SetIteratorNode(std.DataIdSet.const_iterator* pthis, std.DataIdSetNodeBase._Node* _Pnode)
     {
-        *(std.nb._Node**)pthis = _Pnode;
+        *(std.DataIdSetNodeBase._Node**)pthis = _Pnode;
         return pthis;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool IteratorEqualsNode(std.na.const_iterator* pthis, std.na.const_iterator* _Right)
+    internal unsafe static bool IteratorEqualsNode(std.DataIdSet.const_iterator* pthis, std.DataIdSet.const_iterator* _Right)
     {
         // Returns true only when both iterators hold the same node address.
         return *(int*)pthis == *(int*)_Right;
     }
 
-    internal unsafe static sbyte* NodeNameBytes(std.nb._Node* _Pnode)
+    internal unsafe static sbyte* NodeNameBytes(std.DataIdSetNodeBase._Node* _Pnode)
     {
         // Byte pointer 17 bytes into the node, past the three links and the DataID slot that
         // starts at 12.
         return (sbyte*)((byte*)_Pnode + 17);
     }
 
-    internal unsafe static std.nb._Node** NodeLeftLinkSlot(std.nb._Node* _Pnode)
+    internal unsafe static std.DataIdSetNodeBase._Node** NodeLeftLinkSlot(std.DataIdSetNodeBase._Node* _Pnode)
     {
-        return (std.nb._Node**)_Pnode;
+        return (std.DataIdSetNodeBase._Node**)_Pnode;
     }
 
-    internal unsafe static std.nb._Node** NodeRightLinkSlot(std.nb._Node* _Pnode)
+    internal unsafe static std.DataIdSetNodeBase._Node** NodeRightLinkSlot(std.DataIdSetNodeBase._Node* _Pnode)
     {
-        return (std.nb._Node**)((byte*)_Pnode + 4);
+        return (std.DataIdSetNodeBase._Node**)((byte*)_Pnode + 4);
     }
 
-    internal unsafe static std.nb._Node** NodeParentLinkSlot(std.nb._Node* _Pnode)
+    internal unsafe static std.DataIdSetNodeBase._Node** NodeParentLinkSlot(std.DataIdSetNodeBase._Node* _Pnode)
     {
-        return (std.nb._Node**)((byte*)_Pnode + 8);
+        return (std.DataIdSetNodeBase._Node**)((byte*)_Pnode + 8);
     }
 
     internal unsafe static void ReleaseUnitContainer(IUnitContainer *pthis)

@@ -25,7 +25,7 @@ internal partial class Module1
       IUnitSim** _First, 
       uint _Count, 
       IUnitSim** _Val, 
-      std.NativeTypeEight* _Al
+      std.UnitSimAllocator* _Al
     )
     {
         IUnitSim** _Next = _First;
@@ -84,7 +84,7 @@ internal partial class Module1
       IUnitSim** _First, 
       IUnitSim** _Last, 
       IUnitSim** _Dest, 
-      std.NativeTypeEight* _Al
+      std.UnitSimAllocator* _Al
     )
     {
         uint _Count = (uint)(_Last - _First);
@@ -155,7 +155,7 @@ internal partial class Module1
       IUnitSim** _First, 
       uint _Count, 
       IUnitSim** _Val, 
-      std.NativeTypeEight* __unnamed003, 
+      std.UnitSimAllocator* __unnamed003, 
       std._Scalar_ptr_iterator_tag __unnamed004, 
       std._Range_checked_iterator_tag __unnamed005
     )
@@ -178,7 +178,7 @@ internal partial class Module1
       IUnitSim** _First, 
       IUnitSim** _Last, 
       IUnitSim** _Dest, 
-      std.NativeTypeEight* _Al, 
+      std.UnitSimAllocator* _Al, 
       std._Undefined_move_tag __unnamed004, 
       std._Range_checked_iterator_tag __unnamed005
     )
@@ -240,7 +240,7 @@ internal partial class Module1
       IUnitSim** _First, 
       IUnitSim** _Last, 
       IUnitSim** _Dest, 
-      std.NativeTypeEight* _Al
+      std.UnitSimAllocator* _Al
     )
     {
         uint _Count = (uint)(_Last - _First);
@@ -289,7 +289,7 @@ internal partial class Module1
       IUnitSim** _First, 
       IUnitSim** _Last, 
       IUnitSim** _Dest, 
-      std.NativeTypeEight* __unnamed003, 
+      std.UnitSimAllocator* __unnamed003, 
       std._Scalar_ptr_iterator_tag __unnamed004, 
       std._Range_checked_iterator_tag __unnamed005
     )
@@ -507,7 +507,7 @@ internal partial class Module1
         // Slot 1 is the first element, slot 2 is the end of the used part (equal to slot 1 right
         // after buying) and slot 3 is the end of capacity. A capacity of 10 puts slot 3 at 40
         // bytes past slot 1.
-        TalviNex.Common.DataID* _Ptr = dgk((std.NativeTypeNineteen*)a, _Capacity);
+        TalviNex.Common.DataID* _Ptr = dgk((std.DataIdAllocator*)a, _Capacity);
         ((TalviNex.Common.DataID**)a)[1] = _Ptr;
         ((TalviNex.Common.DataID**)a)[2] = _Ptr;
         ((TalviNex.Common.DataID**)a)[3] = (TalviNex.Common.DataID*)((byte*)_Ptr + (int)_Capacity * 4);
@@ -532,15 +532,15 @@ internal partial class Module1
     internal static unsafe 
     std.AllocatorRef* ConstructAllocatorRef(
       std.AllocatorRef* a, 
-      std.NativeTypeNineteen* _Al
+      std.DataIdAllocator* _Al
     )
     {
         return a;
     }
     
     internal static unsafe 
-    std.NativeTypeNineteen* CopyAllocator(
-      std.NativeTypeNineteen* a
+    std.DataIdAllocator* CopyAllocator(
+      std.DataIdAllocator* a
     )
     {
         return a;
@@ -548,9 +548,9 @@ internal partial class Module1
     
     [SpecialName]
     internal static unsafe 
-    std.NativeTypeNineteen* CopyAllocator(
-      std.NativeTypeNineteen* a, 
-      std.NativeTypeNineteen* b
+    std.DataIdAllocator* CopyAllocator(
+      std.DataIdAllocator* a, 
+      std.DataIdAllocator* b
     )
     {
         return a;
@@ -600,7 +600,7 @@ internal partial class Module1
     
     internal static unsafe 
     void Deallocate(
-      std.NativeTypeNineteen* a, 
+      std.DataIdAllocator* a, 
       TalviNex.Common.DataID* _Ptr, 
       uint __unnamed001
     )
@@ -621,7 +621,7 @@ internal partial class Module1
     
     internal static unsafe 
     uint AllocatorMaxSize(
-      std.NativeTypeNineteen* a
+      std.DataIdAllocator* a
     )
     {
         return 1073741823u;
@@ -631,7 +631,7 @@ internal partial class Module1
     void DestroyElements(
       TalviNex.Common.DataID* _First, 
       TalviNex.Common.DataID* _Last, 
-      std.NativeTypeNineteen* _Al
+      std.DataIdAllocator* _Al
     )
     {
     }
@@ -652,7 +652,7 @@ internal partial class Module1
     void DestroyElements(
       TalviNex.Common.DataID* _First, 
       TalviNex.Common.DataID* _Last, 
-      std.NativeTypeNineteen* _Al, 
+      std.DataIdAllocator* _Al, 
       std._Nonscalar_ptr_iterator_tag __unnamed003
     )
     {
@@ -660,7 +660,7 @@ internal partial class Module1
     
     internal static unsafe 
     void DestroyElement(
-      std.NativeTypeNineteen* a, 
+      std.DataIdAllocator* a, 
       TalviNex.Common.DataID* _Ptr
     )
     {
@@ -1470,7 +1470,7 @@ internal partial class Module1
     )
     {
         TalviNex.SC5.AbilityScript.Impl* _Impl = CreateImplHandle((TalviNex.SC5.AbilityScript.Impl*)@new(4u));
-        SetHandleTarget((cj*)_Impl, inScript);
+        SetHandleTarget((AbilityScriptGcHandleRef*)_Impl, inScript);
         *outScript = (TalviNex.SC5.AbilityScript*)NewScriptObject(12u, _Impl);
     }
 
@@ -1481,7 +1481,7 @@ internal partial class Module1
     )
     {
         TalviNex.SC5.BuildingAbilityScript.Impl* _Impl = AllocateBuildingAbilityHandle((TalviNex.SC5.BuildingAbilityScript.Impl*)@new(4u));
-        SetGcHandleTarget((fn*)_Impl, inScript);
+        SetGcHandleTarget((BuildingAbilityScriptGcHandleRef*)_Impl, inScript);
         *outScript = (TalviNex.SC5.BuildingAbilityScript*)NewScriptObject(12u, _Impl);
     }
 

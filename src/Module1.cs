@@ -52,7 +52,7 @@ internal partial class Module1
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static ab* drz(ab* p0, sbyte* p1);
+    public unsafe extern static StdString* drz(StdString* p0, sbyte* p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -120,11 +120,11 @@ internal partial class Module1
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static sbyte* dsf(ab* p0);
+    public unsafe extern static sbyte* dsf(StdString* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static ab* drz(ab* p0, ab* p1);
+    public unsafe extern static StdString* drz(StdString* p0, StdString* p1);
 
     [DllImport("msvcrt.dll", EntryPoint = "_CxxThrowException", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [SuppressUnmanagedCodeSecurity]
@@ -133,7 +133,7 @@ internal partial class Module1
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static void dsg(ab* p0);
+    public unsafe extern static void dsg(StdString* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -288,16 +288,16 @@ internal partial class Module1
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static void aya(cw._Node* p0);
+    public unsafe extern static void aya(AbilityParamsTreeNodeBase._Node* p0);
 
     /// <summary>
     /// Steps to the next node in key order: the leftmost node of the right subtree, or else up to
     /// the first ancestor reached from its left; past the last node that is the head, the end.
     /// </summary>
-    public unsafe static void awi(ai.const_iterator* p0)
+    public unsafe static void awi(AbilityParamsTree.const_iterator* p0)
     {
-        cw._Node* node = *(cw._Node**)p0;
-        cw._Node* next = *GetNodeRightLink(node);
+        AbilityParamsTreeNodeBase._Node* node = *(AbilityParamsTreeNodeBase._Node**)p0;
+        AbilityParamsTreeNodeBase._Node* next = *GetNodeRightLink(node);
         if (*GetNodeFlagAddress(next) == 0)
         {
             while (*GetNodeFlagAddress(*GetNodeLeftLink(next)) == 0)
@@ -312,12 +312,12 @@ internal partial class Module1
                 node = next;
             }
         }
-        *(cw._Node**)p0 = next;
+        *(AbilityParamsTreeNodeBase._Node**)p0 = next;
     }
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static void avc(ai* p0, ai* p1);
+    public unsafe extern static void avc(AbilityParamsTree* p0, AbilityParamsTree* p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -325,7 +325,7 @@ internal partial class Module1
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static void bck(fo.const_iterator* p0);
+    public unsafe extern static void bck(UnitBuildingSet.const_iterator* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -333,7 +333,7 @@ internal partial class Module1
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static IUnitBuilding** bex(fu* p0, uint p1);
+    public unsafe extern static IUnitBuilding** bex(UnitBuildingAllocator* p0, uint p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -353,7 +353,7 @@ internal partial class Module1
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static void czi(std.na.const_iterator* p0);
+    public unsafe extern static void czi(std.DataIdSet.const_iterator* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -377,7 +377,7 @@ internal partial class Module1
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static TalviNex.Common.DataID* dgk(std.NativeTypeNineteen* p0, uint p1);
+    public unsafe extern static TalviNex.Common.DataID* dgk(std.DataIdAllocator* p0, uint p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -385,7 +385,7 @@ internal partial class Module1
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static TalviNex.TSimStateFlagID* csp(std.NativeTypeSixteen* p0, uint p1);
+    public unsafe extern static TalviNex.TSimStateFlagID* csp(std.SimStateFlagIdAllocator* p0, uint p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -431,7 +431,7 @@ internal partial class Module1
     /// Copies only the 32-bit word at offset 4, the same word IncrementRefCount changes. This is a
     /// plain copy, not an atomic one, so it must not run while another thread changes the count.
     /// </summary>
-    internal unsafe static an* AssignCounted(an* a, an* b)
+    internal unsafe static ReferenceCounted* AssignCounted(ReferenceCounted* a, ReferenceCounted* b)
     {
         *(int*)((nint)a + 4) = *(int*)((nint)b + 4);
         return a;
@@ -605,12 +605,13 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Copies the element container through avc, since ax shares its layout with ai.
+    /// Copies the element container through avc, since AbilityParamsMap shares its layout with
+    /// AbilityParamsTree.
     /// </summary>
     [SpecialName]
-    internal unsafe static ax* AssignAx(ax* a, ax* b)
+    internal unsafe static AbilityParamsMap* AssignAbilityParamsMap(AbilityParamsMap* a, AbilityParamsMap* b)
     {
-        avc((ai*)a, (ai*)b);
+        avc((AbilityParamsTree*)a, (AbilityParamsTree*)b);
         return a;
     }
 
@@ -679,12 +680,12 @@ internal partial class Module1
     /// <summary>
     /// Atomic increment of the word at offset 4; it returns the new value, so 0 becomes 1.
     /// </summary>
-    internal unsafe static int IncrementRefCount(an* a)
+    internal unsafe static int IncrementRefCount(ReferenceCounted* a)
     {
         return InterlockedIncrement((int*)((nint)a + 4));
     }
 
-    internal unsafe static ai.const_iterator* BeginConstIterator(ai* a, ai.const_iterator* result)
+    internal unsafe static AbilityParamsTree.const_iterator* BeginConstIterator(AbilityParamsTree* a, AbilityParamsTree.const_iterator* result)
     {
         *(int*)result = *(int*)((nint)a + 4);
         return result;
@@ -694,24 +695,24 @@ internal partial class Module1
     /// The begin pointer is at offset 4 and the end pointer at offset 8. Going from
     /// GetBeginIterator up to GetEndIterator covers (end - begin) / 28 records.
     /// </summary>
-    internal unsafe static ci* GetBeginIterator(ch* a, ci* result)
+    internal unsafe static AbilityScriptDataIterator* GetBeginIterator(AbilityScriptDataVector* a, AbilityScriptDataIterator* result)
     {
         *(int*)result = *(int*)((nint)a + 4);
         return result;
     }
 
-    internal unsafe static ci* GetEndIterator(ch* a, ci* result)
+    internal unsafe static AbilityScriptDataIterator* GetEndIterator(AbilityScriptDataVector* a, AbilityScriptDataIterator* result)
     {
         *(int*)result = *(int*)((nint)a + 8);
         return result;
     }
 
     /// <summary>
-    /// Same pattern as CreateImplHandle for a cj slot: one GCHandle per slot, created empty, and it
-    /// must be matched by exactly one FreeHandle.
+    /// Same pattern as CreateImplHandle for an AbilityScriptGcHandleRef slot: one GCHandle per
+    /// slot, created empty, and it must be matched by exactly one FreeHandle.
     /// </summary>
     [DebuggerStepThrough]
-    internal unsafe static cj* CreateHandle(cj* a)
+    internal unsafe static AbilityScriptGcHandleRef* CreateHandle(AbilityScriptGcHandleRef* a)
     {
         *(int*)a = (int)((IntPtr)GCHandle.Alloc(null)).ToPointer();
         return a;
@@ -722,7 +723,7 @@ internal partial class Module1
     /// PeekHandleTarget on the same slot fails until CreateHandle runs again.
     /// </summary>
     [DebuggerStepThrough]
-    internal unsafe static void FreeHandle(cj* a)
+    internal unsafe static void FreeHandle(AbilityScriptGcHandleRef* a)
     {
         ((GCHandle)new IntPtr(*(int*)a)).Free();
         *(int*)a = 0;
@@ -734,7 +735,7 @@ internal partial class Module1
     /// collector.
     /// </summary>
     [DebuggerStepThrough]
-    internal unsafe static cj* SetHandleTarget(cj* a, IAbilityScript t)
+    internal unsafe static AbilityScriptGcHandleRef* SetHandleTarget(AbilityScriptGcHandleRef* a, IAbilityScript t)
     {
         GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)a);
         gCHandle.Target = t;
@@ -745,7 +746,7 @@ internal partial class Module1
     /// Returns null when no target has been set. The cast throws if the handle refers to an object
     /// that is not an IAbilityScript.
     /// </summary>
-    internal unsafe static IAbilityScript GetHandleTarget(cj* a)
+    internal unsafe static IAbilityScript GetHandleTarget(AbilityScriptGcHandleRef* a)
     {
         return (IAbilityScript)((GCHandle)new IntPtr(*(int*)a)).Target;
     }
@@ -753,12 +754,12 @@ internal partial class Module1
     /// <summary>
     /// Has the same body as GetHandleTarget, so the same null and cast rules apply.
     /// </summary>
-    internal unsafe static IAbilityScript PeekHandleTarget(cj* a)
+    internal unsafe static IAbilityScript PeekHandleTarget(AbilityScriptGcHandleRef* a)
     {
         return (IAbilityScript)((GCHandle)new IntPtr(*(int*)a)).Target;
     }
 
-    internal unsafe static ai.const_iterator* ResetConstIterator(ai.const_iterator* a)
+    internal unsafe static AbilityParamsTree.const_iterator* ResetConstIterator(AbilityParamsTree.const_iterator* a)
     {
         *(int*)a = 0;
         return a;
@@ -768,32 +769,32 @@ internal partial class Module1
     /// Skips 12 bytes into the node the iterator points at; the result is only valid when the
     /// iterator is not at the end.
     /// </summary>
-    internal unsafe static ck* GetIteratorValue(ai.const_iterator* a)
+    internal unsafe static AbilityParam* GetIteratorValue(AbilityParamsTree.const_iterator* a)
     {
-        return (ck*)(*(int*)a + 12);
+        return (AbilityParam*)(*(int*)a + 12);
     }
 
-    internal unsafe static ai.const_iterator* IncrementConstIterator(ai.const_iterator* a)
+    internal unsafe static AbilityParamsTree.const_iterator* IncrementConstIterator(AbilityParamsTree.const_iterator* a)
     {
         awi(a);
         return a;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool NotEqualConstIterator(ai.const_iterator* a, ai.const_iterator* _Right)
+    internal unsafe static bool NotEqualConstIterator(AbilityParamsTree.const_iterator* a, AbilityParamsTree.const_iterator* _Right)
     {
         // Compares only the node pointers, so two iterators from different containers can compare
         // as equal.
         return *(int*)a != *(int*)_Right;
     }
 
-    internal unsafe static ci* ClearIterator(ci* a)
+    internal unsafe static AbilityScriptDataIterator* ClearIterator(AbilityScriptDataIterator* a)
     {
         *(int*)a = 0;
         return a;
     }
 
-    internal unsafe static TAbilityScriptData* GetScriptData(ci* a)
+    internal unsafe static TAbilityScriptData* GetScriptData(AbilityScriptDataIterator* a)
     {
         return (TAbilityScriptData*)(*(int*)a);
     }
@@ -803,30 +804,30 @@ internal partial class Module1
     /// example, if the begin pointer is 0x1000, the third element is at 0x1038. Check for end with
     /// NotEqualIterator instead of relying on an ordering.
     /// </summary>
-    internal unsafe static ci* AdvanceIterator(ci* a)
+    internal unsafe static AbilityScriptDataIterator* AdvanceIterator(AbilityScriptDataIterator* a)
     {
         *(int*)a = *(int*)a + 28;
         return a;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool NotEqualIterator(ci* a, ci* _Right)
+    internal unsafe static bool NotEqualIterator(AbilityScriptDataIterator* a, AbilityScriptDataIterator* _Right)
     {
         return *(int*)a != *(int*)_Right;
     }
 
-    internal unsafe static cn* ConvertToCn(ai* a, cn* b)
+    internal unsafe static AbilityParamAllocator* GetAbilityParamsAllocator(AbilityParamsTree* a, AbilityParamAllocator* b)
     {
         return b;
     }
 
-    internal unsafe static ak* ConvertToAk(ai* a, ak* b)
+    internal unsafe static DataIdLess* GetAbilityParamsKeyCompare(AbilityParamsTree* a, DataIdLess* b)
     {
         return b;
     }
 
-    internal unsafe static cw._Node** GetHeadNode(ai* a)
+    internal unsafe static AbilityParamsTreeNodeBase._Node** GetHeadNode(AbilityParamsTree* a)
     {
-        return (cw._Node**)(*(int*)((nint)a + 4));
+        return (AbilityParamsTreeNodeBase._Node**)(*(int*)((nint)a + 4));
     }
 }

@@ -3,7 +3,7 @@
 
 using System.Runtime.InteropServices;
 
-public struct ab
+public struct StdString
 {
 }
 
@@ -11,7 +11,7 @@ public struct ac
 {
 }
 
-public struct ai
+public struct AbilityParamsTree
 {
     public struct const_iterator
     {
@@ -22,11 +22,11 @@ public struct ai
     }
 }
 
-public struct ak
+public struct DataIdLess
 {
 }
 
-public struct an
+public struct ReferenceCounted
 {
 }
 
@@ -34,23 +34,23 @@ public struct AssemblyHandle
 {
 }
 
-public struct ax
+public struct AbilityParamsMap
 {
 }
 
-public struct ch
+public struct AbilityScriptDataVector
 {
 }
 
-public struct ci
+public struct AbilityScriptDataIterator
 {
 }
 
-public struct cj
+public struct AbilityScriptGcHandleRef
 {
 }
 
-public struct ck
+public struct AbilityParam
 {
 }
 
@@ -58,7 +58,7 @@ public struct cl
 {
 }
 
-public struct cn
+public struct AbilityParamAllocator
 {
 }
 
@@ -66,7 +66,7 @@ public struct CompilerHandle
 {
 }
 
-public struct cw
+public struct AbilityParamsTreeNodeBase
 {
     public struct _Node
     {
@@ -85,31 +85,31 @@ public struct dc
 {
 }
 
-public struct dd
+public struct AbilityParamsNodeAllocator
 {
 }
 
-public struct de
+public struct AbilityParamsNodePtrAllocator
 {
 }
 
-public struct dh
+public struct AbilityParamsTraits
 {
 }
 
-public struct fi
+public struct ActiveAbilityIterator
 {
 }
 
-public struct fm
+public struct ActiveAbilityVector
 {
 }
 
-public struct fn
+public struct BuildingAbilityScriptGcHandleRef
 {
 }
 
-public struct fo
+public struct UnitBuildingSet
 {
     public struct const_iterator
     {
@@ -120,34 +120,34 @@ public struct fo
     }
 }
 
-public struct fq
+public struct UnitBuildingSetNodeBase
 {
     public struct _Node
     {
     }
 }
 
-public struct fs
+public struct UnitBuildingPtrLess
 {
 }
 
-public struct ft
+public struct ActiveAbilityConstIterator
 {
 }
 
-public struct fu
+public struct UnitBuildingAllocator
 {
 }
 
-public struct fz
+public struct UnitBuildingSetNodeAllocator
 {
 }
 
-public struct ga
+public struct ActiveAbilityAllocator
 {
 }
 
-public struct gc
+public struct UnitBuildingIterator
 {
 }
 
@@ -327,7 +327,7 @@ namespace d
     }
 }
 
-namespace e
+namespace IdHelpers
 {
     public struct TSimStateFlagID_helper
     {
@@ -371,7 +371,7 @@ namespace e
     }
 }
 
-namespace f
+namespace FlagIdHelpers
 {
     public struct TSimStateFlagID_helper
     {

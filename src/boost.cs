@@ -10,7 +10,7 @@ namespace boost
     }
 
     [StructLayout(LayoutKind.Explicit)]
-    public unsafe struct ml
+    public unsafe struct MessagingSharedPtr
     {
         [FieldOffset(0)]
         public TalviNex.SC5.IMessaging* _0;
@@ -32,7 +32,7 @@ namespace boost
 
 namespace boost.detail
 {
-    public struct mm
+    public struct sp_counted_impl_p
     {
     }
 

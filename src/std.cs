@@ -34,14 +34,14 @@ namespace std
     }
 
     [StructLayout(LayoutKind.Explicit)]
-    public struct lz
+    public struct SimStateFlagIdIterator
     {
         [FieldOffset(0)]
         public int _0;
     }
 
     [StructLayout(LayoutKind.Explicit)]
-    public struct ma
+    public struct SimStateFlagIdVector
     {
         [FieldOffset(4)]
         public int _0;
@@ -53,18 +53,18 @@ namespace std
         public int _2;
     }
 
-    public struct md
+    public struct SimStateFlagIdVectorBase
     {
     }
 
     [StructLayout(LayoutKind.Explicit)]
-    public struct me
+    public struct SimStateFlagIdConstIterator
     {
         [FieldOffset(0)]
         public int _0;
     }
 
-    public struct na
+    public struct DataIdSet
     {
         public struct const_iterator
         {
@@ -135,7 +135,7 @@ namespace std
     {
     }
 
-    public struct NativeTypeEight
+    public struct UnitSimAllocator
     {
     }
 
@@ -167,11 +167,11 @@ namespace std
     {
     }
 
-    public struct NativeTypeSixteen
+    public struct SimStateFlagIdAllocator
     {
     }
 
-    public struct NativeTypeNineteen
+    public struct DataIdAllocator
     {
     }
 
@@ -204,7 +204,7 @@ namespace std
     {
     }
 
-    public struct nb
+    public struct DataIdSetNodeBase
     {
         public struct _Node
         {

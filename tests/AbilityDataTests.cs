@@ -71,7 +71,7 @@ namespace Tests
             }
             *(inEntry + 20) = (byte)(inAlwaysOn ? 1 : 0);
             AbilityScript.Impl* impl = Module1.CreateImplHandle((AbilityScript.Impl*)Module1.@new(4u));
-            Module1.SetHandleTarget((cj*)impl, inScript);
+            Module1.SetHandleTarget((AbilityScriptGcHandleRef*)impl, inScript);
             AbilityScript* script = (AbilityScript*)Module1.@new(4u);
             *(AbilityScript.Impl**)script = impl;
             *(AbilityScript**)(inEntry + 24) = script;
@@ -115,8 +115,8 @@ namespace Tests
             Assert.Same(second, data[1].mAbilityScript);
             Assert.Equal(new[] { true, false }, new[] { data[0].mAlwaysOn, data[1].mAlwaysOn });
             Assert.Equal(new[] { 101u, 102u }, new[] { data[0].mSourceUnit, data[1].mSourceUnit });
-            Assert.Equal("two", data[0].mParamsDict[new e.IDataID_helper(2)]);
-            Assert.Equal("three", data[1].mParamsDict[new e.IDataID_helper(3)]);
+            Assert.Equal("two", data[0].mParamsDict[new IdHelpers.IDataID_helper(2)]);
+            Assert.Equal("three", data[1].mParamsDict[new IdHelpers.IDataID_helper(3)]);
         }
 
         [Fact]
@@ -127,13 +127,13 @@ namespace Tests
             Entry(entry, ability, 101u, true, new[] { 1, 2 }, new[] { "one", "two" });
             Register(entry);
 
-            AbilityScriptData data = (AbilityScriptData)CS_BuildingAbilityManager.GetAbilityData(new e.IDataID_helper(7), "level=2", 555u);
+            AbilityScriptData data = (AbilityScriptData)CS_BuildingAbilityManager.GetAbilityData(new IdHelpers.IDataID_helper(7), "level=2", 555u);
 
             Assert.Equal("level=2", sParams);
             Assert.Same(ability, data.mAbilityScript);
             Assert.True(data.mAlwaysOn);
             Assert.Equal(555u, data.mSourceUnit);
-            Assert.Equal("one", data.mParamsDict[new e.IDataID_helper(1)]);
+            Assert.Equal("one", data.mParamsDict[new IdHelpers.IDataID_helper(1)]);
         }
 
         [Fact]
@@ -144,17 +144,17 @@ namespace Tests
 
             // An unknown ability gives null, so no source is recorded.
             Register(null);
-            Assert.Null(CS_BuildingAbilityManager.GetAbilityData(new e.IDataID_helper(8), "", 555u));
+            Assert.Null(CS_BuildingAbilityManager.GetAbilityData(new IdHelpers.IDataID_helper(8), "", 555u));
 
             // Params come back under their IDs, whatever the tree's shape.
             std.AbilityList* list = List(1);
             Entry(*(byte**)((byte*)list + 4), new Ability(), 0u, false, new[] { 20, 10, 30, 40, 5, 15, 25 }, new[] { "b", "a", "c", "d", "", "ab", "bc" });
             AbilityScriptData data = Module1.SetupAbilityArray(list)[0];
             Assert.Equal(7, data.mParamsDict.Count);
-            Assert.Equal("a", data.mParamsDict[new e.IDataID_helper(10)]);
-            Assert.Equal("ab", data.mParamsDict[new e.IDataID_helper(15)]);
-            Assert.Equal("", data.mParamsDict[new e.IDataID_helper(5)]);
-            Assert.Equal("bc", data.mParamsDict[new e.IDataID_helper(25)]);
+            Assert.Equal("a", data.mParamsDict[new IdHelpers.IDataID_helper(10)]);
+            Assert.Equal("ab", data.mParamsDict[new IdHelpers.IDataID_helper(15)]);
+            Assert.Equal("", data.mParamsDict[new IdHelpers.IDataID_helper(5)]);
+            Assert.Equal("bc", data.mParamsDict[new IdHelpers.IDataID_helper(25)]);
         }
     }
 }

@@ -29,7 +29,7 @@ namespace TalviNex.Common
     }
 
     [StructLayout(LayoutKind.Explicit)]
-    public struct mq
+    public struct FloatPair
     {
         [FieldOffset(0)]
         public float _0;
@@ -39,7 +39,7 @@ namespace TalviNex.Common
     }
 
     [StructLayout(LayoutKind.Explicit)]
-    public struct mr
+    public struct IntPair
     {
         [FieldOffset(0)]
         public int _0;
@@ -49,7 +49,7 @@ namespace TalviNex.Common
     }
 
     [StructLayout(LayoutKind.Explicit)]
-    public struct ms
+    public struct IntRect
     {
         [FieldOffset(0)]
         public int _0;

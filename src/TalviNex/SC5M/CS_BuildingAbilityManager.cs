@@ -25,7 +25,7 @@ namespace TalviNex.SC5M
         /// </summary>
         public static unsafe AbilityDataBase GetAbilityData(IDataID inAbilityID, string inParams)
         {
-            int abilityID = ((e.IDataID_helper)inAbilityID).mID;
+            int abilityID = ((IdHelpers.IDataID_helper)inAbilityID).mID;
             TAbilityScriptData* data;
             fixed (char* chars = inParams)
             {
