@@ -25,7 +25,7 @@ internal static unsafe class Abilities
         manager->mGetAbilityData = (void*)Marshal.GetFunctionPointerForDelegate(sFind);
         Module1.RegisterBuildingAbilityManager(manager);
 
-        ScriptCompiler* compiler = Module1.dhx();
+        ScriptCompiler* compiler = Module1.GetScriptCompiler();
         char** files = stackalloc char*[inFiles.Length];
         for (int i = 0; i < inFiles.Length; i++)
         {

@@ -19,11 +19,11 @@ internal static unsafe class Units
     }
 
     // Module1 has a Create*Container for buildings, figures and workplaces; the other kinds are
-    // attached through dah.
+    // attached through ConstructUnitContainerImpl.
     private static IUnit* NewUnit(Func<IntPtr, CS_Unit> inWrap)
     {
         IUnit* unit = NewUnit();
-        unit->mContainer = Module1.dah((IUnitContainerImpl*)Module1.@new(4u), inWrap((IntPtr)unit));
+        unit->mContainer = Module1.ConstructUnitContainerImpl((IUnitContainerImpl*)Module1.@new(4u), inWrap((IntPtr)unit));
         return unit;
     }
 

@@ -142,7 +142,7 @@ internal partial class Module1
                 node = *(AbilityParamsTreeNodeBase._Node**)node;
                 // The value is destroyed before its storage is freed. Swapping the two steps would
                 // run the value cleanup on freed memory.
-                aya(_Rootnode);
+                DestroyMapNode(_Rootnode);
                 delete(_Rootnode);
                 _Rootnode = node;
             } while (*(sbyte*)((nint)node + 21) == 0);
@@ -175,7 +175,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyNodeValue(AbilityParamsNodeAllocator* self, AbilityParamsTreeNodeBase._Node* _Ptr)
     {
-        aya(_Ptr);
+        DestroyMapNode(_Ptr);
     }
 
     internal static unsafe AbilityParamsTreeNodeBase._Node* GetConstIteratorNode(AbilityParamsTree.const_iterator* self)
@@ -185,7 +185,7 @@ internal partial class Module1
 
     internal static unsafe AbilityParamsTree.iterator* IncrementIterator(AbilityParamsTree.iterator* self)
     {
-        awi((AbilityParamsTree.const_iterator*)self);
+        StepToNextNode((AbilityParamsTree.const_iterator*)self);
         return self;
     }
 
@@ -220,12 +220,12 @@ internal partial class Module1
 
     internal static unsafe void DestroyNodeOnly(AbilityParamsTreeNodeBase._Node* _Ptr)
     {
-        aya(_Ptr);
+        DestroyMapNode(_Ptr);
     }
 
     internal static unsafe void* DestroyAndFreeNode(AbilityParamsTreeNodeBase._Node* node, uint flags)
     {
-        aya(node);
+        DestroyMapNode(node);
         // Bit 0 of flags frees the node's memory after its value is destroyed. Without it, only
         // the value is destroyed.
         if ((flags & 1u) != 0u)
@@ -237,7 +237,7 @@ internal partial class Module1
 
     internal static unsafe sbyte* GetRuntimeErrorMessage(runtime_error* self)
     {
-        return dsf((StdString*)((nint)self + 12));
+        return GetStdStringCStr((StdString*)((nint)self + 12));
     }
 
     internal static unsafe void NoOpDestroyDataId(DataID* self)
@@ -271,15 +271,15 @@ internal partial class Module1
     internal static unsafe StringW* AssignStringW(StringW* self, StringW* inRhs)
     {
         // The stored pointer addresses the characters, and the string header starts 16 bytes
-        // before them. The result points 16 bytes into the header that ayl returns.
-        *(int*)self = (int)((nint)ayl((StringImpl.Data*)(*(int*)inRhs - 16)) + 16);
+        // before them. The result points 16 bytes into the header that CloneStringData returns.
+        *(int*)self = (int)((nint)CloneStringData((StringImpl.Data*)(*(int*)inRhs - 16)) + 16);
         return self;
     }
 
     [SpecialName]
     internal static unsafe StringRef* AssignStringWChars(StringRef* self, StringRef* inSrc)
     {
-        *(int*)self = (int)((nint)ayl((StringImpl.Data*)(*(int*)inSrc - 16)) + 16);
+        *(int*)self = (int)((nint)CloneStringData((StringImpl.Data*)(*(int*)inSrc - 16)) + 16);
         return self;
     }
 
@@ -316,7 +316,7 @@ internal partial class Module1
 
     internal static unsafe sbyte* GetLogicErrorMessage(logic_error* self)
     {
-        return dsf((StdString*)((nint)self + 12));
+        return GetStdStringCStr((StdString*)((nint)self + 12));
     }
 
     internal static unsafe IAdvancedBuildingSystem* AssignAdvancedBuildingSystem(IAdvancedBuildingSystem* self, IAdvancedBuildingSystem* other)
@@ -408,8 +408,8 @@ internal partial class Module1
 
     internal static unsafe TActiveAbilityData* CreateActiveAbilityData(TActiveAbilityData* self)
     {
-        // Only the first int of the DataID returned by dsj is copied.
-        *(int*)self = *(int*)dsj();
+        // Only the first int of the DataID returned by GetDefaultDataId is copied.
+        *(int*)self = *(int*)GetDefaultDataId();
         return self;
     }
 
@@ -533,7 +533,7 @@ internal partial class Module1
 
     internal static unsafe UnitBuildingSet.iterator* IncrementSetIterator(UnitBuildingSet.iterator* self)
     {
-        bck((UnitBuildingSet.const_iterator*)self);
+        StepToNextSetNode((UnitBuildingSet.const_iterator*)self);
         return self;
     }
 
@@ -634,7 +634,7 @@ internal partial class Module1
 
     internal static unsafe UnitBuildingSet.const_iterator* IncrementSetConstIterator(UnitBuildingSet.const_iterator* self)
     {
-        bck(self);
+        StepToNextSetNode(self);
         return self;
     }
 
@@ -743,7 +743,7 @@ internal partial class Module1
             int gap = (int)((nint)_First - (nint)_Dest);
             do
             {
-                dsk((DataID*)dest, (DataID*)source);
+                AssignDataId((DataID*)dest, (DataID*)source);
                 *(int*)((nint)dest + 4) = *(int*)((nint)dest + gap + 4);
                 *(byte*)((nint)dest + 8) = *(byte*)((nint)source + 8);
                 dest = (TActiveAbilityData*)((nint)dest + 12);
@@ -763,12 +763,12 @@ internal partial class Module1
         if (_First != _Last)
         {
             // The addresses of the value's int and byte fields are computed once. Each element
-            // takes the DataID through dsk and the other two fields directly.
+            // takes the DataID through AssignDataId and the other two fields directly.
             TActiveAbilityData* intField = (TActiveAbilityData*)((nint)_Val + 4);
             TActiveAbilityData* byteField = (TActiveAbilityData*)((nint)_Val + 8);
             do
             {
-                dsk((DataID*)dest, (DataID*)_Val);
+                AssignDataId((DataID*)dest, (DataID*)_Val);
                 *(int*)((nint)dest + 4) = *(int*)intField;
                 *(byte*)((nint)dest + 8) = *(byte*)byteField;
                 dest = (TActiveAbilityData*)((nint)dest + 12);
@@ -792,7 +792,7 @@ internal partial class Module1
         {
             do
             {
-                dsk((DataID*)_Dest, (DataID*)_First);
+                AssignDataId((DataID*)_Dest, (DataID*)_First);
                 *(int*)((nint)_Dest + 4) = *(int*)((nint)_First + 4);
                 *(byte*)((nint)_Dest + 8) = *(byte*)((nint)_First + 8);
                 _Dest = (TActiveAbilityData*)((nint)_Dest + 12);
@@ -814,7 +814,7 @@ internal partial class Module1
             TActiveAbilityData* byteField = (TActiveAbilityData*)((nint)_Val + 8);
             do
             {
-                dsk((DataID*)_First, (DataID*)_Val);
+                AssignDataId((DataID*)_First, (DataID*)_Val);
                 *(int*)((nint)_First + 4) = *(int*)intField;
                 *(byte*)((nint)_First + 8) = *(byte*)byteField;
                 _First = (TActiveAbilityData*)((nint)_First + 12);
@@ -841,7 +841,7 @@ internal partial class Module1
             {
                 source = (TActiveAbilityData*)((nint)source - 12);
                 dest = (TActiveAbilityData*)((nint)dest - 12);
-                dsk((DataID*)dest, (DataID*)source);
+                AssignDataId((DataID*)dest, (DataID*)source);
                 *(int*)((nint)dest + 4) = *(int*)((nint)dest + gap + 4);
                 *(byte*)((nint)dest + 8) = *(byte*)((nint)source + 8);
             } while (source != _First);
@@ -851,7 +851,7 @@ internal partial class Module1
 
     internal static unsafe TActiveAbilityData* CopyActiveAbilityData(TActiveAbilityData* self, TActiveAbilityData* other)
     {
-        dsk((DataID*)self, (DataID*)other);
+        AssignDataId((DataID*)self, (DataID*)other);
         *(int*)((nint)self + 4) = *(int*)((nint)other + 4);
         *(byte*)((nint)self + 8) = *(byte*)((nint)other + 8);
         return self;
@@ -871,7 +871,7 @@ internal partial class Module1
                 // past the ranges' ends.
                 _Last = (TActiveAbilityData*)((nint)_Last - 12);
                 _Dest = (TActiveAbilityData*)((nint)_Dest - 12);
-                dsk((DataID*)_Dest, (DataID*)_Last);
+                AssignDataId((DataID*)_Dest, (DataID*)_Last);
                 *(int*)((nint)_Dest + 4) = *(int*)((nint)_Last + 4);
                 *(byte*)((nint)_Dest + 8) = *(byte*)((nint)_Last + 8);
             } while (_Last != _First);
@@ -894,7 +894,7 @@ internal partial class Module1
 
     internal static unsafe DataID* CreateDataId(DataID* self)
     {
-        *(int*)self = *(int*)dsj();
+        *(int*)self = *(int*)GetDefaultDataId();
         return self;
     }
 
@@ -1011,12 +1011,13 @@ internal partial class Module1
         {
             return false;
         }
-        // Requests above 1073741823 pointers go to bev before any allocation is tried.
+        // Requests above 1073741823 pointers go to ThrowUnitBuildingVectorTooLong before any
+        // allocation is tried.
         if (1073741823u < _Capacity)
         {
-            bev();
+            ThrowUnitBuildingVectorTooLong();
         }
-        IUnitBuilding** buffer = bex((UnitBuildingAllocator*)self, _Capacity);
+        IUnitBuilding** buffer = AllocateUnitBuildings((UnitBuildingAllocator*)self, _Capacity);
         *(int*)((nint)self + 4) = (int)buffer;
         *(int*)((nint)self + 8) = (int)buffer;
         *(int*)((nint)self + 12) = (int)((int)_Capacity * 4 + (nint)buffer);
@@ -1051,15 +1052,15 @@ internal partial class Module1
     internal static unsafe System.Collections.Generic.Dictionary<IDataID, string> CreateDictionary(AbilityParamsMap* inParams)
     {
         System.Collections.Generic.Dictionary<IDataID, string> dictionary = new System.Collections.Generic.Dictionary<IDataID, string>();
-        AbilityParamsTreeNodeBase._Node* node = *GetHeadNode((AbilityParamsTree*)inParams);
+        AbilityParamsTreeNodeBase._Node* node = *GetContainerHeadLeft((AbilityParamsTree*)inParams);
         AbilityParamsTreeNodeBase._Node* head;
-        BeginConstIterator((AbilityParamsTree*)inParams, (AbilityParamsTree.const_iterator*)&head);
+        GetEndConstIterator((AbilityParamsTree*)inParams, (AbilityParamsTree.const_iterator*)&head);
         while (NotEqualConstIterator((AbilityParamsTree.const_iterator*)&node, (AbilityParamsTree.const_iterator*)&head))
         {
             AbilityParam* value = GetNodeValueAddress(node);
             char* chars = *(char**)((nint)value + 4);
             dictionary.Add(new IdHelpers.IDataID_helper(*(int*)value), new string(chars, 0, *(int*)((nint)chars - 12)));
-            awi((AbilityParamsTree.const_iterator*)&node);
+            StepToNextNode((AbilityParamsTree.const_iterator*)&node);
         }
         return dictionary;
     }

@@ -27,12 +27,12 @@ internal partial class Module1 {
 		return self;
 	}
 	/// <summary>
-	/// Bit 0 of flags decides whether the storage is released after bol runs; with the bit clear,
-	/// only bol runs. When bit 0 is set, the returned pointer refers to freed memory. Every Delete
-	/// method here follows this rule.
+	/// Bit 0 of flags decides whether the storage is released after ReleaseGoalScript runs; with
+	/// the bit clear, only ReleaseGoalScript runs. When bit 0 is set, the returned pointer refers
+	/// to freed memory. Every Delete method here follows this rule.
 	/// </summary>
 	unsafe internal static void* DeleteGoalScript(TalviNex.SC5.GoalScript* self, uint flags) {
-		bol(self);
+		ReleaseGoalScript(self);
 		{
 			if ((flags & 1) != 0) {
 				Module1.delete(self);
@@ -44,7 +44,7 @@ internal partial class Module1 {
 		return self;
 	}
 	unsafe internal static void DestroySimAlertEvent(TalviNex.Goals.TGoalEventSimAlert* self) {
-		djp((TalviNex.Goals.TGoalEvent*)self);
+		DestroyGoalEventBase((TalviNex.Goals.TGoalEvent*)self);
 	}
 	/// <summary>
 	/// As in the other event copies, the first word of self is kept and only later fields are
@@ -55,7 +55,7 @@ internal partial class Module1 {
 		return self;
 	}
 	unsafe internal static void* DeleteSimAlertEvent(TalviNex.Goals.TGoalEventSimAlert* self, uint flags) {
-		djp((TalviNex.Goals.TGoalEvent*)self);
+		DestroyGoalEventBase((TalviNex.Goals.TGoalEvent*)self);
 		{
 			if ((flags & 1) != 0) {
 				Module1.delete(self);
@@ -64,13 +64,13 @@ internal partial class Module1 {
 		return self;
 	}
 	unsafe internal static void DestroyEnhancementDeliveryEvent(TalviNex.Goals.IGoalEventEnhancementDelivery* self) {
-		djp((TalviNex.Goals.TGoalEvent*)self);
+		DestroyGoalEventBase((TalviNex.Goals.TGoalEvent*)self);
 	}
 	unsafe internal static TalviNex.Goals.IGoalEventEnhancementDelivery* AssignEnhancementDeliveryEvent(TalviNex.Goals.IGoalEventEnhancementDelivery* self, TalviNex.Goals.IGoalEventEnhancementDelivery* other) {
 		return self;
 	}
 	unsafe internal static void* DeleteEnhancementDeliveryEvent(TalviNex.Goals.IGoalEventEnhancementDelivery* self, uint flags) {
-		djp((TalviNex.Goals.TGoalEvent*)self);
+		DestroyGoalEventBase((TalviNex.Goals.TGoalEvent*)self);
 		{
 			if ((flags & 1) != 0) {
 				Module1.delete(self);
@@ -83,7 +83,7 @@ internal partial class Module1 {
 		return self;
 	}
 	unsafe internal static void* DeleteAppendGoalEvent(TalviNex.Goals.TGoalEventAppendGoal* self, uint flags) {
-		djs(self);
+		DestroyAppendGoalEvent(self);
 		{
 			if ((flags & 1) != 0) {
 				Module1.delete(self);
@@ -93,12 +93,12 @@ internal partial class Module1 {
 	}
 	unsafe internal static TalviNex.Goals.TGoalEventSimFlagChanged* AssignSimFlagChangedEvent(TalviNex.Goals.TGoalEventSimFlagChanged* self, TalviNex.Goals.TGoalEventSimFlagChanged* other) {
 		*(int*)((int)self + 4) = *(int*)((int)other + 4);
-		// The string at +8 is assigned through bri rather than copied as a raw word.
-		bri((TalviNex.Common.StringRef*)(((int)self + 8)), (TalviNex.Common.StringW*)(((int)other + 8)));
+		// The string at +8 is assigned through CopyString rather than copied as a raw word.
+		CopyString((TalviNex.Common.StringRef*)(((int)self + 8)), (TalviNex.Common.StringW*)(((int)other + 8)));
 		return self;
 	}
 	unsafe internal static void* DeleteSimFlagChangedEvent(TalviNex.Goals.TGoalEventSimFlagChanged* self, uint flags) {
-		blu(self);
+		DestroySimFlagChangedEvent(self);
 		{
 			if ((flags & 1) != 0) {
 				Module1.delete(self);
@@ -119,7 +119,7 @@ internal partial class Module1 {
 		return (IUnitSim*)(*(int*)((int)self + 16));
 	}
 	unsafe internal static void DestroyInGuardRadiusEvent(TalviNex.Goals.TGoalEventInGuardRadius* self) {
-		djp((TalviNex.Goals.TGoalEvent*)self);
+		DestroyGoalEventBase((TalviNex.Goals.TGoalEvent*)self);
 	}
 	/// <summary>
 	/// Copies the three coordinates and the unit pointer. Both events then refer to the same unit.
@@ -132,7 +132,7 @@ internal partial class Module1 {
 		return self;
 	}
 	unsafe internal static void* DeleteInGuardRadiusEvent(TalviNex.Goals.TGoalEventInGuardRadius* self, uint flags) {
-		djp((TalviNex.Goals.TGoalEvent*)self);
+		DestroyGoalEventBase((TalviNex.Goals.TGoalEvent*)self);
 		{
 			if ((flags & 1) != 0) {
 				Module1.delete(self);
@@ -141,13 +141,13 @@ internal partial class Module1 {
 		return self;
 	}
 	unsafe internal static void DestroyQueryGuardRadiusEvent(TalviNex.Goals.IGoalEventQueryGuardRadius* self) {
-		djp((TalviNex.Goals.TGoalEvent*)self);
+		DestroyGoalEventBase((TalviNex.Goals.TGoalEvent*)self);
 	}
 	unsafe internal static TalviNex.Goals.IGoalEventQueryGuardRadius* AssignQueryGuardRadiusEvent(TalviNex.Goals.IGoalEventQueryGuardRadius* self, TalviNex.Goals.IGoalEventQueryGuardRadius* other) {
 		return self;
 	}
 	unsafe internal static void* DeleteQueryGuardRadiusEvent(TalviNex.Goals.IGoalEventQueryGuardRadius* self, uint flags) {
-		djp((TalviNex.Goals.TGoalEvent*)self);
+		DestroyGoalEventBase((TalviNex.Goals.TGoalEvent*)self);
 		{
 			if ((flags & 1) != 0) {
 				Module1.delete(self);
@@ -156,13 +156,13 @@ internal partial class Module1 {
 		return self;
 	}
 	unsafe internal static void DestroyInFireRadiusEvent(TalviNex.Goals.IGoalEventInFireRadius* self) {
-		djp((TalviNex.Goals.TGoalEvent*)self);
+		DestroyGoalEventBase((TalviNex.Goals.TGoalEvent*)self);
 	}
 	unsafe internal static TalviNex.Goals.IGoalEventInFireRadius* AssignInFireRadiusEvent(TalviNex.Goals.IGoalEventInFireRadius* self, TalviNex.Goals.IGoalEventInFireRadius* other) {
 		return self;
 	}
 	unsafe internal static void* DeleteInFireRadiusEvent(TalviNex.Goals.IGoalEventInFireRadius* self, uint flags) {
-		djp((TalviNex.Goals.TGoalEvent*)self);
+		DestroyGoalEventBase((TalviNex.Goals.TGoalEvent*)self);
 		{
 			if ((flags & 1) != 0) {
 				Module1.delete(self);
@@ -171,14 +171,14 @@ internal partial class Module1 {
 		return self;
 	}
 	unsafe internal static void DestroySetTargetEvent(TalviNex.Goals.TGoalEventSetTarget* self) {
-		djp((TalviNex.Goals.TGoalEvent*)self);
+		DestroyGoalEventBase((TalviNex.Goals.TGoalEvent*)self);
 	}
 	unsafe internal static TalviNex.Goals.TGoalEventSetTarget* AssignSetTargetEvent(TalviNex.Goals.TGoalEventSetTarget* self, TalviNex.Goals.TGoalEventSetTarget* other) {
 		*(int*)((int)self + 4) = *(int*)((int)other + 4);
 		return self;
 	}
 	unsafe internal static void* DeleteSetTargetEvent(TalviNex.Goals.TGoalEventSetTarget* self, uint flags) {
-		djp((TalviNex.Goals.TGoalEvent*)self);
+		DestroyGoalEventBase((TalviNex.Goals.TGoalEvent*)self);
 		{
 			if ((flags & 1) != 0) {
 				Module1.delete(self);
@@ -188,13 +188,13 @@ internal partial class Module1 {
 	}
 	unsafe internal static TalviNex.Goals.TGoalEventSetSimConditionHelp* AssignSetSimConditionHelpEvent(TalviNex.Goals.TGoalEventSetSimConditionHelp* self, TalviNex.Goals.TGoalEventSetSimConditionHelp* other) {
 		// Here the string is at +4, followed by a byte at +8 and a word at +12.
-		bri((TalviNex.Common.StringRef*)(((int)self + 4)), (TalviNex.Common.StringW*)(((int)other + 4)));
+		CopyString((TalviNex.Common.StringRef*)(((int)self + 4)), (TalviNex.Common.StringW*)(((int)other + 4)));
 		*(byte*)((int)self + 8) = *(byte*)((int)other + 8);
 		*(int*)((int)self + 12) = *(int*)((int)other + 12);
 		return self;
 	}
 	unsafe internal static void* DeleteSetSimConditionHelpEvent(TalviNex.Goals.TGoalEventSetSimConditionHelp* self, uint flags) {
-		dlm(self);
+		DestroySetSimConditionHelpEvent(self);
 		{
 			if ((flags & 1) != 0) {
 				Module1.delete(self);
@@ -203,14 +203,14 @@ internal partial class Module1 {
 		return self;
 	}
 	unsafe internal static void DestroyVehicleSetEvent(TalviNex.Goals.TGoalEventVehicleSet* self) {
-		djp((TalviNex.Goals.TGoalEvent*)self);
+		DestroyGoalEventBase((TalviNex.Goals.TGoalEvent*)self);
 	}
 	unsafe internal static TalviNex.Goals.TGoalEventVehicleSet* AssignVehicleSetEvent(TalviNex.Goals.TGoalEventVehicleSet* self, TalviNex.Goals.TGoalEventVehicleSet* other) {
 		*(int*)((int)self + 4) = *(int*)((int)other + 4);
 		return self;
 	}
 	unsafe internal static void* DeleteVehicleSetEvent(TalviNex.Goals.TGoalEventVehicleSet* self, uint flags) {
-		djp((TalviNex.Goals.TGoalEvent*)self);
+		DestroyGoalEventBase((TalviNex.Goals.TGoalEvent*)self);
 		{
 			if ((flags & 1) != 0) {
 				Module1.delete(self);
@@ -219,14 +219,14 @@ internal partial class Module1 {
 		return self;
 	}
 	unsafe internal static void DestroyFailPathingEvent(TalviNex.Goals.TGoalEventFailPathing* self) {
-		djp((TalviNex.Goals.TGoalEvent*)self);
+		DestroyGoalEventBase((TalviNex.Goals.TGoalEvent*)self);
 	}
 	unsafe internal static TalviNex.Goals.TGoalEventFailPathing* AssignFailPathingEvent(TalviNex.Goals.TGoalEventFailPathing* self, TalviNex.Goals.TGoalEventFailPathing* other) {
 		*(int*)((int)self + 4) = *(int*)((int)other + 4);
 		return self;
 	}
 	unsafe internal static void* DeleteFailPathingEvent(TalviNex.Goals.TGoalEventFailPathing* self, uint flags) {
-		djp((TalviNex.Goals.TGoalEvent*)self);
+		DestroyGoalEventBase((TalviNex.Goals.TGoalEvent*)self);
 		{
 			if ((flags & 1) != 0) {
 				Module1.delete(self);
@@ -235,14 +235,14 @@ internal partial class Module1 {
 		return self;
 	}
 	unsafe internal static void DestroyAboutToArriveEvent(TalviNex.Goals.TGoalEventAboutToArrive* self) {
-		djp((TalviNex.Goals.TGoalEvent*)self);
+		DestroyGoalEventBase((TalviNex.Goals.TGoalEvent*)self);
 	}
 	unsafe internal static TalviNex.Goals.TGoalEventAboutToArrive* AssignAboutToArriveEvent(TalviNex.Goals.TGoalEventAboutToArrive* self, TalviNex.Goals.TGoalEventAboutToArrive* other) {
 		*(int*)((int)self + 4) = *(int*)((int)other + 4);
 		return self;
 	}
 	unsafe internal static void* DeleteAboutToArriveEvent(TalviNex.Goals.TGoalEventAboutToArrive* self, uint flags) {
-		djp((TalviNex.Goals.TGoalEvent*)self);
+		DestroyGoalEventBase((TalviNex.Goals.TGoalEvent*)self);
 		{
 			if ((flags & 1) != 0) {
 				Module1.delete(self);
@@ -251,14 +251,14 @@ internal partial class Module1 {
 		return self;
 	}
 	unsafe internal static void DestroyBounceEvent(TalviNex.Goals.TGoalEventBounce* self) {
-		djp((TalviNex.Goals.TGoalEvent*)self);
+		DestroyGoalEventBase((TalviNex.Goals.TGoalEvent*)self);
 	}
 	unsafe internal static TalviNex.Goals.TGoalEventBounce* AssignBounceEvent(TalviNex.Goals.TGoalEventBounce* self, TalviNex.Goals.TGoalEventBounce* other) {
 		self->mBuilding = other->mBuilding;
 		return self;
 	}
 	unsafe internal static void* DeleteBounceEvent(TalviNex.Goals.TGoalEventBounce* self, uint flags) {
-		djp((TalviNex.Goals.TGoalEvent*)self);
+		DestroyGoalEventBase((TalviNex.Goals.TGoalEvent*)self);
 		{
 			if ((flags & 1) != 0) {
 				Module1.delete(self);
@@ -268,12 +268,12 @@ internal partial class Module1 {
 	}
 	unsafe internal static TalviNex.Goals.TGoalEventApprehendTarget* AssignApprehendTargetEvent(TalviNex.Goals.TGoalEventApprehendTarget* self, TalviNex.Goals.TGoalEventApprehendTarget* other) {
 		self->mBringHere = other->mBringHere;
-		// The vector at +8 is copied through bpi, not word by word.
-		bpi((std.VectorLayout*)(((int)self + 8)), (std.VectorLayout*)(((int)other + 8)));
+		// The vector at +8 is copied through AssignStringVector, not word by word.
+		AssignStringVector((std.VectorLayout*)(((int)self + 8)), (std.VectorLayout*)(((int)other + 8)));
 		return self;
 	}
 	unsafe internal static void* DeleteApprehendTargetEvent(TalviNex.Goals.TGoalEventApprehendTarget* self, uint flags) {
-		bnv(self);
+		DestroyApprehendTargetEvent(self);
 		{
 			if ((flags & 1) != 0) {
 				Module1.delete(self);
@@ -282,7 +282,7 @@ internal partial class Module1 {
 		return self;
 	}
 	unsafe internal static void DestroyBuildingEntryCheckEvent(TalviNex.Goals.TGoalEventBuildingEntryCheck* self) {
-		djp((TalviNex.Goals.TGoalEvent*)self);
+		DestroyGoalEventBase((TalviNex.Goals.TGoalEvent*)self);
 	}
 	unsafe internal static TalviNex.Goals.TGoalEventBuildingEntryCheck* AssignBuildingEntryCheckEvent(TalviNex.Goals.TGoalEventBuildingEntryCheck* self, TalviNex.Goals.TGoalEventBuildingEntryCheck* other) {
 		self->mSim = other->mSim;
@@ -291,7 +291,7 @@ internal partial class Module1 {
 		return self;
 	}
 	unsafe internal static void* DeleteBuildingEntryCheckEvent(TalviNex.Goals.TGoalEventBuildingEntryCheck* self, uint flags) {
-		djp((TalviNex.Goals.TGoalEvent*)self);
+		DestroyGoalEventBase((TalviNex.Goals.TGoalEvent*)self);
 		{
 			if ((flags & 1) != 0) {
 				Module1.delete(self);
@@ -341,23 +341,23 @@ internal partial class Module1 {
 	/// Returns the stream so reads can be chained.
 	/// </summary>
 	unsafe internal static TalviNex.Common.IO.IStream* ReadGoalScript(TalviNex.Common.IO.IStream* iStream, TalviNex.SC5.GoalScript** outGoalScript) {
-		bpe(outGoalScript, iStream);
+		LoadGoalScript(outGoalScript, iStream);
 		return iStream;
 	}
 	unsafe internal static TalviNex.Common.IO.OStream* WriteGoalScript(TalviNex.Common.IO.OStream* oStream, TalviNex.SC5.GoalScript* inGoalScript) {
-		bpf(inGoalScript, oStream);
+		SaveGoalScript(inGoalScript, oStream);
 		return oStream;
 	}
 	/// <summary>
-	/// bqm tears down only the used range, first to last; slots between last and end of storage
-	/// hold no live strings. Afterwards all three words are zero, so a second call skips the
-	/// release.
+	/// DestroyStringRange tears down only the used range, first to last; slots between last and end
+	/// of storage hold no live strings. Afterwards all three words are zero, so a second call skips
+	/// the release.
 	/// </summary>
 	unsafe internal static void DestroyStringVector(std.VectorLayout* vector) {
 		{
 			uint first = (uint)(*(int*)((int)vector + 4));
 			if (first != 0) {
-				bqm((TalviNex.Common.StringW*)first, (TalviNex.Common.StringW*)(*(int*)((int)vector + 8)), (std.VectorHelper*)(vector), new std._Nonscalar_ptr_iterator_tag());
+				DestroyStringRange((TalviNex.Common.StringW*)first, (TalviNex.Common.StringW*)(*(int*)((int)vector + 8)), (std.VectorHelper*)(vector), new std._Nonscalar_ptr_iterator_tag());
 				Module1.delete((void*)(*(int*)((int)vector + 4)));
 			}
 		}
@@ -453,19 +453,19 @@ internal partial class Module1 {
 		// 1073741823 is the largest count whose byte size, count * 4 = 4294967292, still fits in
 		// 32 bits. The end-of-storage sum below therefore cannot wrap for accepted sizes.
 		if (1073741823 < _Capacity) {
-			bqc();
+			ThrowStringVectorTooLong();
 		}
 		// New storage starts empty: first and last both point at it, and end of storage lies 4
 		// bytes per requested element beyond. Example: 5 strings at 0x2000 put end of storage at
 		// 0x2014.
-		TalviNex.Common.StringW* storage = bqd((std.VectorHelper*)(vector), _Capacity);
+		TalviNex.Common.StringW* storage = AllocateStrings((std.VectorHelper*)(vector), _Capacity);
 		*(int*)((int)vector + 4) = (int)storage;
 		*(int*)((int)vector + 8) = (int)storage;
 		*(int*)((int)vector + 12) = ((int)_Capacity * 4 + (int)storage);
 		return true;
 	}
 	unsafe internal static void DestroyStringVectorRange(std.VectorLayout* vector, TalviNex.Common.StringW* _First, TalviNex.Common.StringW* _Last) {
-		bqm(_First, _Last, (std.VectorHelper*)(vector), new std._Nonscalar_ptr_iterator_tag());
+		DestroyStringRange(_First, _Last, (std.VectorHelper*)(vector), new std._Nonscalar_ptr_iterator_tag());
 	}
 	/// <summary>
 	/// Same teardown as DestroyStringVector.
@@ -474,7 +474,7 @@ internal partial class Module1 {
 		{
 			uint first = (uint)(*(int*)((int)vector + 4));
 			if (first != 0) {
-				bqm((TalviNex.Common.StringW*)first, (TalviNex.Common.StringW*)(*(int*)((int)vector + 8)), (std.VectorHelper*)(vector), new std._Nonscalar_ptr_iterator_tag());
+				DestroyStringRange((TalviNex.Common.StringW*)first, (TalviNex.Common.StringW*)(*(int*)((int)vector + 8)), (std.VectorHelper*)(vector), new std._Nonscalar_ptr_iterator_tag());
 				Module1.delete((void*)(*(int*)((int)vector + 4)));
 			}
 		}
@@ -531,9 +531,9 @@ internal partial class Module1 {
 			if (_First != _Last) {
 				// The loop runs only for a non-empty range and stops when _First equals _Last
 				// exactly. _Last must therefore lie a whole number of 4-byte steps past _First.
-				// Each step goes through bri, as AssignString does.
+				// Each step goes through CopyString, as AssignString does.
 				for (; ;) {
-					bri((TalviNex.Common.StringRef*)(result), _First);
+					CopyString((TalviNex.Common.StringRef*)(result), _First);
 					result = ((TalviNex.Common.StringW*)((int)result + 4));
 					_First = ((TalviNex.Common.StringW*)((int)_First + 4));
 					if (_First == _Last) {
@@ -546,7 +546,7 @@ internal partial class Module1 {
 		return result;
 	}
 	unsafe internal static void DestroyStrings(TalviNex.Common.StringW* _First, TalviNex.Common.StringW* _Last, std.VectorHelper* _Al) {
-		bqm(_First, _Last, _Al, new std._Nonscalar_ptr_iterator_tag());
+		DestroyStringRange(_First, _Last, _Al, new std._Nonscalar_ptr_iterator_tag());
 	}
 	unsafe internal static std.random_access_iterator_tag* IteratorCategory(std.random_access_iterator_tag* self, TalviNex.Common.StringW** first, TalviNex.Common.StringW** second) {
 		return self;
@@ -561,7 +561,7 @@ internal partial class Module1 {
 		{
 			if (_First != _Last) {
 				for (; ;) {
-					bri((TalviNex.Common.StringRef*)(_Dest), _First);
+					CopyString((TalviNex.Common.StringRef*)(_Dest), _First);
 					_Dest = ((TalviNex.Common.StringW*)((int)_Dest + 4));
 					_First = ((TalviNex.Common.StringW*)((int)_First + 4));
 					if (_First == _Last) {
@@ -586,14 +586,14 @@ internal partial class Module1 {
 					constructed = true;
 					return;
 				}
-				// The destination shares _Val's data block through ayl instead of copying
-				// characters. The stored pointer is 16 bytes past the header, where the characters
-				// start.
-				*(int*)_Ptr = ((int)ayl((TalviNex.Common.StringImpl.Data*)(*(int*)_Val - 16)) + 0x10);
+				// The destination shares _Val's data block through CloneStringData instead of
+				// copying characters. The stored pointer is 16 bytes past the header, where the
+				// characters start.
+				*(int*)_Ptr = ((int)CloneStringData((TalviNex.Common.StringImpl.Data*)(*(int*)_Val - 16)) + 0x10);
 				constructed = true;
 			} finally {
-				// Reached only when ayl throws. The destination is then handed to the two-argument
-				// delete.
+				// Reached only when CloneStringData throws. The destination is then handed to the
+				// two-argument delete.
 				if (!constructed) {
 					Module1.delete(original_ptr, reserved_ptr);
 				}
@@ -617,12 +617,12 @@ internal partial class Module1 {
 			bool constructed = false;
 			try {
 				// Same rule as AllocatorConstructString: a null destination is a no-op, and a
-				// throw from ayl sends the destination to the two-argument delete.
+				// throw from CloneStringData sends the destination to the two-argument delete.
 				if (_Ptr == null) {
 					constructed = true;
 					return;
 				}
-				*(int*)_Ptr = ((int)ayl((TalviNex.Common.StringImpl.Data*)(*(int*)_Val - 16)) + 0x10);
+				*(int*)_Ptr = ((int)CloneStringData((TalviNex.Common.StringImpl.Data*)(*(int*)_Val - 16)) + 0x10);
 				constructed = true;
 			} finally {
 				if (!constructed) {
@@ -632,7 +632,7 @@ internal partial class Module1 {
 		}
 	}
 	unsafe internal static TalviNex.Common.StringW* AssignString(TalviNex.Common.StringW* self, TalviNex.Common.StringW* inSrc) {
-		bri((TalviNex.Common.StringRef*)(self), inSrc);
+		CopyString((TalviNex.Common.StringRef*)(self), inSrc);
 		return self;
 	}
 	unsafe internal static char* GetStringBuffer(TalviNex.Common.StringRef* text, int nMinBufferLength) {
@@ -665,10 +665,10 @@ internal partial class Module1 {
 		if (length > inLength) {
 			inLength = length;
 		}
-		// A shared buffer always goes to brp, even if its capacity already suffices. Only an
-		// unshared buffer goes to brq.
+		// A shared buffer always goes to ForkString, even if its capacity already suffices. Only an
+		// unshared buffer goes to ReallocateString.
 		if (*(int*)((int)data_ptr + 12) > 1) {
-			brp(text, inLength);
+			ForkString(text, inLength);
 		} else {
 			int currentMax = *(int*)((int)data_ptr + 8);
 			// An unshared buffer that already holds inLength characters is left alone.
@@ -686,7 +686,7 @@ internal partial class Module1 {
 				if (nNewMax < inLength) {
 					nNewMax = inLength;
 				}
-				brq(text, nNewMax);
+				ReallocateString(text, nNewMax);
 			}
 		}
 	}
@@ -744,7 +744,7 @@ internal partial class Module1 {
 		return Module1.IBuildingAbilityManagerRef;
 	}
 	unsafe internal static TalviNex.SC5.TCompositeAbilityData* InitCompositeAbilityData(TalviNex.SC5.TCompositeAbilityData* self) {
-		*(int*)self = *(int*)dsj();
+		*(int*)self = *(int*)GetDefaultDataId();
 		std.AbilityList* abilities = (std.AbilityList*)((int)self + 12);
 		*(int*)((int)abilities + 4) = 0;
 		*(int*)((int)abilities + 8) = 0;
@@ -752,7 +752,7 @@ internal partial class Module1 {
 		return self;
 	}
 	unsafe internal static void DestroyCompositeAbilityData(TalviNex.SC5.TCompositeAbilityData* self) {
-		bwb((std.AbilityList*)((int)self + 12));
+		TidyAbilityList((std.AbilityList*)((int)self + 12));
 	}
 	unsafe internal static std.AbilityList* InitAbilityList(std.AbilityList* list) {
 		*(int*)((int)list + 4) = 0;
@@ -761,7 +761,7 @@ internal partial class Module1 {
 		return list;
 	}
 	unsafe internal static void DestroyAbilityList(std.AbilityList* list) {
-		bwb(list);
+		TidyAbilityList(list);
 	}
 	unsafe internal static std.IdBuffer* InitIdBuffer(std.IdBuffer* buffer) {
 		*(int*)((int)buffer + 4) = 0;
@@ -891,7 +891,7 @@ internal partial class Module1 {
 	/// <summary>
 	/// TGoalEventBasic's constructor: the 8-byte event keeps its type at +4.
 	/// </summary>
-	unsafe internal static TalviNex.Goals.TGoalEventBasic* dkt(TalviNex.Goals.TGoalEventBasic* self, int inType) {
+	unsafe internal static TalviNex.Goals.TGoalEventBasic* ConstructGoalEventBasic(TalviNex.Goals.TGoalEventBasic* self, int inType) {
 		*(int*)self = 0;
 		self->mType = inType;
 		return self;
@@ -900,6 +900,6 @@ internal partial class Module1 {
 	/// The base event's destructor. A goal event holds nothing of its own to release, so only the
 	/// delete that follows frees anything.
 	/// </summary>
-	unsafe internal static void djp(TalviNex.Goals.TGoalEvent* self) {
+	unsafe internal static void DestroyGoalEventBase(TalviNex.Goals.TGoalEvent* self) {
 	}
 }

@@ -157,13 +157,14 @@ unsafe partial class Module1
         {
             return false;
         }
-        // 0x3FFFFFFF is the largest count whose byte size (count * 4 = 0xFFFFFFFC) still fits in
-        // 32 bits. Larger requests go to csn before csp is asked for memory.
+        // 0x3FFFFFFF is the largest count whose byte size (count * 4 = 0xFFFFFFFC) still fits in 32
+        // bits. Larger requests go to ThrowSimStateFlagVectorTooLong before AllocateSimStateFlagIds
+        // is asked for memory.
         if (1073741823 < _Capacity)
         {
-            csn();
+            ThrowSimStateFlagVectorTooLong();
         }
-        TalviNex.TSimStateFlagID* _Vec = csp((std.SimStateFlagIdAllocator*)pthis, _Capacity);
+        TalviNex.TSimStateFlagID* _Vec = AllocateSimStateFlagIds((std.SimStateFlagIdAllocator*)pthis, _Capacity);
         pthis->_0 = (int)_Vec;
         pthis->_1 = (int)_Vec;
         // The end of storage is _Vec + _Capacity elements, while _1 stays at _Vec, so the vector
@@ -522,17 +523,17 @@ unsafe partial class Module1
 
     internal unsafe static void ReleaseGoalEventAppendGoal(TalviNex.Goals.IGoalEventAppendGoal* pthis)
     {
-        Module1.djp((TalviNex.Goals.TGoalEvent*)pthis);
+        Module1.DestroyGoalEventBase((TalviNex.Goals.TGoalEvent*)pthis);
     }
 
     internal unsafe static TalviNex.Goals.IGoalEventAppendGoal* IdentityGoalEventAppendGoal(TalviNex.Goals.IGoalEventAppendGoal* pthis, TalviNex.Goals.IGoalEventAppendGoal* other) { return pthis; }
 
     internal unsafe static void* DeleteGoalEventAppendGoal(TalviNex.Goals.IGoalEventAppendGoal* pthis, uint flags)
     {
-        Module1.djp((TalviNex.Goals.TGoalEvent*)pthis);
-        // Bit 0 of flags selects whether the storage is freed after djp tears the event down.
-        // Without it only djp runs. The pointer is returned in both cases, even when it no longer
-        // refers to live memory.
+        Module1.DestroyGoalEventBase((TalviNex.Goals.TGoalEvent*)pthis);
+        // Bit 0 of flags selects whether the storage is freed after DestroyGoalEventBase tears the
+        // event down. Without it only DestroyGoalEventBase runs. The pointer is returned in both
+        // cases, even when it no longer refers to live memory.
         if ((flags & 1) != 0)
         {
             delete(pthis);
@@ -542,7 +543,7 @@ unsafe partial class Module1
 
     internal unsafe static void ReleaseGoalEventBasic(TalviNex.Goals.IGoalEventBasic* pthis)
     {
-        Module1.djp((TalviNex.Goals.TGoalEvent*)pthis);
+        Module1.DestroyGoalEventBase((TalviNex.Goals.TGoalEvent*)pthis);
     }
 
     internal unsafe static TalviNex.Goals.IGoalEventBasic* IdentityGoalEventBasic(TalviNex.Goals.IGoalEventBasic* pthis, TalviNex.Goals.IGoalEventBasic* other) { return pthis; }
@@ -550,7 +551,7 @@ unsafe partial class Module1
     internal unsafe static void* DeleteGoalEventBasic(TalviNex.Goals.IGoalEventBasic* pthis, uint flags)
     {
         // Same flag rule as DeleteGoalEventAppendGoal.
-        Module1.djp((TalviNex.Goals.TGoalEvent*)pthis);
+        Module1.DestroyGoalEventBase((TalviNex.Goals.TGoalEvent*)pthis);
         if ((flags & 1) != 0)
         {
             delete(pthis);
@@ -560,9 +561,9 @@ unsafe partial class Module1
 
     internal static unsafe void RegisterExitHandlerFirst()
     {
-        // Registers cvh with the managed atexit list, so it runs during shutdown. Calling this
-        // twice registers it twice.
-        _atexit_m(&cvh);
+        // Registers ExitHandlerFirst with the managed atexit list, so it runs during shutdown.
+        // Calling this twice registers it twice.
+        _atexit_m(&ExitHandlerFirst);
     }
 
     internal unsafe static boost.SharedHandle* ZeroInitSharedHandle(boost.SharedHandle* pthis)
@@ -577,8 +578,8 @@ unsafe partial class Module1
 
     internal unsafe static void RegisterExitHandlerSecond()
     {
-        // Same as RegisterExitHandlerFirst, for cvt.
-        _atexit_m(&cvt);
+        // Same as RegisterExitHandlerFirst, for ExitHandlerSecond.
+        _atexit_m(&ExitHandlerSecond);
     }
 
     internal unsafe static boost.MessagingSharedPtr* ZeroInitMessagingSharedPtr(boost.MessagingSharedPtr* pthis)
@@ -888,8 +889,9 @@ unsafe partial class Module1
 
     internal unsafe static void* DeleteEventHandlerScript(TalviNex.SC5.UIEventHandlerScript* pthis, uint flags)
     {
-        Module1.dpl(pthis);
-        // dpl always runs; bit 0 of flags additionally frees the handler's storage.
+        Module1.ReleaseEventHandlerScript(pthis);
+        // ReleaseEventHandlerScript always runs; bit 0 of flags additionally frees the handler's
+        // storage.
         if ((flags & 1) != 0)
         {
             delete(pthis);
@@ -936,9 +938,9 @@ unsafe partial class Module1
 
     internal unsafe static std.DataIdSet.const_iterator* IncrementIterator(std.DataIdSet.const_iterator* pthis)
     {
-        // Advancing is delegated to czi, which updates the iterator in place. The same pointer is
-        // returned for chaining.
-        Module1.czi(pthis);
+        // Advancing is delegated to StepToNextDataIdNode, which updates the iterator in place. The
+        // same pointer is returned for chaining.
+        Module1.StepToNextDataIdNode(pthis);
         return pthis;
     }
 
@@ -1041,7 +1043,7 @@ unsafe partial class Module1
     internal unsafe static void SetUnitContainerValid(IUnitContainer *pthis, [MarshalAs(UnmanagedType.U1)] bool inIsValid)
     {
         // Only the container's first word, the impl pointer, is passed on, as an int.
-        Module1.daj(*(int*)pthis, inIsValid);
+        Module1.SetUnitContainerImplValid(*(int*)pthis, inIsValid);
     }
 
     internal unsafe static TUnitBuilding_UnitContainer* CreateUnitBuildingContainer(TUnitBuilding_UnitContainer *pthis, IUnitBuilding *inUnit)
@@ -1050,9 +1052,9 @@ unsafe partial class Module1
         // Four bytes: the impl is read elsewhere as a single word holding a GCHandle.
         ptr = (TalviNex.SC5M.IUnitContainerImpl*)Module1.@new(4);
         TalviNex.SC5M.IUnitContainerImpl *tmp;
-        // If the wrapper construction or dah throws, the finally block deletes the fresh
-        // allocation so it is not leaked. The exception still propagates and pthis is left
-        // unwritten.
+        // If the wrapper construction or ConstructUnitContainerImpl throws, the finally block
+        // deletes the fresh allocation so it is not leaked. The exception still propagates and
+        // pthis is left unwritten.
         bool _Success = false;
         try
         {
@@ -1060,7 +1062,7 @@ unsafe partial class Module1
             // treats as empty.
             if(ptr != null)
             {
-                tmp = Module1.dah(ptr, new TalviNex.SC5M.CS_UnitBuilding(inUnit));
+                tmp = Module1.ConstructUnitContainerImpl(ptr, new TalviNex.SC5M.CS_UnitBuilding(inUnit));
             }
             else
             {
@@ -1091,7 +1093,7 @@ unsafe partial class Module1
         {
             if(ptr != null)
             {
-                tmp = Module1.dah(ptr, new TalviNex.SC5M.CS_UnitFigure(inUnit));
+                tmp = Module1.ConstructUnitContainerImpl(ptr, new TalviNex.SC5M.CS_UnitFigure(inUnit));
             }
             else
             {
@@ -1122,7 +1124,7 @@ unsafe partial class Module1
         {
             if(ptr != null)
             {
-                tmp = Module1.dah(ptr, new TalviNex.SC5M.CS_UnitWorkplace(inUnit));
+                tmp = Module1.ConstructUnitContainerImpl(ptr, new TalviNex.SC5M.CS_UnitWorkplace(inUnit));
             }
             else
             {
@@ -1141,7 +1143,7 @@ unsafe partial class Module1
         return pthis;
     }
 
-    internal unsafe static TalviNex.SC5M.IUnitContainerImpl* dah(TalviNex.SC5M.IUnitContainerImpl* pthis, TalviNex.SC5M.CS_Unit inUnit)
+    internal unsafe static TalviNex.SC5M.IUnitContainerImpl* ConstructUnitContainerImpl(TalviNex.SC5M.IUnitContainerImpl* pthis, TalviNex.SC5M.CS_Unit inUnit)
     {
         // The impl's one word becomes a GCHandle to the wrapper, which keeps the wrapper alive
         // until ReleaseUnitContainer frees the handle.
@@ -1153,15 +1155,15 @@ unsafe partial class Module1
     /// The vector copies behind the list classes: each fills pthis from other with an element
     /// buffer of its own, which the list frees on Dispose.
     /// </summary>
-    internal unsafe static std.NativeUnitHouseVector* buk(std.NativeUnitHouseVector* pthis, std.NativeUnitHouseVector* other) { return (std.NativeUnitHouseVector*)TalviNex.SC5M.NativeHeap.CopyVector(pthis, other); }
-    internal unsafe static std.UnitSimBuffer* bue(std.UnitSimBuffer* pthis, std.UnitSimBuffer* other) { return (std.UnitSimBuffer*)TalviNex.SC5M.NativeHeap.CopyVector(pthis, other); }
-    internal unsafe static std.UnitVenueBuffer* bty(std.UnitVenueBuffer* pthis, std.UnitVenueBuffer* other) { return (std.UnitVenueBuffer*)TalviNex.SC5M.NativeHeap.CopyVector(pthis, other); }
-    internal unsafe static std.UnitWorkplaceBuffer* bts(std.UnitWorkplaceBuffer* pthis, std.UnitWorkplaceBuffer* other) { return (std.UnitWorkplaceBuffer*)TalviNex.SC5M.NativeHeap.CopyVector(pthis, other); }
-    internal unsafe static std.UnitFigureBuffer* btm(std.UnitFigureBuffer* pthis, std.UnitFigureBuffer* other) { return (std.UnitFigureBuffer*)TalviNex.SC5M.NativeHeap.CopyVector(pthis, other); }
-    internal unsafe static std.NativeAmbientList* bvo(std.NativeAmbientList* pthis, std.NativeAmbientList* other) { return (std.NativeAmbientList*)TalviNex.SC5M.NativeHeap.CopyVector(pthis, other); }
-    internal unsafe static std.NativeAircraftList* bvu(std.NativeAircraftList* pthis, std.NativeAircraftList* other) { return (std.NativeAircraftList*)TalviNex.SC5M.NativeHeap.CopyVector(pthis, other); }
-    internal unsafe static std.NativeUnitPaintableVector* bvi(std.NativeUnitPaintableVector* pthis, std.NativeUnitPaintableVector* other) { return (std.NativeUnitPaintableVector*)TalviNex.SC5M.NativeHeap.CopyVector(pthis, other); }
-    internal unsafe static std.NativeUnitPowerVector* buw(std.NativeUnitPowerVector* pthis, std.NativeUnitPowerVector* other) { return (std.NativeUnitPowerVector*)TalviNex.SC5M.NativeHeap.CopyVector(pthis, other); }
-    internal unsafe static std.NativeUnitRubbleVector* bvc(std.NativeUnitRubbleVector* pthis, std.NativeUnitRubbleVector* other) { return (std.NativeUnitRubbleVector*)TalviNex.SC5M.NativeHeap.CopyVector(pthis, other); }
-    internal unsafe static std.NativeUnitDecorationVector* buq(std.NativeUnitDecorationVector* pthis, std.NativeUnitDecorationVector* other) { return (std.NativeUnitDecorationVector*)TalviNex.SC5M.NativeHeap.CopyVector(pthis, other); }
+    internal unsafe static std.NativeUnitHouseVector* CopyHouseVector(std.NativeUnitHouseVector* pthis, std.NativeUnitHouseVector* other) { return (std.NativeUnitHouseVector*)TalviNex.SC5M.NativeHeap.CopyVector(pthis, other); }
+    internal unsafe static std.UnitSimBuffer* CopySimVector(std.UnitSimBuffer* pthis, std.UnitSimBuffer* other) { return (std.UnitSimBuffer*)TalviNex.SC5M.NativeHeap.CopyVector(pthis, other); }
+    internal unsafe static std.UnitVenueBuffer* CopyVenueVector(std.UnitVenueBuffer* pthis, std.UnitVenueBuffer* other) { return (std.UnitVenueBuffer*)TalviNex.SC5M.NativeHeap.CopyVector(pthis, other); }
+    internal unsafe static std.UnitWorkplaceBuffer* CopyWorkplaceVector(std.UnitWorkplaceBuffer* pthis, std.UnitWorkplaceBuffer* other) { return (std.UnitWorkplaceBuffer*)TalviNex.SC5M.NativeHeap.CopyVector(pthis, other); }
+    internal unsafe static std.UnitFigureBuffer* CopyFigureVector(std.UnitFigureBuffer* pthis, std.UnitFigureBuffer* other) { return (std.UnitFigureBuffer*)TalviNex.SC5M.NativeHeap.CopyVector(pthis, other); }
+    internal unsafe static std.NativeAmbientList* CopyAmbientList(std.NativeAmbientList* pthis, std.NativeAmbientList* other) { return (std.NativeAmbientList*)TalviNex.SC5M.NativeHeap.CopyVector(pthis, other); }
+    internal unsafe static std.NativeAircraftList* CopyAircraftList(std.NativeAircraftList* pthis, std.NativeAircraftList* other) { return (std.NativeAircraftList*)TalviNex.SC5M.NativeHeap.CopyVector(pthis, other); }
+    internal unsafe static std.NativeUnitPaintableVector* CopyPaintableVector(std.NativeUnitPaintableVector* pthis, std.NativeUnitPaintableVector* other) { return (std.NativeUnitPaintableVector*)TalviNex.SC5M.NativeHeap.CopyVector(pthis, other); }
+    internal unsafe static std.NativeUnitPowerVector* CopyPowerVector(std.NativeUnitPowerVector* pthis, std.NativeUnitPowerVector* other) { return (std.NativeUnitPowerVector*)TalviNex.SC5M.NativeHeap.CopyVector(pthis, other); }
+    internal unsafe static std.NativeUnitRubbleVector* CopyRubbleVector(std.NativeUnitRubbleVector* pthis, std.NativeUnitRubbleVector* other) { return (std.NativeUnitRubbleVector*)TalviNex.SC5M.NativeHeap.CopyVector(pthis, other); }
+    internal unsafe static std.NativeUnitDecorationVector* CopyDecorationVector(std.NativeUnitDecorationVector* pthis, std.NativeUnitDecorationVector* other) { return (std.NativeUnitDecorationVector*)TalviNex.SC5M.NativeHeap.CopyVector(pthis, other); }
 }

@@ -15,10 +15,11 @@ using System.Reflection;
 internal partial class Module1
 {
     // The user data manager registered through SetUserDataManager; null until then.
-    internal static unsafe TalviNex.SC5.IUserDataManager* aop;
+    internal static unsafe TalviNex.SC5.IUserDataManager* IUserDataManagerRef;
 
-    // The module's one ScriptCompiler, made on first use by dhx and freed by ReleaseScriptCompiler.
-    internal static unsafe TalviNex.SC5.ScriptCompiler* apd;
+    // The module's one ScriptCompiler, made on first use by GetScriptCompiler and freed by
+    // ReleaseScriptCompiler.
+    internal static unsafe TalviNex.SC5.ScriptCompiler* ScriptCompilerInstance;
 
     internal static unsafe 
     void UninitializedFillN(
@@ -340,7 +341,7 @@ internal partial class Module1
       TalviNex.Common.DataID* a
     )
     {
-        TalviNex.Common.DataID* _Default = dsj();
+        TalviNex.Common.DataID* _Default = GetDefaultDataId();
         // Only the first 4 bytes of each DataID are compared.
         return *(int*)a == *(int*)_Default;
     }
@@ -378,7 +379,7 @@ internal partial class Module1
       TalviNex.SC5.IUserDataManager* inNew
     )
     {
-        aop = inNew;
+        IUserDataManagerRef = inNew;
     }
     
     internal static unsafe 
@@ -386,11 +387,11 @@ internal partial class Module1
     {
         // The manager must be set through SetUserDataManager first. Reading it before that throws
         // instead of returning null.
-        if (aop == null)
+        if (IUserDataManagerRef == null)
         {
             throw new System.NullReferenceException("Object has not been registered");
         }
-        return aop;
+        return IUserDataManagerRef;
     }
     
     internal static unsafe 
@@ -498,16 +499,16 @@ internal partial class Module1
             return false;
         }
         // 1073741823 is the largest count whose byte size fits in a uint: 1073741823 * 4 =
-        // 4294967292, just under 2^32. For a larger request dgi is called before anything is
-        // allocated.
+        // 4294967292, just under 2^32. For a larger request ThrowDataIdVectorTooLong is called
+        // before anything is allocated.
         if (1073741823u < _Capacity)
         {
-            dgi();
+            ThrowDataIdVectorTooLong();
         }
         // Slot 1 is the first element, slot 2 is the end of the used part (equal to slot 1 right
         // after buying) and slot 3 is the end of capacity. A capacity of 10 puts slot 3 at 40
         // bytes past slot 1.
-        TalviNex.Common.DataID* _Ptr = dgk((std.DataIdAllocator*)a, _Capacity);
+        TalviNex.Common.DataID* _Ptr = AllocateDataIds((std.DataIdAllocator*)a, _Capacity);
         ((TalviNex.Common.DataID**)a)[1] = _Ptr;
         ((TalviNex.Common.DataID**)a)[2] = _Ptr;
         ((TalviNex.Common.DataID**)a)[3] = (TalviNex.Common.DataID*)((byte*)_Ptr + (int)_Capacity * 4);
@@ -708,8 +709,8 @@ internal partial class Module1
       uint b
     )
     {
-        // dgz always runs. Only the free depends on bit 0 of b.
-        dgz(a);
+        // DestroyScriptImpl always runs. Only the free depends on bit 0 of b.
+        DestroyScriptImpl(a);
         if ((b & 1u) != 0u)
         {
             delete((void*)a);
@@ -882,14 +883,14 @@ internal partial class Module1
             {
                 // If @new returns null, _Impl stays null and is stored as is.
                 // DestroyScriptCompiler and ReleaseScriptCompiler both accept a null Impl.
-                _Impl = dhn(_Memory);
+                _Impl = ConstructCompilerImpl(_Memory);
             }
             _Constructed = true;
         }
         finally
         {
-            // This is reached without _Constructed only when dhn throws. The raw block is freed,
-            // the exception goes on, and a is never written.
+            // This is reached without _Constructed only when ConstructCompilerImpl throws. The raw
+            // block is freed, the exception goes on, and a is never written.
             if (!_Constructed)
             {
                 delete((void*)_Memory);
@@ -907,9 +908,9 @@ internal partial class Module1
         TalviNex.SC5.ScriptCompiler.Impl* _Impl = *(TalviNex.SC5.ScriptCompiler.Impl**)a;
         if (_Impl != null)
         {
-            // dht runs on the Impl before its memory is freed. The reverse order would hand freed
-            // memory to dht.
-            dht(_Impl);
+            // DestroyCompilerImpl runs on the Impl before its memory is freed. The reverse order
+            // would hand freed memory to DestroyCompilerImpl.
+            DestroyCompilerImpl(_Impl);
             delete((void*)_Impl);
         }
     }
@@ -920,7 +921,7 @@ internal partial class Module1
       uint b
     )
     {
-        dht(a);
+        DestroyCompilerImpl(a);
         if ((b & 1u) != 0u)
         {
             delete((void*)a);
@@ -931,20 +932,20 @@ internal partial class Module1
     internal static unsafe 
     void ReleaseScriptCompiler()
     {
-        TalviNex.SC5.ScriptCompiler* _Compiler = apd;
-        // The Impl is released first, then the ScriptCompiler holding it. apd is cleared, so a
-        // second call does nothing.
-        if (apd != null)
+        TalviNex.SC5.ScriptCompiler* _Compiler = ScriptCompilerInstance;
+        // The Impl is released first, then the ScriptCompiler holding it. ScriptCompilerInstance is
+        // cleared, so a second call does nothing.
+        if (ScriptCompilerInstance != null)
         {
-            TalviNex.SC5.ScriptCompiler.Impl* _Impl = *(TalviNex.SC5.ScriptCompiler.Impl**)apd;
+            TalviNex.SC5.ScriptCompiler.Impl* _Impl = *(TalviNex.SC5.ScriptCompiler.Impl**)ScriptCompilerInstance;
             if (_Impl != null)
             {
-                dht(_Impl);
+                DestroyCompilerImpl(_Impl);
                 delete((void*)_Impl);
             }
             delete((void*)_Compiler);
         }
-        apd = null;
+        ScriptCompilerInstance = null;
     }
     
     internal static unsafe 
@@ -958,7 +959,7 @@ internal partial class Module1
         TalviNex.SC5.ScriptCompiler.Impl* _Impl = *(TalviNex.SC5.ScriptCompiler.Impl**)a;
         if (_Impl != null)
         {
-            dht(_Impl);
+            DestroyCompilerImpl(_Impl);
             delete((void*)_Impl);
         }
         if ((b & 1u) != 0u)
@@ -971,9 +972,9 @@ internal partial class Module1
     internal static unsafe 
     TalviNex.Script.Compiler GetCompiler()
     {
-        // The object from dhx() begins with its Impl pointer, and the compiler handle sits 4 bytes
-        // into that Impl, the same offset Compile uses.
-        CompilerHandle* _Handle = (CompilerHandle*)((byte*)*(void**)dhx() + 4);
+        // The object from GetScriptCompiler() begins with its Impl pointer, and the compiler handle
+        // sits 4 bytes into that Impl, the same offset Compile uses.
+        CompilerHandle* _Handle = (CompilerHandle*)((byte*)*(void**)GetScriptCompiler() + 4);
         return (TalviNex.Script.Compiler)GCHandle.FromIntPtr(new IntPtr(*(void**)_Handle)).Target;
     }
 
@@ -1106,9 +1107,10 @@ internal partial class Module1
       TalviNex.SC5.DisasterWeightScript** script
     )
     {
-        // Disaster-weight, UI-handler and gameplay-goal scripts go through diw, dix and diy
+        // Disaster-weight, UI-handler and gameplay-goal scripts go through
+        // CreateDisasterWeightScript, CreateUIEventHandlerScript and CreateGameplayGoalScript
         // instead of CreateImplScript.
-        return diw(*(TalviNex.SC5.ScriptCompiler.Impl**)a, objectName, script);
+        return CreateDisasterWeightScript(*(TalviNex.SC5.ScriptCompiler.Impl**)a, objectName, script);
     }
     
     [return: MarshalAs(UnmanagedType.U1)]
@@ -1119,7 +1121,7 @@ internal partial class Module1
       TalviNex.SC5.UIEventHandlerScript** script
     )
     {
-        return dix(*(TalviNex.SC5.ScriptCompiler.Impl**)a, objectName, script);
+        return CreateUIEventHandlerScript(*(TalviNex.SC5.ScriptCompiler.Impl**)a, objectName, script);
     }
     
     [return: MarshalAs(UnmanagedType.U1)]
@@ -1130,7 +1132,7 @@ internal partial class Module1
       TalviNex.SC5.GameplayGoalScript** script
     )
     {
-        return diy(*(TalviNex.SC5.ScriptCompiler.Impl**)a, objectName, script);
+        return CreateGameplayGoalScript(*(TalviNex.SC5.ScriptCompiler.Impl**)a, objectName, script);
     }
     
     [DebuggerStepThroughAttribute()]
@@ -1256,14 +1258,15 @@ internal partial class Module1
             TalviNex.SC5M.IScript scriptObject = CreateScriptObject(a, sourceFiles, count, objectName, ref outFiles) as TalviNex.SC5M.IScript;
             if (scriptObject != null)
             {
-                aui(outFiles, scriptObject, script);
+                MakeNativeScript(outFiles, scriptObject, script);
             }
         }
         catch (System.Exception x)
         {
             Trace.WriteLine(x.Message);
         }
-        // Success means aui wrote a non-null script, not merely that an object was created.
+        // Success means MakeNativeScript wrote a non-null script, not merely that an object was
+        // created.
         return *script != null;
     }
     
@@ -1281,7 +1284,7 @@ internal partial class Module1
             TalviNex.SC5M.IScript scriptObject = CreateScriptObject(a, objectName) as TalviNex.SC5M.IScript;
             if (scriptObject != null)
             {
-                aui(scriptObject, script);
+                MakeNativeScript(scriptObject, script);
             }
         }
         catch (System.Exception x)
@@ -1306,7 +1309,7 @@ internal partial class Module1
             TalviNex.SC5M.IGoalScript scriptObject = CreateScriptObject(a, objectName) as TalviNex.SC5M.IGoalScript;
             if (scriptObject != null)
             {
-                aui(scriptObject, script);
+                MakeNativeScript(scriptObject, script);
             }
         }
         catch (System.Exception x)
@@ -1330,7 +1333,7 @@ internal partial class Module1
             TalviNex.SC5M.IAbilityScript scriptObject = CreateScriptObject(a, objectName) as TalviNex.SC5M.IAbilityScript;
             if (scriptObject != null)
             {
-                aui(scriptObject, script);
+                MakeNativeScript(scriptObject, script);
             }
         }
         catch (System.Exception x)
@@ -1354,7 +1357,7 @@ internal partial class Module1
             TalviNex.SC5M.IBuildingAbilityScript scriptObject = CreateScriptObject(a, objectName) as TalviNex.SC5M.IBuildingAbilityScript;
             if (scriptObject != null)
             {
-                aui(scriptObject, script);
+                MakeNativeScript(scriptObject, script);
             }
         }
         catch (System.Exception x)
@@ -1378,7 +1381,7 @@ internal partial class Module1
             TalviNex.SC5M.IDisasterScript scriptObject = CreateScriptObject(a, objectName) as TalviNex.SC5M.IDisasterScript;
             if (scriptObject != null)
             {
-                aui(scriptObject, script);
+                MakeNativeScript(scriptObject, script);
             }
         }
         catch (System.Exception x)
@@ -1425,10 +1428,10 @@ internal partial class Module1
 
     /// <summary>
     /// The Script's Impl holds the script in its first slot and, for the compile-and-create
-    /// overload, the file names in its second. dgz frees both handles.
+    /// overload, the file names in its second. DestroyScriptImpl frees both handles.
     /// </summary>
     internal static unsafe 
-    void aui(
+    void MakeNativeScript(
       string[] inFiles, 
       TalviNex.SC5M.IScript inScript, 
       TalviNex.SC5.Script** outScript
@@ -1442,17 +1445,17 @@ internal partial class Module1
     }
 
     internal static unsafe 
-    void aui(
+    void MakeNativeScript(
       TalviNex.SC5M.IScript inScript, 
       TalviNex.SC5.Script** outScript
     )
     {
         // A script made from the assembly already compiled has no file names to keep.
-        aui(null, inScript, outScript);
+        MakeNativeScript(null, inScript, outScript);
     }
 
     internal static unsafe 
-    void aui(
+    void MakeNativeScript(
       TalviNex.SC5M.IGoalScript inScript, 
       TalviNex.SC5.GoalScript** outScript
     )
@@ -1464,7 +1467,7 @@ internal partial class Module1
     }
 
     internal static unsafe 
-    void aui(
+    void MakeNativeScript(
       TalviNex.SC5M.IAbilityScript inScript, 
       TalviNex.SC5.AbilityScript** outScript
     )
@@ -1475,7 +1478,7 @@ internal partial class Module1
     }
 
     internal static unsafe 
-    void aui(
+    void MakeNativeScript(
       TalviNex.SC5M.IBuildingAbilityScript inScript, 
       TalviNex.SC5.BuildingAbilityScript** outScript
     )
@@ -1486,7 +1489,7 @@ internal partial class Module1
     }
 
     internal static unsafe 
-    void aui(
+    void MakeNativeScript(
       TalviNex.SC5M.IDisasterScript inScript, 
       TalviNex.SC5.DisasterScript** outScript
     )
@@ -1497,12 +1500,12 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// CreateImplScript's rules, with the native object made here, as aui has no overload for
-    /// this kind. So for dix and diy.
+    /// CreateImplScript's rules, with the native object made here, as MakeNativeScript has no
+    /// overload for this kind. So for CreateUIEventHandlerScript and CreateGameplayGoalScript.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe 
-    bool diw(
+    bool CreateDisasterWeightScript(
       TalviNex.SC5.ScriptCompiler.Impl* a, 
       char* objectName, 
       TalviNex.SC5.DisasterWeightScript** script
@@ -1526,7 +1529,7 @@ internal partial class Module1
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe 
-    bool dix(
+    bool CreateUIEventHandlerScript(
       TalviNex.SC5.ScriptCompiler.Impl* a, 
       char* objectName, 
       TalviNex.SC5.UIEventHandlerScript** script
@@ -1551,7 +1554,7 @@ internal partial class Module1
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe 
-    bool diy(
+    bool CreateGameplayGoalScript(
       TalviNex.SC5.ScriptCompiler.Impl* a, 
       char* objectName, 
       TalviNex.SC5.GameplayGoalScript** script
@@ -1578,7 +1581,7 @@ internal partial class Module1
     /// Compiler that Compile and the compile-and-create overload use.
     /// </summary>
     internal static unsafe 
-    TalviNex.SC5.ScriptCompiler.Impl* dhn(
+    TalviNex.SC5.ScriptCompiler.Impl* ConstructCompilerImpl(
       TalviNex.SC5.ScriptCompiler.Impl* a
     )
     {
@@ -1588,7 +1591,7 @@ internal partial class Module1
     }
 
     internal static unsafe 
-    void dht(
+    void DestroyCompilerImpl(
       TalviNex.SC5.ScriptCompiler.Impl* a
     )
     {
@@ -1597,17 +1600,17 @@ internal partial class Module1
     }
 
     internal static unsafe 
-    TalviNex.SC5.ScriptCompiler* dhx()
+    TalviNex.SC5.ScriptCompiler* GetScriptCompiler()
     {
-        if (apd == null)
+        if (ScriptCompilerInstance == null)
         {
-            apd = ConstructScriptCompiler((TalviNex.SC5.ScriptCompiler*)@new(4u));
+            ScriptCompilerInstance = ConstructScriptCompiler((TalviNex.SC5.ScriptCompiler*)@new(4u));
         }
-        return apd;
+        return ScriptCompilerInstance;
     }
 
     internal static unsafe 
-    void dgz(
+    void DestroyScriptImpl(
       TalviNex.SC5.Script.Impl* a
     )
     {
@@ -1616,11 +1619,12 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// bol, auf, azh and dpl free the Impl in word 0, its handle first. The object's own memory
+    /// ReleaseGoalScript, ReleaseAbilityScript, ReleaseBuildingAbilityScript and
+    /// ReleaseEventHandlerScript free the Impl in word 0, its handle first. The object's own memory
     /// is left to the Delete or Destroy helper that calls them.
     /// </summary>
     internal static unsafe 
-    void bol(
+    void ReleaseGoalScript(
       TalviNex.SC5.GoalScript* a
     )
     {
@@ -1628,7 +1632,7 @@ internal partial class Module1
     }
 
     internal static unsafe 
-    void auf(
+    void ReleaseAbilityScript(
       TalviNex.SC5.AbilityScript* a
     )
     {
@@ -1636,7 +1640,7 @@ internal partial class Module1
     }
 
     internal static unsafe 
-    void azh(
+    void ReleaseBuildingAbilityScript(
       TalviNex.SC5.BuildingAbilityScript* a
     )
     {
@@ -1644,7 +1648,7 @@ internal partial class Module1
     }
 
     internal static unsafe 
-    void dpl(
+    void ReleaseEventHandlerScript(
       TalviNex.SC5.UIEventHandlerScript* a
     )
     {

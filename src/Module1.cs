@@ -52,7 +52,7 @@ internal partial class Module1
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static StdString* drz(StdString* p0, sbyte* p1);
+    public unsafe extern static StdString* ConstructStdString(StdString* p0, sbyte* p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -68,7 +68,7 @@ internal partial class Module1
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static exception* dsd(exception* p0, sbyte** p1);
+    public unsafe extern static exception* ConstructStdException(exception* p0, sbyte** p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -116,15 +116,15 @@ internal partial class Module1
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static exception* dsd(exception* p0, exception* p1);
+    public unsafe extern static exception* ConstructStdException(exception* p0, exception* p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static sbyte* dsf(StdString* p0);
+    public unsafe extern static sbyte* GetStdStringCStr(StdString* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static StdString* drz(StdString* p0, StdString* p1);
+    public unsafe extern static StdString* ConstructStdString(StdString* p0, StdString* p1);
 
     [DllImport("msvcrt.dll", EntryPoint = "_CxxThrowException", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [SuppressUnmanagedCodeSecurity]
@@ -133,15 +133,15 @@ internal partial class Module1
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static void dsg(StdString* p0);
+    public unsafe extern static void DestroyStdString(StdString* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static void dsh(exception* p0);
+    public unsafe extern static void DestroyStdException(exception* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static exception* dsd(exception* p0);
+    public unsafe extern static exception* ConstructStdException(exception* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -162,11 +162,11 @@ internal partial class Module1
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static DataID* dsj();
+    public unsafe extern static DataID* GetDefaultDataId();
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static DataID* dsk(DataID* p0, DataID* p1);
+    public unsafe extern static DataID* AssignDataId(DataID* p0, DataID* p1);
 
     /// <summary>
     /// No C library under Mono exports memmove_s, so it moves through memmove. Every caller passes
@@ -184,11 +184,11 @@ internal partial class Module1
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static StringImpl.StringManager* dsm();
+    public unsafe extern static StringImpl.StringManager* GetDefaultStringManager();
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static TalviNex.Common.Exception* dsn(TalviNex.Common.Exception* p0, StringW* p1, StringW* p2, int p3, StringW* p4);
+    public unsafe extern static TalviNex.Common.Exception* ConstructException(TalviNex.Common.Exception* p0, StringW* p1, StringW* p2, int p3, StringW* p4);
 
     [DllImport("msvcrt.dll", EntryPoint = "memmove", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
@@ -238,23 +238,23 @@ internal partial class Module1
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public extern static void dsq(string p0, System.Exception p1);
+    public extern static void ThrowModuleLoadException(string p0, System.Exception p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public extern static void dsq(string p0);
+    public extern static void ThrowModuleLoadException(string p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public extern static void dsr();
+    public extern static void DoDllLanguageSupportValidation();
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public extern static void dss(System.Exception p0, System.Exception p1);
+    public extern static void ThrowNestedModuleLoadException(System.Exception p0, System.Exception p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public extern static void dst(System.EventHandler p0);
+    public extern static void RegisterModuleUninitializer(System.EventHandler p0);
 
     [DllImport("msvcrt.dll", EntryPoint = "_cexit", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
@@ -288,13 +288,13 @@ internal partial class Module1
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static void aya(AbilityParamsTreeNodeBase._Node* p0);
+    public unsafe extern static void DestroyMapNode(AbilityParamsTreeNodeBase._Node* p0);
 
     /// <summary>
     /// Steps to the next node in key order: the leftmost node of the right subtree, or else up to
     /// the first ancestor reached from its left; past the last node that is the head, the end.
     /// </summary>
-    public unsafe static void awi(AbilityParamsTree.const_iterator* p0)
+    public unsafe static void StepToNextNode(AbilityParamsTree.const_iterator* p0)
     {
         AbilityParamsTreeNodeBase._Node* node = *(AbilityParamsTreeNodeBase._Node**)p0;
         AbilityParamsTreeNodeBase._Node* next = *GetNodeRightLink(node);
@@ -317,51 +317,51 @@ internal partial class Module1
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static void avc(AbilityParamsTree* p0, AbilityParamsTree* p1);
+    public unsafe extern static void AssignMap(AbilityParamsTree* p0, AbilityParamsTree* p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static StringImpl.Data* ayl(StringImpl.Data* p0);
+    public unsafe extern static StringImpl.Data* CloneStringData(StringImpl.Data* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static void bck(UnitBuildingSet.const_iterator* p0);
+    public unsafe extern static void StepToNextSetNode(UnitBuildingSet.const_iterator* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static void bev();
+    public unsafe extern static void ThrowUnitBuildingVectorTooLong();
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static IUnitBuilding** bex(UnitBuildingAllocator* p0, uint p1);
+    public unsafe extern static IUnitBuilding** AllocateUnitBuildings(UnitBuildingAllocator* p0, uint p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static void bri(StringRef* p0, StringW* p1);
+    public unsafe extern static void CopyString(StringRef* p0, StringW* p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static void bqm(StringW* p0, StringW* p1, std.VectorHelper* p2, std._Nonscalar_ptr_iterator_tag p3);
+    public unsafe extern static void DestroyStringRange(StringW* p0, StringW* p1, std.VectorHelper* p2, std._Nonscalar_ptr_iterator_tag p3);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static void bwb(std.AbilityList* p0);
+    public unsafe extern static void TidyAbilityList(std.AbilityList* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static void daj(int p0, bool p1);
+    public unsafe extern static void SetUnitContainerImplValid(int p0, bool p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static void czi(std.DataIdSet.const_iterator* p0);
+    public unsafe extern static void StepToNextDataIdNode(std.DataIdSet.const_iterator* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static void djs(TalviNex.Goals.TGoalEventAppendGoal* p0);
+    public unsafe extern static void DestroyAppendGoalEvent(TalviNex.Goals.TGoalEventAppendGoal* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static void dlm(TalviNex.Goals.TGoalEventSetSimConditionHelp* p0);
+    public unsafe extern static void DestroySetSimConditionHelpEvent(TalviNex.Goals.TGoalEventSetSimConditionHelp* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -369,63 +369,63 @@ internal partial class Module1
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static void cvh();
+    public unsafe extern static void ExitHandlerFirst();
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static void cvt();
+    public unsafe extern static void ExitHandlerSecond();
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static TalviNex.Common.DataID* dgk(std.DataIdAllocator* p0, uint p1);
+    public unsafe extern static TalviNex.Common.DataID* AllocateDataIds(std.DataIdAllocator* p0, uint p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static void dgi();
+    public unsafe extern static void ThrowDataIdVectorTooLong();
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static TalviNex.TSimStateFlagID* csp(std.SimStateFlagIdAllocator* p0, uint p1);
+    public unsafe extern static TalviNex.TSimStateFlagID* AllocateSimStateFlagIds(std.SimStateFlagIdAllocator* p0, uint p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static void csn();
+    public unsafe extern static void ThrowSimStateFlagVectorTooLong();
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static void brq(StringRef* p0, int p1);
+    public unsafe extern static void ReallocateString(StringRef* p0, int p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static void brp(StringRef* p0, int p1);
+    public unsafe extern static void ForkString(StringRef* p0, int p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static StringW* bqd(std.VectorHelper* p0, uint p1);
+    public unsafe extern static StringW* AllocateStrings(std.VectorHelper* p0, uint p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static void bqc();
+    public unsafe extern static void ThrowStringVectorTooLong();
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static void bpi(std.VectorLayout* p0, std.VectorLayout* p1);
+    public unsafe extern static void AssignStringVector(std.VectorLayout* p0, std.VectorLayout* p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static void bpe(TalviNex.SC5.GoalScript** p0, TalviNex.Common.IO.IStream* p1);
+    public unsafe extern static void LoadGoalScript(TalviNex.SC5.GoalScript** p0, TalviNex.Common.IO.IStream* p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static void bpf(TalviNex.SC5.GoalScript* p0, TalviNex.Common.IO.OStream* p1);
+    public unsafe extern static void SaveGoalScript(TalviNex.SC5.GoalScript* p0, TalviNex.Common.IO.OStream* p1);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static void bnv(TalviNex.Goals.TGoalEventApprehendTarget* p0);
+    public unsafe extern static void DestroyApprehendTargetEvent(TalviNex.Goals.TGoalEventApprehendTarget* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe extern static void blu(TalviNex.Goals.TGoalEventSimFlagChanged* p0);
+    public unsafe extern static void DestroySimFlagChangedEvent(TalviNex.Goals.TGoalEventSimFlagChanged* p0);
 
     /// <summary>
     /// Copies only the 32-bit word at offset 4, the same word IncrementRefCount changes. This is a
@@ -449,13 +449,13 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Runs auf on the object, then deletes the memory only when bit 0 of flags is set. With flags
-    /// equal to 0 it only cleans up, for objects the caller stores elsewhere. It returns the same
-    /// pointer either way, even after the memory is deleted.
+    /// Runs ReleaseAbilityScript on the object, then deletes the memory only when bit 0 of flags is
+    /// set. With flags equal to 0 it only cleans up, for objects the caller stores elsewhere. It
+    /// returns the same pointer either way, even after the memory is deleted.
     /// </summary>
     internal unsafe static void* DestroyAbilityScript(AbilityScript* a, uint flags)
     {
-        auf(a);
+        ReleaseAbilityScript(a);
         if ((flags & 1u) != 0)
         {
             delete(a);
@@ -469,12 +469,12 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Passes the exception to dsh through its std exception base, which assumes that base starts
-    /// at offset 0.
+    /// Passes the exception to DestroyStdException through its std exception base, which assumes
+    /// that base starts at offset 0.
     /// </summary>
     internal unsafe static void RaiseBadWeakPtr(boost.bad_weak_ptr* a)
     {
-        dsh((exception*)a);
+        DestroyStdException((exception*)a);
     }
 
     internal unsafe static TalviNex.Goals.TGoalEvent* AssignGoalEvent(TalviNex.Goals.TGoalEvent* a, TalviNex.Goals.TGoalEvent* b)
@@ -483,12 +483,12 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same flag rule as DestroyAbilityScript, with djp doing the cleanup: bit 0 of flags decides
-    /// whether the memory is freed too.
+    /// Same flag rule as DestroyAbilityScript, with DestroyGoalEventBase doing the cleanup: bit 0
+    /// of flags decides whether the memory is freed too.
     /// </summary>
     internal unsafe static void* DestroyGoalEvent(TalviNex.Goals.TGoalEvent* a, uint flags)
     {
-        djp(a);
+        DestroyGoalEventBase(a);
         if ((flags & 1u) != 0)
         {
             delete(a);
@@ -605,13 +605,13 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Copies the element container through avc, since AbilityParamsMap shares its layout with
-    /// AbilityParamsTree.
+    /// Copies the element container through AssignMap, since AbilityParamsMap shares its layout
+    /// with AbilityParamsTree.
     /// </summary>
     [SpecialName]
     internal unsafe static AbilityParamsMap* AssignAbilityParamsMap(AbilityParamsMap* a, AbilityParamsMap* b)
     {
-        avc((AbilityParamsTree*)a, (AbilityParamsTree*)b);
+        AssignMap((AbilityParamsTree*)a, (AbilityParamsTree*)b);
         return a;
     }
 
@@ -626,11 +626,12 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same flag rule, with azh doing the cleanup before the optional delete.
+    /// Same flag rule, with ReleaseBuildingAbilityScript doing the cleanup before the optional
+    /// delete.
     /// </summary>
     internal unsafe static void* DestroyBuildingAbilityScript(BuildingAbilityScript* a, uint flags)
     {
-        azh(a);
+        ReleaseBuildingAbilityScript(a);
         if ((flags & 1u) != 0)
         {
             delete(a);
@@ -685,7 +686,7 @@ internal partial class Module1
         return InterlockedIncrement((int*)((nint)a + 4));
     }
 
-    internal unsafe static AbilityParamsTree.const_iterator* BeginConstIterator(AbilityParamsTree* a, AbilityParamsTree.const_iterator* result)
+    internal unsafe static AbilityParamsTree.const_iterator* GetEndConstIterator(AbilityParamsTree* a, AbilityParamsTree.const_iterator* result)
     {
         *(int*)result = *(int*)((nint)a + 4);
         return result;
@@ -776,7 +777,7 @@ internal partial class Module1
 
     internal unsafe static AbilityParamsTree.const_iterator* IncrementConstIterator(AbilityParamsTree.const_iterator* a)
     {
-        awi(a);
+        StepToNextNode(a);
         return a;
     }
 
@@ -826,7 +827,7 @@ internal partial class Module1
         return b;
     }
 
-    internal unsafe static AbilityParamsTreeNodeBase._Node** GetHeadNode(AbilityParamsTree* a)
+    internal unsafe static AbilityParamsTreeNodeBase._Node** GetContainerHeadLeft(AbilityParamsTree* a)
     {
         return (AbilityParamsTreeNodeBase._Node**)(*(int*)((nint)a + 4));
     }

@@ -51,7 +51,7 @@ namespace Tests
             made.Dispose();
 
             TalviNex.Goals.TGoalEventBasic* gameEvent = (TalviNex.Goals.TGoalEventBasic*)Module1.@new(8u);
-            Module1.dkt(gameEvent, 5);
+            Module1.ConstructGoalEventBasic(gameEvent, 5);
             TGoalEventBasic wrapped = new TGoalEventBasic(gameEvent);
             wrapped.Dispose();
             wrapped.Dispose();

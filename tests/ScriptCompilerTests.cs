@@ -47,8 +47,8 @@ namespace Tests
             fixed (char* name = "Hello")
             {
                 files[0] = file;
-                Assert.True(Module1.Compile(Module1.dhx(), files, 1));
-                Assert.True(Module1.CreateScript(Module1.dhx(), name, &goal));
+                Assert.True(Module1.Compile(Module1.GetScriptCompiler(), files, 1));
+                Assert.True(Module1.CreateScript(Module1.GetScriptCompiler(), name, &goal));
             }
             TalviNex.SC5M.GoalData data = new TalviNex.SC5M.GoalData(goal);
             Assert.False(data.PreSubgoalUpdate || data.PostSubgoalUpdate);
@@ -60,7 +60,7 @@ namespace Tests
             Module1.DeleteGoalScript(goal, 1u);
             Assert.NotNull(Module1.GetCompiler());
             Module1.ReleaseScriptCompiler();
-            Assert.True(Module1.apd == null);
+            Assert.True(Module1.ScriptCompilerInstance == null);
         }
 
         [Fact]

@@ -36,7 +36,7 @@ namespace Tests
             Module1.CreateUnitBuildingContainer((TUnitBuilding_UnitContainer*)&a->mContainer, (IUnitBuilding*)a);
             Module1.CreateUnitWorkplaceContainer((TUnitWorkplace_UnitContainer*)&b->mContainer, (IUnitWorkplace*)b);
             CS_UnitHouse house = new CS_UnitHouse((IUnitHouse*)c);
-            c->mContainer = Module1.dah((IUnitContainerImpl*)Module1.@new(4u), house);
+            c->mContainer = Module1.ConstructUnitContainerImpl((IUnitContainerImpl*)Module1.@new(4u), house);
             uint* vector = NewVector(a, b, c);
 
             CS_UnitBuildingList buildings = new CS_UnitBuildingList((std.UnitBuildingVectorHandle*)vector);
@@ -53,8 +53,8 @@ namespace Tests
             IUnit* d = NewUnit(), e = NewUnit();
             CS_UnitAircraft aircraft = new CS_UnitAircraft((IUnitAircraft*)d);
             CS_UnitAmbient ambient = new CS_UnitAmbient((IUnitAmbient*)e);
-            d->mContainer = Module1.dah((IUnitContainerImpl*)Module1.@new(4u), aircraft);
-            e->mContainer = Module1.dah((IUnitContainerImpl*)Module1.@new(4u), ambient);
+            d->mContainer = Module1.ConstructUnitContainerImpl((IUnitContainerImpl*)Module1.@new(4u), aircraft);
+            e->mContainer = Module1.ConstructUnitContainerImpl((IUnitContainerImpl*)Module1.@new(4u), ambient);
             Assert.Same(aircraft, new CS_UnitAircraftList((std.NativeAircraftList*)NewVector(d))[0]);
             Assert.Same(ambient, new CS_UnitAmbientList((std.NativeAmbientList*)NewVector(e))[0]);
 

@@ -21,8 +21,8 @@ namespace TalviNex.SC5M
 		internal bool mCreated;
 
 		/// <summary>
-		/// Allocates a 16-byte native list and fills it from inList through Module1.bvo. The
-		/// wrapper then owns that copy and frees it on Dispose.
+		/// Allocates a 16-byte native list and fills it from inList through
+		/// Module1.CopyAmbientList. The wrapper then owns that copy and frees it on Dispose.
 		/// </summary>
 		unsafe public UnitAmbientListBase( ref STD.NativeAmbientList inList )
 		{
@@ -37,10 +37,10 @@ namespace TalviNex.SC5M
 				if ( obj != null )
 				{
 					fixed ( STD.NativeAmbientList* source = &inList )
-						li = Module1.bvo( obj, source );
+						li = Module1.CopyAmbientList( obj, source );
 				}
-				// Set only after the copy returns. If Module1.bvo throws, the finally block frees
-				// the raw block so it does not leak.
+				// Set only after the copy returns. If Module1.CopyAmbientList throws, the finally
+				// block frees the raw block so it does not leak.
 				createdNative = true;
 			}
 			finally

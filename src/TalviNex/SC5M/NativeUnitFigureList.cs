@@ -41,11 +41,11 @@ namespace TalviNex.SC5M {
                 // failing.
                 if (buffer != null)
                 {
-                    // Pins the caller's buffer so its address stays fixed while Module1.btm reads
-                    // from it.
+                    // Pins the caller's buffer so its address stays fixed while
+                    // Module1.CopyFigureVector reads from it.
                     fixed (std.UnitFigureBuffer* source = &inList)
                     {
-                        copy = Module1.btm(buffer, source);
+                        copy = Module1.CopyFigureVector(buffer, source);
                     }
                 }
                 else

@@ -40,11 +40,11 @@ namespace TalviNex.SC5M {
                 // A failed allocation leaves mIntfList null, and the list then reports 0 entries.
                 if (buffer != null)
                 {
-                    // Pins the caller's vector so its address stays fixed while Module1.buk reads
-                    // from it.
+                    // Pins the caller's vector so its address stays fixed while
+                    // Module1.CopyHouseVector reads from it.
                     fixed (std.NativeUnitHouseVector* source = &inList)
                     {
-                        copy = Module1.buk(buffer, source);
+                        copy = Module1.CopyHouseVector(buffer, source);
                     }
                 }
                 else

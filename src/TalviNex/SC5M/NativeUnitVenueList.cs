@@ -40,11 +40,11 @@ namespace TalviNex.SC5M {
                 // A failed allocation leaves mIntfList null, and the list then reports 0 entries.
                 if (buffer != null)
                 {
-                    // Pins the caller's buffer so its address stays fixed while Module1.bty reads
-                    // from it.
+                    // Pins the caller's buffer so its address stays fixed while
+                    // Module1.CopyVenueVector reads from it.
                     fixed (std.UnitVenueBuffer* source = &inList)
                     {
-                        copy = Module1.bty(buffer, source);
+                        copy = Module1.CopyVenueVector(buffer, source);
                     }
                 }
                 else

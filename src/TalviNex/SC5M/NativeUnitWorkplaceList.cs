@@ -40,11 +40,11 @@ namespace TalviNex.SC5M {
                 // A failed allocation leaves mIntfList null, and the list then reports 0 entries.
                 if (buffer != null)
                 {
-                    // Pins the caller's buffer so its address stays fixed while Module1.bts reads
-                    // from it.
+                    // Pins the caller's buffer so its address stays fixed while
+                    // Module1.CopyWorkplaceVector reads from it.
                     fixed (std.UnitWorkplaceBuffer* source = &inList)
                     {
-                        copy = Module1.bts(buffer, source);
+                        copy = Module1.CopyWorkplaceVector(buffer, source);
                     }
                 }
                 else

@@ -18,13 +18,13 @@ namespace TalviNex.SC5M
 				try
 				{
 					if ( mem != null )
-						t = Module1.dkt( mem, inGoalEventType );
+						t = Module1.ConstructGoalEventBasic( mem, inGoalEventType );
 					memCreated = true;
 				}
 				finally
 				{
-					// Frees the raw block only if Module1.dkt threw, before the base takes the
-					// pointer.
+					// Frees the raw block only if Module1.ConstructGoalEventBasic threw, before the
+					// base takes the pointer.
 					if ( !memCreated )
 						Module1.delete( mem );
 				}

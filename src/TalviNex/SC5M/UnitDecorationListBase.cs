@@ -33,12 +33,12 @@ namespace TalviNex.SC5M
 				{
 					fixed (NativeUnitDecorationVector* source = &inList)
 					{
-						// buq fills the new block from source; fixed pins inList only while the
-						// call runs.
-						copy = Module1.buq(ptr, source);
+						// CopyDecorationVector fills the new block from source; fixed pins inList
+						// only while the call runs.
+						copy = Module1.CopyDecorationVector(ptr, source);
 					}
 					// copied is set only after the copy returns, so the finally block frees the
-					// block only if buq threw.
+					// block only if CopyDecorationVector threw.
 					copied = true;
 				}
 				else

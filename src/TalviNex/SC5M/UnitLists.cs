@@ -84,8 +84,8 @@ namespace TalviNex.SC5M {
 		internal bool mCreated;
 
 		/// <summary>
-		/// Allocates a 16-byte native list filled from inList through Module1.bvu. The wrapper owns
-		/// that copy and frees it on Dispose.
+		/// Allocates a 16-byte native list filled from inList through Module1.CopyAircraftList. The
+		/// wrapper owns that copy and frees it on Dispose.
 		/// </summary>
 		unsafe public UnitAircraftListBase( ref STD.NativeAircraftList inList )
 		{
@@ -99,10 +99,10 @@ namespace TalviNex.SC5M {
 				if ( obj != null )
 				{
 					fixed ( STD.NativeAircraftList* source = &inList )
-						li = Module1.bvu( obj, source );
+						li = Module1.CopyAircraftList( obj, source );
 				}
-				// Set only after the copy returns. If Module1.bvu throws, the finally block frees
-				// the raw block.
+				// Set only after the copy returns. If Module1.CopyAircraftList throws, the finally
+				// block frees the raw block.
 				createdNative = true;
 			}
 			finally

@@ -18,7 +18,8 @@ namespace TalviNex.SC5M
 		internal bool mCreated;
 
 		/// <summary>
-		/// Copies inList through bvi into a 16-byte block this object owns until Dispose.
+		/// Copies inList through CopyPaintableVector into a 16-byte block this object owns until
+		/// Dispose.
 		/// </summary>
 		public unsafe UnitPaintableListBase(ref NativeUnitPaintableVector inList)
 		{
@@ -33,9 +34,10 @@ namespace TalviNex.SC5M
 					fixed (NativeUnitPaintableVector* source = &inList)
 					{
 						// inList stays pinned only during the copy.
-						copy = Module1.bvi(ptr, source);
+						copy = Module1.CopyPaintableVector(ptr, source);
 					}
-					// If bvi throws, the copied stays false and finally releases the block.
+					// If CopyPaintableVector throws, the copied stays false and finally releases
+					// the block.
 					copied = true;
 				}
 				else

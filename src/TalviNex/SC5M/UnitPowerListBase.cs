@@ -18,8 +18,8 @@ namespace TalviNex.SC5M
 		internal bool mCreated;
 
 		/// <summary>
-		/// Allocates a 16-byte native header and copies inList into it through buw; Dispose frees
-		/// both.
+		/// Allocates a 16-byte native header and copies inList into it through CopyPowerVector;
+		/// Dispose frees both.
 		/// </summary>
 		public unsafe UnitPowerListBase(ref NativeUnitPowerVector inList)
 		{
@@ -34,10 +34,10 @@ namespace TalviNex.SC5M
 					fixed (NativeUnitPowerVector* source = &inList)
 					{
 						// inList is pinned only for the duration of the copy call.
-						copy = Module1.buw(ptr, source);
+						copy = Module1.CopyPowerVector(ptr, source);
 					}
 					// Set after a successful copy so the finally block frees the block only when
-					// buw threw.
+					// CopyPowerVector threw.
 					copied = true;
 				}
 				else

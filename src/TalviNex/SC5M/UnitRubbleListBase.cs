@@ -18,7 +18,7 @@ namespace TalviNex.SC5M
 		internal bool mCreated;
 
 		/// <summary>
-		/// Owns a 16-byte native copy of inList made by bvc; Dispose frees it.
+		/// Owns a 16-byte native copy of inList made by CopyRubbleVector; Dispose frees it.
 		/// </summary>
 		public unsafe UnitRubbleListBase(ref NativeUnitRubbleVector inList)
 		{
@@ -33,10 +33,10 @@ namespace TalviNex.SC5M
 					fixed (NativeUnitRubbleVector* source = &inList)
 					{
 						// The fixed pin lasts only across the copy call.
-						copy = Module1.bvc(ptr, source);
+						copy = Module1.CopyRubbleVector(ptr, source);
 					}
-					// Reached only if bvc returns, so a throwing copy frees the raw block in
-					// finally.
+					// Reached only if CopyRubbleVector returns, so a throwing copy frees the raw
+					// block in finally.
 					copied = true;
 				}
 				else
