@@ -976,7 +976,7 @@ unsafe partial class Module1
         return *(int*)pthis == *(int*)_Right;
     }
 
-    internal unsafe static sbyte* NodeNameBytes(std.DataIdSetNodeBase._Node* _Pnode)
+    internal unsafe static sbyte* NodeNilFlag(std.DataIdSetNodeBase._Node* _Pnode)
     {
         // Byte pointer 17 bytes into the node, past the three links and the DataID slot that
         // starts at 12.

@@ -472,7 +472,7 @@ internal partial class Module1
     /// Passes the exception to DestroyStdException through its std exception base, which assumes
     /// that base starts at offset 0.
     /// </summary>
-    internal unsafe static void RaiseBadWeakPtr(boost.bad_weak_ptr* a)
+    internal unsafe static void DestroyBadWeakPtr(boost.bad_weak_ptr* a)
     {
         DestroyStdException((exception*)a);
     }
