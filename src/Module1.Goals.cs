@@ -646,7 +646,7 @@ internal partial class Module1 {
 		if (((1 - *(int*)((int)data_ptr + 12)) | (*(int*)((int)data_ptr + 8) - nMinBufferLength)) < 0) {
 			GrowString(text, nMinBufferLength);
 		}
-		return ((char*)(*(int*)text));
+		return text->mText;
 	}
 	unsafe internal static char* PrepareStringWrite(TalviNex.Common.StringRef* text, int inLength) {
 		TalviNex.Common.StringImpl.Data* data_ptr = ((TalviNex.Common.StringImpl.Data*)(*(int*)text - 16));
@@ -654,7 +654,7 @@ internal partial class Module1 {
 		if (((1 - *(int*)((int)data_ptr + 12)) | (*(int*)((int)data_ptr + 8) - inLength)) < 0) {
 			GrowString(text, inLength);
 		}
-		return ((char*)(*(int*)text));
+		return text->mText;
 	}
 	unsafe internal static void GrowString(TalviNex.Common.StringRef* text, int inLength) {
 		int nNewMax;

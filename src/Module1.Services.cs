@@ -29,51 +29,51 @@ unsafe partial class Module1
     {
         // The all-zero triple is the empty state that VectorSize, VectorCapacity and the release
         // helpers handle.
-        pthis->_0 = 0;
-        pthis->_1 = 0;
-        pthis->_2 = 0;
+        pthis->_Myfirst = 0;
+        pthis->_Mylast = 0;
+        pthis->_Myend = 0;
         return pthis;
     }
 
     internal unsafe static std.NativeAmbientList* ZeroInitAmbientList(std.NativeAmbientList* pthis)
     {
-        pthis->_0 = 0;
-        pthis->_1 = 0;
-        pthis->_2 = 0;
+        pthis->_Myfirst = 0;
+        pthis->_Mylast = 0;
+        pthis->_Myend = 0;
         return pthis;
     }
 
     internal unsafe static std.NativeAircraftList* ZeroInitAircraftList(std.NativeAircraftList* pthis)
     {
-        pthis->_0 = 0;
-        pthis->_1 = 0;
-        pthis->_2 = 0;
+        pthis->_Myfirst = 0;
+        pthis->_Mylast = 0;
+        pthis->_Myend = 0;
         return pthis;
     }
 
     internal unsafe static std.SimStateFlagIdVector* ZeroInitVector(std.SimStateFlagIdVector* pthis)
     {
-        pthis->_0 = 0;
-        pthis->_1 = 0;
-        pthis->_2 = 0;
+        pthis->_Myfirst = 0;
+        pthis->_Mylast = 0;
+        pthis->_Myend = 0;
         return pthis;
     }
 
     internal unsafe static void ReleaseVector(std.SimStateFlagIdVector* pthis)
     {
-        // _0 is the first element, _1 is one past the last used element and _2 is one past the
-        // storage, all kept as 32-bit ints. An all-zero triple is the empty state every helper
+        // _Myfirst is the first element, _Mylast is one past the last used element and _Myend is
+        // one past the storage, all kept as 32-bit ints. An all-zero triple is the empty state every helper
         // accepts.
-        uint _First = (uint)pthis->_0;
+        uint _First = (uint)pthis->_Myfirst;
         if (_First != 0)
         {
             delete((void*)_First);
         }
-        // The fields are reset after freeing, so a second release sees _0 == 0 and does not delete
-        // the same buffer again.
-        pthis->_0 = 0;
-        pthis->_1 = 0;
-        pthis->_2 = 0;
+        // The fields are reset after freeing, so a second release sees _Myfirst == 0 and does not
+        // delete the same buffer again.
+        pthis->_Myfirst = 0;
+        pthis->_Mylast = 0;
+        pthis->_Myend = 0;
     }
 
     internal unsafe static std.NativeTypeThree* IdentityNativeTypeThree(std.NativeTypeThree* pthis) { return pthis; }
@@ -104,7 +104,7 @@ unsafe partial class Module1
 
     internal unsafe static uint VectorCapacity(std.SimStateFlagIdVector* pthis)
     {
-        uint _First = (uint)pthis->_0;
+        uint _First = (uint)pthis->_Myfirst;
         int count;
         if (_First == 0)
         {
@@ -112,25 +112,25 @@ unsafe partial class Module1
         }
         else
         {
-            // Capacity in elements, not bytes. Subtraction binds tighter than >>, so this is (_2 -
-            // _0) >> 2 over 4-byte slots. With _0 = 0x1000 and _2 = 0x1010 that is 16 bytes, so 4
-            // elements.
-            count = pthis->_2 - (int)_First >> 2;
+            // Capacity in elements, not bytes. Subtraction binds tighter than >>, so this is
+            // (_Myend - _Myfirst) >> 2 over 4-byte slots. With _Myfirst = 0x1000 and _Myend =
+            // 0x1010 that is 16 bytes, so 4 elements.
+            count = pthis->_Myend - (int)_First >> 2;
         }
         return (uint)count;
     }
 
     internal unsafe static std.SimStateFlagIdIterator* GetLastIterator(std.SimStateFlagIdVector* pthis, std.SimStateFlagIdIterator* result)
     {
-        // Holds _1, one past the last used element, so it equals GetFirstIterator's result when
-        // the vector is empty.
-        result->_0 = pthis->_1;
+        // Holds _Mylast, one past the last used element, so it equals GetFirstIterator's result
+        // when the vector is empty.
+        result->_Ptr = pthis->_Mylast;
         return result;
     }
 
     internal unsafe static uint VectorSize(std.SimStateFlagIdVector* pthis)
     {
-        uint _First = (uint)pthis->_0;
+        uint _First = (uint)pthis->_Myfirst;
         int count;
         if (_First == 0)
         {
@@ -138,9 +138,9 @@ unsafe partial class Module1
         }
         else
         {
-            // Same arithmetic as VectorCapacity but against _1, the end of the used part. A null
-            // _0 gives 0 whatever _1 and _2 hold.
-            count = pthis->_1 - (int)_First >> 2;
+            // Same arithmetic as VectorCapacity but against _Mylast, the end of the used part. A
+            // null _Myfirst gives 0 whatever _Mylast and _Myend hold.
+            count = pthis->_Mylast - (int)_First >> 2;
         }
         return (uint)count;
     }
@@ -150,9 +150,9 @@ unsafe partial class Module1
     {
         // The fields are cleared before the zero check, so a zero capacity leaves an empty vector
         // and returns false without allocating.
-        pthis->_0 = 0;
-        pthis->_1 = 0;
-        pthis->_2 = 0;
+        pthis->_Myfirst = 0;
+        pthis->_Mylast = 0;
+        pthis->_Myend = 0;
         if (_Capacity == 0)
         {
             return false;
@@ -165,11 +165,12 @@ unsafe partial class Module1
             ThrowSimStateFlagVectorTooLong();
         }
         TalviNex.TSimStateFlagID* _Vec = AllocateSimStateFlagIds((std.SimStateFlagIdAllocator*)pthis, _Capacity);
-        pthis->_0 = (int)_Vec;
-        pthis->_1 = (int)_Vec;
-        // The end of storage is _Vec + _Capacity elements, while _1 stays at _Vec, so the vector
-        // starts with size 0 and the requested capacity. With capacity 3 at 0x2000, _2 is 0x200C.
-        pthis->_2 = (int)(_Vec + _Capacity);
+        pthis->_Myfirst = (int)_Vec;
+        pthis->_Mylast = (int)_Vec;
+        // The end of storage is _Vec + _Capacity elements, while _Mylast stays at _Vec, so the
+        // vector starts with size 0 and the requested capacity. With capacity 3 at 0x2000, _Myend
+        // is 0x200C.
+        pthis->_Myend = (int)(_Vec + _Capacity);
         return true;
     }
 
@@ -177,14 +178,14 @@ unsafe partial class Module1
     {
         // Same contract as ReleaseVector: it frees the buffer if present, then leaves the empty
         // all-zero state, so it may be called repeatedly.
-        uint _First = (uint)pthis->_0;
+        uint _First = (uint)pthis->_Myfirst;
         if (_First != 0)
         {
             delete((void*)_First);
         }
-        pthis->_0 = 0;
-        pthis->_1 = 0;
-        pthis->_2 = 0;
+        pthis->_Myfirst = 0;
+        pthis->_Mylast = 0;
+        pthis->_Myend = 0;
     }
 
     internal unsafe static std.SimStateFlagIdVectorBase* InitSimStateFlagIdVectorBase(std.SimStateFlagIdVectorBase* pthis, std.SimStateFlagIdAllocator* _Al) { return pthis; }
@@ -195,7 +196,7 @@ unsafe partial class Module1
 
     internal unsafe static std.SimStateFlagIdIterator* GetFirstIterator(std.SimStateFlagIdVector* pthis, std.SimStateFlagIdIterator* result)
     {
-        result->_0 = pthis->_0;
+        result->_Ptr = pthis->_Myfirst;
         return result;
     }
 
@@ -216,14 +217,14 @@ unsafe partial class Module1
 
     internal unsafe static std.SimStateFlagIdIterator* MakeIterator(std.SimStateFlagIdIterator* result, TalviNex.TSimStateFlagID* _Ptr)
     {
-        result->_0 = (int)_Ptr;
+        result->_Ptr = (int)_Ptr;
         return result;
     }
 
     internal unsafe static int IteratorDifference(std.SimStateFlagIdIterator* pthis, std.SimStateFlagIdConstIterator* _Right)
     {
         // Result is in elements. Iterators at 0x1010 and 0x1000 differ by 16 bytes, so 4.
-        return pthis->_0 - _Right->_0 >> 2;
+        return pthis->_Ptr - _Right->_Ptr >> 2;
     }
 
     /// <summary>
@@ -235,24 +236,24 @@ unsafe partial class Module1
     {
         // _Off counts elements, and each step is 4 bytes. An offset of -2 moves the iterator back
         // 8 bytes.
-        result->_0 = result->_0 + _Off * 4;
+        result->_Ptr = result->_Ptr + _Off * 4;
         return result;
     }
 
     internal unsafe static std.SimStateFlagIdConstIterator* MakeConstIterator(std.SimStateFlagIdConstIterator* result, TalviNex.TSimStateFlagID* _Ptr)
     {
-        result->_0 = (int)_Ptr;
+        result->_Ptr = (int)_Ptr;
         return result;
     }
 
     internal unsafe static int ConstIteratorDifference(std.SimStateFlagIdConstIterator* pthis, std.SimStateFlagIdConstIterator* _Right)
     {
-        return pthis->_0 - _Right->_0 >> 2;
+        return pthis->_Ptr - _Right->_Ptr >> 2;
     }
 
     internal unsafe static std.SimStateFlagIdConstIterator* AdvanceConstIterator(std.SimStateFlagIdConstIterator* result, int _Off)
     {
-        result->_0 = result->_0 + _Off * 4;
+        result->_Ptr = result->_Ptr + _Off * 4;
         return result;
     }
 
@@ -569,8 +570,8 @@ unsafe partial class Module1
     internal unsafe static boost.SharedHandle* ZeroInitSharedHandle(boost.SharedHandle* pthis)
     {
         // Both words are cleared, so the handle starts with no object and no count block.
-        pthis->_0 = 0;
-        pthis->_1 = 0;
+        pthis->px = 0;
+        pthis->pn = 0;
         return pthis;
     }
 
@@ -586,12 +587,12 @@ unsafe partial class Module1
     {
         // Both pointers are nulled, so GetMessagingPointer returns null until something is
         // assigned.
-        pthis->_0 = null;
-        pthis->_1 = null;
+        pthis->px = null;
+        pthis->pn = null;
         return pthis;
     }
 
-    internal unsafe static TalviNex.SC5.IMessaging* GetMessagingPointer(boost.MessagingSharedPtr* pthis) { return pthis->_0; }
+    internal unsafe static TalviNex.SC5.IMessaging* GetMessagingPointer(boost.MessagingSharedPtr* pthis) { return pthis->px; }
 
     internal unsafe static void NoOpMessagingSharedPtrs(boost.MessagingSharedPtr*** pointers)
     {
@@ -602,12 +603,12 @@ unsafe partial class Module1
     {
         // The object pointer and its count block are swapped as a pair, so each handle keeps the
         // count that belongs to its pointer.
-        TalviNex.SC5.IMessaging* tmpObject = pthis->_0;
-        pthis->_0 = other->_0;
-        other->_0 = tmpObject;
-        boost.detail.sp_counted_base* tmpCount = other->_1;
-        other->_1 = pthis->_1;
-        pthis->_1 = tmpCount;
+        TalviNex.SC5.IMessaging* tmpObject = pthis->px;
+        pthis->px = other->px;
+        other->px = tmpObject;
+        boost.detail.sp_counted_base* tmpCount = other->pn;
+        other->pn = pthis->pn;
+        pthis->pn = tmpCount;
     }
 
     internal unsafe static void SwapMessagingPointers(TalviNex.SC5.IMessaging** _Left, TalviNex.SC5.IMessaging** _Right)
@@ -674,15 +675,15 @@ unsafe partial class Module1
 
     internal unsafe static TalviNex.Common.SizeF* AssignSizeF(TalviNex.Common.SizeF* pthis, TalviNex.Common.SizeF* rhs)
     {
-        pthis->_0 = rhs->_0;
-        pthis->_1 = rhs->_1;
+        pthis->mWidth = rhs->mWidth;
+        pthis->mHeight = rhs->mHeight;
         return pthis;
     }
 
     internal unsafe static TalviNex.Common.Size* AssignSize(TalviNex.Common.Size* pthis, TalviNex.Common.Size* rhs)
     {
-        pthis->_0 = rhs->_0;
-        pthis->_1 = rhs->_1;
+        pthis->mWidth = rhs->mWidth;
+        pthis->mHeight = rhs->mHeight;
         return pthis;
     }
 
@@ -690,10 +691,10 @@ unsafe partial class Module1
     {
         // Fields are x, y, width, height in that order. Values are stored as given, so negative
         // sizes pass through.
-        pthis->_0 = inX;
-        pthis->_1 = inY;
-        pthis->_2 = inWidth;
-        pthis->_3 = inHeight;
+        pthis->mX = inX;
+        pthis->mY = inY;
+        pthis->mWidth = inWidth;
+        pthis->mHeight = inHeight;
         return pthis;
     }
 
@@ -722,10 +723,10 @@ unsafe partial class Module1
     internal unsafe static TalviNex.Common.IntRect* MakeIntRect(TalviNex.Common.IntRect* pthis, int inX, int inY, int inWidth, int inHeight)
     {
         // Same field order as MakeRect: x, y, width, height, stored unchecked.
-        pthis->_0 = inX;
-        pthis->_1 = inY;
-        pthis->_2 = inWidth;
-        pthis->_3 = inHeight;
+        pthis->mX = inX;
+        pthis->mY = inY;
+        pthis->mWidth = inWidth;
+        pthis->mHeight = inHeight;
         return pthis;
     }
 
@@ -830,7 +831,7 @@ unsafe partial class Module1
 
     internal unsafe static char* GetTextPointer(TalviNex.Common.StringRef *pthis)
     {
-        return pthis->_0;
+        return pthis->mText;
     }
 
     internal unsafe static void SetNameTable(TalviNex.SC5.ISimStateFlagNameTable* inTable)

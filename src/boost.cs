@@ -13,20 +13,20 @@ namespace boost
     public unsafe struct MessagingSharedPtr
     {
         [FieldOffset(0)]
-        public TalviNex.SC5.IMessaging* _0;
+        public TalviNex.SC5.IMessaging* px;
 
         [FieldOffset(4)]
-        public boost.detail.sp_counted_base* _1;
+        public boost.detail.sp_counted_base* pn;
     }
 
     [StructLayout(LayoutKind.Explicit)]
     public struct SharedHandle
     {
         [FieldOffset(0)]
-        public int _0;
+        public int px;
 
         [FieldOffset(4)]
-        public int _1;
+        public int pn;
     }
 }
 

@@ -37,20 +37,20 @@ namespace std
     public struct SimStateFlagIdIterator
     {
         [FieldOffset(0)]
-        public int _0;
+        public int _Ptr;
     }
 
     [StructLayout(LayoutKind.Explicit)]
     public struct SimStateFlagIdVector
     {
         [FieldOffset(4)]
-        public int _0;
+        public int _Myfirst;
 
         [FieldOffset(8)]
-        public int _1;
+        public int _Mylast;
 
         [FieldOffset(12)]
-        public int _2;
+        public int _Myend;
     }
 
     public struct SimStateFlagIdVectorBase
@@ -61,7 +61,7 @@ namespace std
     public struct SimStateFlagIdConstIterator
     {
         [FieldOffset(0)]
-        public int _0;
+        public int _Ptr;
     }
 
     public struct DataIdSet
@@ -84,13 +84,13 @@ namespace std
         public int mCapacity;
 
         [FieldOffset(4)]
-        public int _0;
+        public int _Myfirst;
 
         [FieldOffset(8)]
-        public int _1;
+        public int _Mylast;
 
         [FieldOffset(12)]
-        public int _2;
+        public int _Myend;
     }
 
     [StructLayout(LayoutKind.Explicit)]
@@ -106,13 +106,13 @@ namespace std
         public int mCapacity;
 
         [FieldOffset(4)]
-        public int _0;
+        public int _Myfirst;
 
         [FieldOffset(8)]
-        public int _1;
+        public int _Mylast;
 
         [FieldOffset(12)]
-        public int _2;
+        public int _Myend;
     }
 
     public struct NativeTypeThree
@@ -187,13 +187,13 @@ namespace std
     public struct NativeUnitPaintableVector
     {
         [FieldOffset(4)]
-        public int _0;
+        public int _Myfirst;
 
         [FieldOffset(8)]
-        public int _1;
+        public int _Mylast;
 
         [FieldOffset(12)]
-        public int _2;
+        public int _Myend;
     }
 
     public struct NativeUnitPowerVector

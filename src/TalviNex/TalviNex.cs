@@ -52,52 +52,52 @@ namespace TalviNex.Common
     public struct IntRect
     {
         [FieldOffset(0)]
-        public int _0;
+        public int mX;
 
         [FieldOffset(4)]
-        public int _1;
+        public int mY;
 
         [FieldOffset(8)]
-        public int _2;
+        public int mWidth;
 
         [FieldOffset(12)]
-        public int _3;
+        public int mHeight;
     }
 
     [StructLayout(LayoutKind.Explicit)]
     public struct Rect
     {
         [FieldOffset(0)]
-        public int _0;
+        public int mX;
 
         [FieldOffset(4)]
-        public int _1;
+        public int mY;
 
         [FieldOffset(8)]
-        public int _2;
+        public int mWidth;
 
         [FieldOffset(12)]
-        public int _3;
+        public int mHeight;
     }
 
     [StructLayout(LayoutKind.Explicit)]
     public struct Size
     {
         [FieldOffset(0)]
-        public int _0;
+        public int mWidth;
 
         [FieldOffset(4)]
-        public int _1;
+        public int mHeight;
     }
 
     [StructLayout(LayoutKind.Explicit)]
     public struct SizeF
     {
         [FieldOffset(0)]
-        public float _0;
+        public float mWidth;
 
         [FieldOffset(4)]
-        public float _1;
+        public float mHeight;
     }
 
     public struct StringImpl
@@ -115,7 +115,7 @@ namespace TalviNex.Common
     public unsafe struct StringRef
     {
         [FieldOffset(0)]
-        public char* _0;
+        public char* mText;
     }
 
     public struct StringW
