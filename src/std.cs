@@ -75,15 +75,6 @@ namespace std
     public struct NativeAircraftList
     {
         [FieldOffset(4)]
-        public int mData;
-
-        [FieldOffset(8)]
-        public int mSize;
-
-        [FieldOffset(12)]
-        public int mCapacity;
-
-        [FieldOffset(4)]
         public int _Myfirst;
 
         [FieldOffset(8)]
@@ -96,15 +87,6 @@ namespace std
     [StructLayout(LayoutKind.Explicit)]
     public struct NativeAmbientList
     {
-        [FieldOffset(4)]
-        public int mData;
-
-        [FieldOffset(8)]
-        public int mSize;
-
-        [FieldOffset(12)]
-        public int mCapacity;
-
         [FieldOffset(4)]
         public int _Myfirst;
 

@@ -35,9 +35,9 @@ namespace TalviNex.SC5M {
 					var list = mIntfList;      
 					if ( list == null )
 						return 0;
-					uint data = (uint) list->mData;
+					uint data = (uint) list->_Myfirst;
 					if ( data != 0 )
-						return unchecked( ( ( list->mSize - (int) data ) >> 2 ) );
+						return unchecked( ( ( list->_Mylast - (int) data ) >> 2 ) );
 					return 0;
 				}
 			}
@@ -132,14 +132,14 @@ namespace TalviNex.SC5M {
 				var list = mIntfList;
 				if ( list != null )
 				{
-					var handle = list->mData;
-					if ( handle != 0 )
-						Module1.delete( (uint) handle );
+					var first = list->_Myfirst;
+					if ( first != 0 )
+						Module1.delete( (uint) first );
 					// The fields are zeroed before the header is deleted, so it never points to
 					// freed data.
-					list->mData = ( 0 );
-					list->mCapacity = ( 0 );
-					list->mSize = ( 0 );
+					list->_Myfirst = ( 0 );
+					list->_Myend = ( 0 );
+					list->_Mylast = ( 0 );
 					Module1.delete( list );
 				}
 			}
@@ -156,7 +156,7 @@ namespace TalviNex.SC5M {
 			{
 				unsafe
 				{
-					IUnitAircraft** entries = (IUnitAircraft**) mIntfList->mData;
+					IUnitAircraft** entries = (IUnitAircraft**) mIntfList->_Myfirst;
 					return Unit.Get<CS_UnitAircraft, CS_Unit>( entries[ index ] );
 				}
 			}
@@ -184,9 +184,9 @@ namespace TalviNex.SC5M {
 					var list = mIntfList;
 					if ( list == null )
 						return 0;
-					uint data = (uint) list->mData;
+					uint data = (uint) list->_Myfirst;
 					if ( data != 0 )
-						return unchecked( ( ( list->mSize - (int) data ) >> 2 ) );
+						return unchecked( ( ( list->_Mylast - (int) data ) >> 2 ) );
 					return 0;
 				}
 			}
