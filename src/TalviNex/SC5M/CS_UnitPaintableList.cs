@@ -48,14 +48,14 @@ namespace TalviNex.SC5M
 				}
 				else
 				{
-					uint begin = (uint)(*(int*)((IntPtr)ptr + 4));
+					uint begin = (uint)ptr->_Myfirst;
 					if (begin == 0U)
 					{
 						result = 0;
 					}
 					else
 					{
-						result = (*(int*)((IntPtr)ptr + 8) - (int)begin >> 2);
+						result = (ptr->_Mylast - (int)begin >> 2);
 					}
 				}
 				return result;

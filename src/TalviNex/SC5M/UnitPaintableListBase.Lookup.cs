@@ -13,7 +13,7 @@ namespace TalviNex.SC5M
 		{
 			get
 			{
-				IUnitPaintable** entries = (IUnitPaintable**)(*(int*)((IntPtr)this.mIntfList + 4));
+				IUnitPaintable** entries = (IUnitPaintable**)this.mIntfList->_Myfirst;
 				return Unit.Get<CS_UnitPaintable, CS_Unit>(entries[index]);
 			}
 			set

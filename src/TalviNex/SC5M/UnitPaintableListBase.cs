@@ -72,14 +72,14 @@ namespace TalviNex.SC5M
 				NativeUnitPaintableVector* ptr = this.mIntfList;
 				if (ptr != null)
 				{
-					uint begin = (uint)(*(int*)((IntPtr)ptr + 4));
+					uint begin = (uint)ptr->_Myfirst;
 					if (begin != 0U)
 					{
 						Module1.delete((void*)begin);
 					}
-					*(int*)((IntPtr)ptr + 4) = 0;
-					*(int*)((IntPtr)ptr + 8) = 0;
-					*(int*)((IntPtr)ptr + 12) = 0;
+					ptr->_Myfirst = 0;
+					ptr->_Mylast = 0;
+					ptr->_Myend = 0;
 					Module1.delete(ptr);
 				}
 			}
@@ -130,14 +130,14 @@ namespace TalviNex.SC5M
 				}
 				else
 				{
-					uint begin = (uint)(*(int*)((IntPtr)ptr + 4));
+					uint begin = (uint)ptr->_Myfirst;
 					if (begin == 0U)
 					{
 						result = 0;
 					}
 					else
 					{
-						result = (*(int*)((IntPtr)ptr + 8) - (int)begin >> 2);
+						result = (ptr->_Mylast - (int)begin >> 2);
 					}
 				}
 				return result;
