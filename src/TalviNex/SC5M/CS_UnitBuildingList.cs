@@ -78,7 +78,7 @@ namespace TalviNex.SC5M
         public unsafe UnitBuildingCollection(ref std.UnitBuildingVectorHandle inList)
         {
             mCreated = true;
-            // The copy becomes the owner of the handle. DisposeC frees the buffer at word 1 and
+            // The copy becomes the owner of the handle. ReleaseList frees the buffer at word 1 and
             // then the copy.
             mIntfList = NativeHeap.NewCopy(ref inList);
         }
@@ -97,8 +97,8 @@ namespace TalviNex.SC5M
         }
 
         /// <summary>
-        /// The finalizer runs DisposeC too, so an owned list that is never disposed still frees its
-        /// native memory.
+        /// The finalizer runs ReleaseList too, so an owned list that is never disposed still frees
+        /// its native memory.
         /// </summary>
         ~UnitBuildingCollection()
         {
@@ -107,7 +107,7 @@ namespace TalviNex.SC5M
 
         protected virtual void Dispose(bool disposing)
         {
-            DisposeC();
+            ReleaseList();
         }
 
         public void Dispose()
@@ -120,7 +120,7 @@ namespace TalviNex.SC5M
         /// The element buffer at word 1 is freed before the handle, and words 1 to 3 are zeroed so
         /// the freed buffer is no longer referenced.
         /// </summary>
-        unsafe void DisposeC()
+        unsafe void ReleaseList()
         {
             if (mCreated)
             {

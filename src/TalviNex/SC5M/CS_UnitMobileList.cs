@@ -77,7 +77,8 @@ namespace TalviNex.SC5M
         public unsafe UnitMobileCollection(ref std.UnitMobileVectorHandle inList)
         {
             mCreated = true;
-            // The handle is copied onto the native heap, and the copy is freed later by DisposeC.
+            // The handle is copied onto the native heap, and the copy is freed later by
+            // ReleaseList.
             mIntfList = NativeHeap.NewCopy(ref inList);
         }
 
@@ -95,7 +96,7 @@ namespace TalviNex.SC5M
         }
 
         /// <summary>
-        /// The finalizer also runs DisposeC, so an owned list that is never disposed still frees
+        /// The finalizer also runs ReleaseList, so an owned list that is never disposed still frees
         /// its native memory.
         /// </summary>
         ~UnitMobileCollection()
@@ -105,7 +106,7 @@ namespace TalviNex.SC5M
 
         protected virtual void Dispose(bool disposing)
         {
-            DisposeC();
+            ReleaseList();
         }
 
         public void Dispose()
@@ -118,7 +119,7 @@ namespace TalviNex.SC5M
         /// The buffer at word 1 is freed before the handle, and words 1 to 3 are zeroed so the
         /// freed buffer is no longer referenced.
         /// </summary>
-        unsafe void DisposeC()
+        unsafe void ReleaseList()
         {
             if (mCreated)
             {

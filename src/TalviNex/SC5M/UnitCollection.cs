@@ -79,7 +79,7 @@ namespace TalviNex.SC5M
         public unsafe UnitCollection(ref std.UnitVectorHandle inList)
         {
             mCreated = true;
-            // The handle is copied onto the native heap, and DisposeC later frees both the copy
+            // The handle is copied onto the native heap, and ReleaseList later frees both the copy
             // and its element buffer.
             mIntfList = NativeHeap.NewCopy(ref inList);
         }
@@ -108,7 +108,7 @@ namespace TalviNex.SC5M
 
         protected virtual void Dispose(bool disposing)
         {
-            DisposeC();
+            ReleaseList();
         }
 
         public void Dispose()
@@ -121,7 +121,7 @@ namespace TalviNex.SC5M
         /// Word 1 of the handle is the start of the element buffer. The buffer is freed first, and
         /// words 1 to 3 are cleared before the handle itself is deleted.
         /// </summary>
-        unsafe void DisposeC()
+        unsafe void ReleaseList()
         {
             if (mCreated)
             {
