@@ -9,7 +9,7 @@ namespace TalviNex.SC5M
     {
 
         /// <summary>
-        /// This stays null until some other code assigns it, and GetIntf returns it as is.
+        /// GetIntf returns this pointer unchecked, so callers must handle null.
         /// </summary>
         internal unsafe IUnitAircraft* mAircraft;
 
